@@ -1,0 +1,7 @@
+namespace TordeRia.Utilities;
+
+internal enum SettingTypes
+{
+	Optional,
+	Required
+}

@@ -1,0 +1,49 @@
+using System.Windows.Forms;
+using DORVERIO.Developer.Common.UI;
+using DORVERIO.Developer.Common.UI.Controls;
+using DORVERIO.Developer.Common.UI.Forms;
+using DORVERIO.Developer.Common.App.Services;
+
+namespace DORVERIO.Developer.Common.App.CommandHandlers
+{
+    public class CopyTextCommandHandler : CommandHandlerBase
+    {
+        #region CommandHandlerBase Members
+
+        protected override void DoCommand(params object[] args)
+        {
+            if (TextEditor.DocView != null)
+            {
+                TextEditor.DocView.CopySelection();
+            }
+            else if (ResEditor.DocView != null)
+            {
+                ResEditor.DocView.CopySelection();
+            }
+            else if (DataEditor.DocView != null)
+            {
+                DataEditor.DocView.CopySelection();
+            }
+        }
+
+        public override bool GetIsEnabled(object source)
+        {
+            bool enabled = false;
+            if (TextEditor.DocView != null)
+            {
+                enabled = TextEditor.DocView.SelectedTextCommandsEnabled;
+            }
+            else if (ResEditor.DocView != null)
+            {
+                enabled = ResEditor.DocView.SelectedTextCommandsEnabled;
+            }
+            else if (DataEditor.DocView != null)
+            {
+                enabled = DataEditor.DocView.SelectedTextCommandsEnabled;
+            }
+            return enabled;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,51 @@
+using DORVERIO.Developer.Common.App.Services;
+using DORVERIO.Developer.Common.UI.Forms;
+using DORVERIO.Developer.Infrastructure.Common;
+using DORVERIO.Developer.Infrastructure.Data.Exports;
+using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
+namespace DORVERIO.Developer.Common.App.CommandHandlers
+{
+    public class ViewAsTableCommandHandler : CommandHandlerBase
+    {
+        #region Methods
+
+        /// <summary>
+        ///   The command execution method.
+        /// </summary>
+        /// <param name = "args">Optional arguments that can be passed in for this particular command.</param>
+        protected override void DoCommand(params object[] args)
+        {
+            var diamondResult = StateManager.Instance.ApplicationStateManager.ExplorerState.CurrentOpenView as IDiamondResult;
+
+            if (diamondResult != null && (diamondResult.ShowXml || diamondResult.Template.DefaultDisplayType == ExportDisplayType.Chart))
+            {
+                diamondResult.ShowXml = false;
+
+                diamondResult.Template.SetDefaultDisplayType(ExportDisplayType.Text);
+
+                GlobalStateManager.Logger.Info("Changing result '{0}' to be viewed as table.", diamondResult.Name);
+
+                // refresh the view
+                var document = FormMain.Instance.ActiveDocTabView;
+                if (document != null)
+                {
+                    ExportService.Instance.ExportToNvision.AddResult(StateManager.Instance, diamondResult);
+                    ExportService.Instance.ExportToNvision.Export(false);
+
+                    document.RefreshView(diamondResult, StateManager.Instance.NavigationService.ContextService.ContextMenu);
+                }
+            }
+        }
+
+        /// <summary>
+        ///   Determines if this command handler should be enabled or disabled.
+        /// </summary>
+        /// <param name = "source">The object requesting the enable state</param>
+        /// <returns>True if the handler should be enabled within the source object; otherwise false.</returns>
+        public override bool GetIsEnabled(object source)
+        {
+            return (StateManager.Instance.ApplicationStateManager.ExplorerState.CurrentOpenView is IDiamondResult);
+        }
+        #endregion
+    }
+}

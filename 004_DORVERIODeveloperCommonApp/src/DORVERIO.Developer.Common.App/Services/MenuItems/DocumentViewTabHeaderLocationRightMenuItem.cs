@@ -1,0 +1,15 @@
+using DORVERIO.Developer.Common.App.CommandHandlers;
+using DORVERIO.Developer.Common.UI.Controls;
+
+
+namespace DORVERIO.Developer.Common.App.Services.MenuItems
+{
+    public class DocumentViewTabHeaderLocationRightMenuItem : CheckMenuBase
+    {
+        public DocumentViewTabHeaderLocationRightMenuItem(DocumentTabView documentTabV)
+        {
+            CommandHandler = new DocumentViewTabHeaderLocationCommandHandler(documentTabV);            
+            Name = "Right";
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using DORVERIO.Developer.Common.App.CommandHandlers;
+using DORVERIO.Developer.Common.UI.Controls;
+
+namespace DORVERIO.Developer.Common.App.Services.MenuItems
+{
+    public class DocumentViewTabHeaderLocationTopMenuItem : CheckMenuBase
+    {
+        public DocumentViewTabHeaderLocationTopMenuItem(DocumentTabView documentTabV)
+        {
+            CommandHandler = new DocumentViewTabHeaderLocationCommandHandler(documentTabV);
+            Name = "Top";
+        }
+    }
+}

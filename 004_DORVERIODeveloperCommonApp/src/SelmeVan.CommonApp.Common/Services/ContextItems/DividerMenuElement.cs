@@ -1,0 +1,10 @@
+namespace DORVERIO.Developer.Common.App.Services.ContextItems
+{
+    public class DividerMenuElement : ContextMenuElement
+    {
+        public DividerMenuElement()
+            : base("-", "-", null)
+        {
+        }
+    }
+}

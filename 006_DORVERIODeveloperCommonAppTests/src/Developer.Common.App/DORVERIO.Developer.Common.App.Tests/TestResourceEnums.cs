@@ -1,0 +1,10 @@
+namespace DORVERIO.Developer.Common.App.Tests {
+	internal enum TestEnum {
+		Close,
+		TestBoth,
+		TestBothIcon,
+		TestOnly,
+		TestOnlyIcon,
+		GarbageNoIDontExistPlease
+	}
+}

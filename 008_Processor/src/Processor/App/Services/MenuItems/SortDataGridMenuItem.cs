@@ -1,0 +1,15 @@
+using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.CommandHandlers;
+using DORVERIO.Developer.Common.App.Services.MenuItems;
+
+namespace DORVERIO.Developer.Processor.App.Services.MenuItems
+{
+	public class SortDataGridMenuItem : MenuBase
+	{
+		public SortDataGridMenuItem()
+		{
+			CommandHandler = new NotImplementedYetCommandHandler();
+			Name = "SortDataGrid";
+		}
+	}
+}

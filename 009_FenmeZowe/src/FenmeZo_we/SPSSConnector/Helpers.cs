@@ -1,0 +1,12 @@
+namespace SPSSConnector
+{
+    public static class Helpers
+    {
+        public enum VarModes 
+        {
+            file,
+            text
+        }
+
+    }
+}

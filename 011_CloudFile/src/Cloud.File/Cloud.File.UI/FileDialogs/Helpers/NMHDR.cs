@@ -1,0 +1,9 @@
+namespace DORVERIO.File.UI.FileDialogs.Helpers
+{
+	internal struct NMHDR
+	{
+		public nint hwndFrom;
+		public uint idFrom;
+		public uint code;         // NM_ code
+	}
+}

@@ -1,0 +1,9 @@
+namespace DORVERIO.File.UI.FileDialogs.Helpers
+{
+	internal struct OFNOTIFY
+	{
+		public NMHDR hdr;
+		public nint OpenFileName;
+		public nint fileNameShareViolation;
+	}
+}

@@ -1,0 +1,9 @@
+namespace DORVERIO.File.UI.FileExplorers
+{
+	public enum EPasteStyle
+	{
+		None,
+		Copy,
+		Cut
+	}
+}

@@ -1,0 +1,4 @@
+namespace DORVERIO.Developer.Infrastructure.Data.Exports
+{
+    public delegate void ExportListener();
+}

@@ -1,0 +1,11 @@
+namespace DORVERIO.Developer.Common.UI.Forms
+{
+	public enum EConfirmResult
+	{
+		Unknown,
+		Yes,
+		No,
+		YesToAll,
+		NoToAll
+	}
+}
