@@ -91,7 +91,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
         /// </summary>
         /// <param name="obj">The added object.</param>
         /// <param name="existing">if set to <c>true</c> the obj is adding to the collection without commiting.</param>
-        protected void InternalAddObject(IBaseObject obj, bool existing)
+        protected void InternalAddObject(IBaseObject obj, bool existing = false)
         {
             if (obj == null) throw new ArgumentNullException("obj");
             obj.ParentCollection = this;

@@ -111,7 +111,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
         /// </summary>
         /// <param name="jobName">Name of the commit job.</param>
         /// <param name="showProgress">if set to <c>true</c> the commit will show progress for long operation.</param>
-        public void Prepare(string jobName, bool showProgress)
+        public void Prepare(string jobName, bool showProgress = false)
         {
             if (!_secondary)
             {
@@ -126,7 +126,6 @@ namespace DORVERIO.Developer.Infrastructure.Common
                 return;
             }
             _nestingLevel++;
-            if (!_secondary)
             {
                 if (_workState == WorkState.None)
                 {
@@ -161,7 +160,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
                 _accessControl.ReleaseMutex();
                 return result;
             }
-            if (_nestingLevel > 0 || _secondary)
+            if (_nestingLevel > 0)
             {
                 result = true;
                 _accessControl.ReleaseMutex();

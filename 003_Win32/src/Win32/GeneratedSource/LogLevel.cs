@@ -134,4 +134,21 @@ public static class LogLevel
 	/// </list>
 	/// </remarks>
 	public const int Trace = 99;
+	/// <summary>
+	/// Alias for <see cref="LogLevel.System"/>.
+	/// </summary>
+	public const int Warning = 3;
+	/// <summary>
+	/// Alias for <see cref="LogLevel.Debug"/>.
+	/// </summary>
+	public const int Detail = 98;
+}
+
+/// <summary>
+/// The log levels under the names the database and licence code write with.
+/// </summary>
+public static class Severity
+{
+	public const int Information = LogLevel.Information;
+	public const int Warning = LogLevel.Warning;
 }

@@ -1,0 +1,20 @@
+namespace DORVERIO.Developer.Common
+{
+    /// <summary>
+    /// File types; the spellings that differ only by case stand for the same type.
+    /// </summary>
+    public enum FileType
+    {
+        None, AllFiles, Any, Unknown, Css, Csv, Dat, Htm, Html, Ini, Job, Log, LogP4, Project, Resx, Txt, Var, Xml, Xsl, Xslt, Nvt,
+        ALL, DOM, Exe, Sql, TemplateFile, Text, TextFile, Undoable, VALLENODataset, Variable,
+        CSS = Css, JOB = Job, VAR = Var, XML = Xml
+    }
+
+    /// <summary>
+    /// Identifies a file type manager of the application.
+    /// </summary>
+    public enum EFileTypeManager
+    {
+        Application, Title, New, Project, Result, Log, Logs, DataFile, DataFiles, DeveloperTemplate, ToolboxTemplate, SptScript, SptZipTemplate, ALL
+    }
+}
