@@ -395,7 +395,7 @@ namespace DevExpress.XtraBars
             if (form == null || init > 0) return;
             if (panel == null)
             {
-                panel = new ToolStripPanel { Dock = DockStyle.Top };
+                panel = new ToolStripPanel { Dock = DockStyle.Top, AutoSize = false };
                 form.Controls.Add(panel);
             }
             if (bar.strip == null)
@@ -423,11 +423,19 @@ namespace DevExpress.XtraBars
             finally { placing = false; }
         }
 
+        void FitPanel()
+        {
+            int h = panel.Rows.Select(r => r.Bounds.Bottom).DefaultIfEmpty(0).Max();
+            if (h > 0 && panel.Height != h) panel.Height = h;
+        }
+
         int RowOf(ToolStrip strip) { return Array.FindIndex(panel.Rows, r => r.Controls.Contains(strip)); }
 
         void StripMoved(Bar bar)
         {
-            if (placing || panel == null) return;
+            if (panel == null) return;
+            FitPanel();
+            if (placing) return;
             int row = RowOf(bar.strip);
             if (row < 0) return;
             int col = Array.IndexOf(panel.Rows[row].Controls, bar.strip);
