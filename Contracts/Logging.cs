@@ -25,6 +25,7 @@ namespace DORVERIO.Developer.Common
     public interface ILogView
     {
         void Write(EDiamondLogType type, params object[] args);
+        bool InfoSeen { get; set; }
     }
 
     public enum EDiamondLogType

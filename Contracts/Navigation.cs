@@ -3,6 +3,9 @@ namespace DORVERIO.Developer.Common
     public interface INavigationService
     {
         IApplicationStateManager ApplicationStateManager { get; }
+        IContextService ContextService { get; }
+        void Refresh();
+        void SetFocusOnOutputExplorer();
     }
 
     public interface IApplicationStateManager

@@ -269,7 +269,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
         /// <summary>
         /// Raises the error.
         /// </summary>
-        public void RaiseError(ErrorType errorType, object source, string messageKey, System.Exception innerException, params object[] args)
+        public void RaiseError(ErrorType errorType, object source, string messageKey, System.Exception innerException = null, params object[] args)
         {
             _publications.ErrorPublication.Raise(source, errorType, messageKey, innerException, args);
         }

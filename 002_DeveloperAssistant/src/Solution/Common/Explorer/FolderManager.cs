@@ -5,7 +5,6 @@ using System.IO;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
-using DORVERIO.Developer.Infrastructure.Common.OperatingSystem;
 using DORVERIO.Developer.Infrastructure.Data.Disk;
 
 namespace DORVERIO.Developer.Infrastructure.Explorer

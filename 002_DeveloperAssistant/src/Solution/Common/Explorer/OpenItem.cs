@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using DORVERIO.Developer.Common;
 using System.IO;
-using DORVERIO.Developer.Infrastructure.Common.OperatingSystem;
 using DORVERIO.Developer.Infrastructure.Common;
+using PropertyItem = DORVERIO.Developer.Infrastructure.Common.PropertyItem;
 
 namespace DORVERIO.Developer.Infrastructure.Explorer
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Interop.Excel;
 using DORVERIO.Developer.Common;
-using DORVERIO.Developer.Infrastructure.Data.Helpers;
 using DORVERIO.Developer.Infrastructure.Data.Services;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using System.Linq;

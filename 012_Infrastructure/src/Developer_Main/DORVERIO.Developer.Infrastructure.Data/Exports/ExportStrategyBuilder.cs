@@ -58,7 +58,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 }
                 strategyList.Add(tableStrategy);
                 tableStrategy = null;
-                if (ExportService.Instance.CurrentSettings.ExportOutputItems != ExportOutputItems.Table)
+                if (ExportService.Instance.CurrentSettings.ExportOutputItems != EExportOutputType.TablesOnly)
                 {
                     strategyList.Add(chartStrategy);
                     chartStrategy = null;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
-using DORVERIO.Developer.Common.UI;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using WebBrowser = System.Windows.Forms.WebBrowser;
 

@@ -9,6 +9,7 @@ using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using DORVERIO.Developer.Infrastructure.Data.DatabaseAccess;
+using BaseCollection = DORVERIO.Developer.Infrastructure.Common.BaseCollection;
 
 namespace DORVERIO.Developer.Infrastructure.Explorer
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Infrastructure.Common;
-using DORVERIO.Developer.Infrastructure.Common.English;
 
 namespace DORVERIO.Developer.Infrastructure.Explorer
 {

@@ -4,7 +4,6 @@ using System.Text;
 
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Infrastructure.Common;
-using DORVERIO.Developer.Infrastructure.Common.English;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 
 namespace DORVERIO.Developer.Infrastructure.Explorer

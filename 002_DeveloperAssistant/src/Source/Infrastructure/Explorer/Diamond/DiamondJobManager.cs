@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Infrastructure.Common;
 using System.Globalization;
+using BaseCollection = DORVERIO.Developer.Infrastructure.Common.BaseCollection;
 
 namespace DORVERIO.Developer.Infrastructure.Explorer.Diamond
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
 using System.Drawing;
-using DORVERIO.Developer.Infrastructure.Common.Helpers;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using DORVERIO.Developer.Infrastructure.Data.Disk;
 using System.IO;

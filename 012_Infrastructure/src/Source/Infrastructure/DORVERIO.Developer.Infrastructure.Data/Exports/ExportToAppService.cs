@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Infrastructure.Common;
-using DORVERIO.Developer.Infrastructure.Data.Exports.Excel;
-using DORVERIO.Developer.Infrastructure.Data.Exports.PowerPoint;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using System.Globalization;
 
