@@ -27,13 +27,15 @@ namespace DORVERIO.Developer.Common
     }
 
     /// <summary>
-    /// Commit states; the tests' names for the re-entrant cases stand for the same states as the names their subscriber reads.
+    /// Commit states. BaseObject sets Add, Change and Remove; the explorer objects read them under their own names
+    /// (Added, Edit/Edited/Update, Delete/Deleted), and the tests' names for the re-entrant cases stand for the names their subscriber reads.
     /// </summary>
     public enum CommitState
     {
         None, Change, Add, Remove,
-        Added, Edit, Edited, Delete, Deleted, Update, PreCommit, PostCommitWithRollback, PostCommitWithNoRollback,
+        PreCommit, PostCommitWithRollback, PostCommitWithNoRollback,
         Committed, ExecuteCommit, Removed,
+        Added = Add, Edit = Change, Edited = Change, Update = Change, Delete = Remove, Deleted = Remove,
         Primary = None, ImmediateCommit = ExecuteCommit, ImmediateReverse = Removed, QueuedCommit = Committed
     }
 

@@ -188,7 +188,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
                         if (updatedProperty.Name == "name")
                         {
                             if (Item.Rename(updatedProperty.NewValue.ToString()))                            
-                                LocalPath = ParentCollection.LocalPath + @"\" + updatedProperty.NewValue;                            
+                                LocalPath = System.IO.Path.Combine(ParentCollection.LocalPath, updatedProperty.NewValue.ToString());                            
                             else
                                 success = false;                            
                         }

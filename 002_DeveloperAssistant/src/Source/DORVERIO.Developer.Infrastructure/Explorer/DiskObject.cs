@@ -60,7 +60,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
                     }
                     else
                     {
-                        result = ParentCollection.LocalPath.TrimEnd('\\') + @"\" + Name;
+                        result = System.IO.Path.Combine(ParentCollection.LocalPath, Name);
                     }
                 }
                 return result;
