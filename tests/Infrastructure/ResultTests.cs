@@ -30,7 +30,7 @@ namespace DORVERIO.Developer.Tests
         private static ResultSerializer Serializer()
         {
             TemplateService.TemplateDefault = new FactoryTemplate();
-            return new ResultSerializer(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "crosstab.xml")));
+            return new ResultSerializer(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml")));
         }
 
         [TestMethod]

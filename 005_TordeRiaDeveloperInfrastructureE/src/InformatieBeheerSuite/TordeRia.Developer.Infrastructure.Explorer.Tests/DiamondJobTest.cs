@@ -87,7 +87,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.Tests
         [TestMethod]
         public void DiamondXMLToDataTable()
         {
-            string _outerResultDirectory = Environment.CurrentDirectory + "\\Resources\\NIPOXMLTables";
+            string _outerResultDirectory = System.IO.Path.Combine(Environment.CurrentDirectory, "Resources", "NIPOXMLTables");
             int i = 0;
             string[] resultFiles = Directory.GetFiles(_outerResultDirectory);
 
