@@ -78,9 +78,13 @@ namespace DORVERIO.Developer.Common
         void SetFocus();
     }
 
+    /// <summary>
+    /// How an explorer shows its manager: a tree (File: open files, jobs, databases) or the file list (Status: the file browser).
+    /// </summary>
     public enum EControlManagerType
     {
-        Database, Document, Jobs, Single, File, Status
+        File, Status,
+        Single = File, Jobs = File, Database = File, Document = Status
     }
 
     public enum EDocumentViewType
@@ -232,8 +236,8 @@ namespace DORVERIO.Developer.Common
     {
         string ServerName { get; set; }
         string DatabaseName { get; set; }
-        string TableName { get; set; }
-        string TableOwner { get; set; }
+        string TableName { get; }
+        string TableOwner { get; }
         string UserName { get; set; }
         string Password { get; set; }
         bool IsIntegratedAuthentication { get; set; }

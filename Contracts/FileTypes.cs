@@ -11,10 +11,11 @@ namespace DORVERIO.Developer.Common
     }
 
     /// <summary>
-    /// Identifies a file type manager of the application.
+    /// Identifies a file type manager of the application; Save Log asks for Logs and the save dialog tests for Log.
     /// </summary>
     public enum EFileTypeManager
     {
-        Application, Title, New, Project, Result, Log, Logs, DataFile, DataFiles, DeveloperTemplate, ToolboxTemplate, SptScript, SptZipTemplate, ALL
+        Application, Title, New, Project, Result, Log, DataFile, DataFiles, DeveloperTemplate, ToolboxTemplate, SptScript, SptZipTemplate, ALL,
+        Logs = Log
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
 
 namespace DORVERIO.Developer.Common
 {
@@ -26,6 +28,11 @@ namespace DORVERIO.Developer.Common
     {
         void Write(EDiamondLogType type, params object[] args);
         bool InfoSeen { get; set; }
+        void ClearLogText();
+        string Text { get; }
+        DockStyle Dock { get; set; }
+        DockPanel DockingPanel { get; set; }
+        DockVisibility DockVisibility { get; set; }
     }
 
     public enum EDiamondLogType

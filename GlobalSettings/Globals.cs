@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 
 namespace GlobalSettings
@@ -16,7 +15,7 @@ namespace GlobalSettings
         public static bool showToastNotifications;
         public static string licensedToName;
         public static bool jobRunDisable;
-        public static DateTime licenseFinishNextMessageAt;
+        public static int licenseFinishNextMessageAt;
 
         public static bool ifSIGALL;
         public static bool ifHPL;

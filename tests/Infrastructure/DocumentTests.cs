@@ -27,7 +27,7 @@ namespace DORVERIO.Developer.Tests
         {
             Document document = _documents.CreateDocument("job.txt");
             document.Save("cr sex*regio");
-            Assert.AreEqual("cr sex*regio", File.ReadAllText(Path.Combine(_folder, "job.txt")));
+            Assert.AreEqual("cr sex*regio", System.IO.File.ReadAllText(Path.Combine(_folder, "job.txt")));
             Assert.AreEqual("cr sex*regio", document.Open());
         }
 
@@ -38,9 +38,9 @@ namespace DORVERIO.Developer.Tests
             source.Save("cr regio");
             Document copy = _documents.CreateDocument(source, "copy.txt");
             Assert.IsNotNull(copy);
-            Assert.AreEqual("cr regio", File.ReadAllText(Path.Combine(_folder, "copy.txt")));
+            Assert.AreEqual("cr regio", System.IO.File.ReadAllText(Path.Combine(_folder, "copy.txt")));
             Assert.AreSame(copy, _documents["copy.txt"]);
-            Assert.IsTrue(File.Exists(Path.Combine(_folder, "job.txt")));
+            Assert.IsTrue(System.IO.File.Exists(Path.Combine(_folder, "job.txt")));
         }
 
         [TestMethod]
@@ -49,7 +49,7 @@ namespace DORVERIO.Developer.Tests
             Document document = _documents.CreateDocument("job.txt");
             document.Save("x");
             Assert.IsTrue(_documents.Delete(document));
-            Assert.IsFalse(File.Exists(Path.Combine(_folder, "job.txt")));
+            Assert.IsFalse(System.IO.File.Exists(Path.Combine(_folder, "job.txt")));
             Assert.IsNull(_documents["job.txt"]);
         }
     }

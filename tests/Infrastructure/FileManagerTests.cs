@@ -17,8 +17,8 @@ namespace DORVERIO.Developer.Tests
             _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(Path.Combine(_folder, "src", "sub"));
             Directory.CreateDirectory(Path.Combine(_folder, "dest"));
-            File.WriteAllText(Path.Combine(_folder, "src", "a.txt"), "a");
-            File.WriteAllText(Path.Combine(_folder, "src", "sub", "b.txt"), "b");
+            System.IO.File.WriteAllText(Path.Combine(_folder, "src", "a.txt"), "a");
+            System.IO.File.WriteAllText(Path.Combine(_folder, "src", "sub", "b.txt"), "b");
         }
 
         [TestCleanup]
@@ -30,15 +30,15 @@ namespace DORVERIO.Developer.Tests
         public void CopyFileIntoFolderKeepsTheOriginal()
         {
             Assert.IsTrue(FileManager.FileInstance(P("src", "a.txt")).Paste(P("dest"), false));
-            Assert.AreEqual("a", File.ReadAllText(P("dest", "a.txt")));
-            Assert.IsTrue(File.Exists(P("src", "a.txt")));
+            Assert.AreEqual("a", System.IO.File.ReadAllText(P("dest", "a.txt")));
+            Assert.IsTrue(System.IO.File.Exists(P("src", "a.txt")));
         }
 
         [TestMethod]
         public void MoveFolderTakesItsContents()
         {
             Assert.IsTrue(FileManager.FolderInstance(P("src")).Paste(P("dest"), true));
-            Assert.AreEqual("b", File.ReadAllText(P("dest", "src", "sub", "b.txt")));
+            Assert.AreEqual("b", System.IO.File.ReadAllText(P("dest", "src", "sub", "b.txt")));
             Assert.IsFalse(Directory.Exists(P("src")));
         }
 
@@ -46,7 +46,7 @@ namespace DORVERIO.Developer.Tests
         public void CopyFolderCopiesSubfolders()
         {
             Assert.IsTrue(FileManager.FolderInstance(P("src")).Paste(P("copy"), false));
-            Assert.AreEqual("b", File.ReadAllText(P("copy", "sub", "b.txt")));
+            Assert.AreEqual("b", System.IO.File.ReadAllText(P("copy", "sub", "b.txt")));
             Assert.IsTrue(Directory.Exists(P("src", "sub")));
         }
 
@@ -55,18 +55,18 @@ namespace DORVERIO.Developer.Tests
         {
             Assert.IsTrue(FileManager.FileInstance(P("src", "a.txt")).Rename("c.txt"));
             Assert.IsTrue(FileManager.FolderInstance(P("src", "sub")).Rename("other"));
-            Assert.AreEqual("a", File.ReadAllText(P("src", "c.txt")));
-            Assert.IsTrue(File.Exists(P("src", "other", "b.txt")));
-            Assert.IsFalse(File.Exists(P("src", "a.txt")) || Directory.Exists(P("src", "sub")));
+            Assert.AreEqual("a", System.IO.File.ReadAllText(P("src", "c.txt")));
+            Assert.IsTrue(System.IO.File.Exists(P("src", "other", "b.txt")));
+            Assert.IsFalse(System.IO.File.Exists(P("src", "a.txt")) || Directory.Exists(P("src", "sub")));
         }
 
         [TestMethod]
         public void RenameOntoAnExistingFileIsRefused()
         {
-            File.WriteAllText(P("src", "c.txt"), "c");
+            System.IO.File.WriteAllText(P("src", "c.txt"), "c");
             Assert.IsFalse(FileManager.FileInstance(P("src", "a.txt")).Rename("c.txt"));
-            Assert.AreEqual("a", File.ReadAllText(P("src", "a.txt")));
-            Assert.AreEqual("c", File.ReadAllText(P("src", "c.txt")));
+            Assert.AreEqual("a", System.IO.File.ReadAllText(P("src", "a.txt")));
+            Assert.AreEqual("c", System.IO.File.ReadAllText(P("src", "c.txt")));
         }
 
         [TestMethod]
@@ -83,12 +83,12 @@ namespace DORVERIO.Developer.Tests
             IDiskFile file = FileManager.FileInstance(P("src", "a.txt"));
             Assert.IsTrue(file.Lock());
             Assert.IsTrue(FileManager.FileInstance(P("src", "a.txt")).IsLocked);
-            Assert.ThrowsException<IOException>(() => File.WriteAllText(P("src", "a.txt"), "x"));
+            Assert.ThrowsException<IOException>(() => System.IO.File.WriteAllText(P("src", "a.txt"), "x"));
             Assert.IsTrue(file.Write("new", System.Text.Encoding.UTF8));
             Assert.IsTrue(file.IsLocked);
             Assert.IsTrue(file.Unlock());
             Assert.IsFalse(file.IsLocked);
-            Assert.AreEqual("new", File.ReadAllText(P("src", "a.txt")));
+            Assert.AreEqual("new", System.IO.File.ReadAllText(P("src", "a.txt")));
         }
     }
 }

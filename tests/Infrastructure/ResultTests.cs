@@ -30,7 +30,7 @@ namespace DORVERIO.Developer.Tests
         private static ResultSerializer Serializer()
         {
             TemplateService.TemplateDefault = new FactoryTemplate();
-            return new ResultSerializer(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml")));
+            return new ResultSerializer(System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml")));
         }
 
         [TestMethod]
@@ -70,13 +70,13 @@ namespace DORVERIO.Developer.Tests
                     Assert.IsTrue(export.Export(new List<IExportable> { result }));
                     export.Save(file);
                 }
-                List<string> lines = File.ReadAllLines(file).Select(l => l.TrimEnd()).ToList();
+                List<string> lines = System.IO.File.ReadAllLines(file).Select(l => l.TrimEnd()).ToList();
                 Assert.AreEqual(result.Name, lines[0]);
                 int male = lines.IndexOf("Male,3,33.3,2,50.0,1,33.3,0,0.0");
                 Assert.IsTrue(male > 0);
                 CollectionAssert.AreEqual(new[] { "Female,5,55.6,2,50.0,1,33.3,2,100.0", "9,1,11.1,0,0.0,1,33.3,0,0.0", "Total,9,100.0,4,100.0,3,100.0,2,100.0" }, lines.GetRange(male + 1, 3));
             }
-            finally { ExportService.Instance.EndExport(); File.Delete(file); }
+            finally { ExportService.Instance.EndExport(); System.IO.File.Delete(file); }
         }
     }
 }

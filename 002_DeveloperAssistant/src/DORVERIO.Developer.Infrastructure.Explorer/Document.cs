@@ -140,17 +140,17 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
                 case CommitState.Add:
                     try
                     {
-                        if (File.Exists(_sourcePath))
+                        if (System.IO.File.Exists(_sourcePath))
                         {                         
                             if ((_sourceDocument != null) && (_sourceDocument.IsOpen))
                                 Save(_sourceDocument.Open());
                             else
                             {
                                 // Overwrite the documents at the destination.
-                                File.Copy(_sourcePath, LocalPath, true);
+                                System.IO.File.Copy(_sourcePath, LocalPath, true);
                             }
                         }
-                        else if (!File.Exists(LocalPath))
+                        else if (!System.IO.File.Exists(LocalPath))
                         {
                             Save(string.Empty, Encoding.Unicode);
                         }
@@ -367,7 +367,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
 
         public override bool Exists(string path)
         {
-            return File.Exists(path);
+            return System.IO.File.Exists(path);
         }
 
         public string ShortDisplayName
@@ -390,7 +390,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
             get
             {
                 if (DoesExist)
-                    return File.GetLastWriteTime(LocalPath);
+                    return System.IO.File.GetLastWriteTime(LocalPath);
                 return DateTime.MinValue;
             }
         }
@@ -600,7 +600,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
                     {
                         if (DoesExist)
                         {
-                            FileStream fs = File.Open(LocalPath, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+                            FileStream fs = System.IO.File.Open(LocalPath, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
                             fs.Close();
                         }
                         open = false;

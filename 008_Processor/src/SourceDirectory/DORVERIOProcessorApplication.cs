@@ -46,6 +46,29 @@ namespace DORVERIO.Developer.Processor.App
             ResourceService.Manager.Register(Services.DORVERIOProcessorResourceManager.Instance);
         }
 
+        /// <summary>
+        /// Registers the file type managers: the file types offered for new files, the open and save dialogs, logs, results, projects and templates.
+        /// </summary>
+        private void SetupFileTypeManagers()
+        {
+            FileType[] dataFiles = { FileType.AllFiles, FileType.Job, FileType.Var, FileType.Dat, FileType.Txt, FileType.Xml, FileType.Csv, FileType.Htm, FileType.Html, FileType.Css, FileType.Ini, FileType.Log, FileType.Xsl, FileType.Xslt, FileType.Resx, FileType.Any };
+            AddFileTypeManager(EFileTypeManager.Application, FileType.Job, FileType.Var, FileType.Txt, FileType.Xml);
+            AddFileTypeManager(EFileTypeManager.Title, FileType.Job, FileType.Var, FileType.Txt);
+            AddFileTypeManager(EFileTypeManager.SptScript, FileType.Job, FileType.Var, FileType.Txt);
+            AddFileTypeManager(EFileTypeManager.DataFiles, dataFiles);
+            AddFileTypeManager(EFileTypeManager.DataFile, dataFiles);
+            AddFileTypeManager(EFileTypeManager.Log, FileType.Log, FileType.Txt);
+            AddFileTypeManager(EFileTypeManager.Result, FileType.Csv, FileType.Html);
+            AddFileTypeManager(EFileTypeManager.Project, FileType.Project);
+            AddFileTypeManager(EFileTypeManager.DeveloperTemplate, FileType.Nvt);
+            AddFileTypeManager(EFileTypeManager.ToolboxTemplate, FileType.Nvt);
+        }
+
+        private void AddFileTypeManager(EFileTypeManager identifier, params FileType[] fileTypes)
+        {
+            this.FileTypeManagers.Add(new FileTypeManager(fileTypes, identifier, StateManager.Instance));
+        }
+
         public override bool Initialize()
         {
             StateManager.Instance.Register(this._stateManager);

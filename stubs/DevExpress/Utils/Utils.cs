@@ -64,9 +64,10 @@ namespace DevExpress.Utils
     public class Images : List<Image>
     {
         internal Size size;
-        public new void Add(Image image)
+        public new int Add(Image image)
         {
             base.Add(size.IsEmpty || image.Size == size ? image : new Bitmap(image, size));
+            return Count - 1;
         }
     }
 

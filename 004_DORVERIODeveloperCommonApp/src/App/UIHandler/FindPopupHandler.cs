@@ -56,7 +56,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         /// <param name="regularExpression">A value indicating perform regular expression search.</param>
         public void FindNext(string text, bool matchWord, bool matchCase, bool searchUp, bool regularExpression)
         {
-            if (DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.DocView != null)
+            if (DORVERIO.Developer.Common.App.TextEditor.DocView != null)
             {
                 if (!DORVERIO.Developer.Common.App.CommandHandlers.FindCommandHandler.Find.FindText(text, matchWord, matchCase, searchUp, regularExpression))
                 {
@@ -94,11 +94,11 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         {
             bool result = false;
 
-            if (DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.DocView != null)
+            if (DORVERIO.Developer.Common.App.TextEditor.DocView != null)
             {
-                DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.DocView.TextEditor.BeginUpdate();
+                DORVERIO.Developer.Common.App.TextEditor.DocView.TextEditor.BeginUpdate();
                 result = DORVERIO.Developer.Common.App.CommandHandlers.FindCommandHandler.Find.MarkAll(text, matchWord, matchCase, regularExpression);
-                DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.DocView.TextEditor.EndUpdate();
+                DORVERIO.Developer.Common.App.TextEditor.DocView.TextEditor.EndUpdate();
 
                 if (!result)
                 {
@@ -114,7 +114,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         /// </summary>
         public void UnmarkAll()
         {
-            if (DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.DocView != null)
+            if (DORVERIO.Developer.Common.App.TextEditor.DocView != null)
             {
                 DORVERIO.Developer.Common.App.CommandHandlers.FindCommandHandler.Find.UnMarkAll();
             }
@@ -125,7 +125,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         /// </summary>
         public void Cancel()
         {
-            if (DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.DocView != null)
+            if (DORVERIO.Developer.Common.App.TextEditor.DocView != null)
             {
                 DORVERIO.Developer.Common.App.CommandHandlers.FindCommandHandler.Find.Cancel();
             }
@@ -137,7 +137,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         /// </summary>
         public void OnClose()
         {
-            DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.ShowFind = false;
+            DORVERIO.Developer.Common.App.TextEditor.ShowFind = false;
         }
     }
 }

@@ -11,6 +11,7 @@ using DORVERIO.Developer.Infrastructure.Explorer;
 using DORVERIO.Developer.Common.UI.Forms;
 using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DORVERIO.Developer.Common.App.CommandHandlers;
 
 #endregion
@@ -109,7 +110,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         /// </summary>
         public void SetUndoState(TextDocumentView documentView)
         {
-            DORVERIO.Developer.Common.App.CommandHandlers.TextEditor.SetUndoState(documentView);
+            DORVERIO.Developer.Common.App.TextEditor.SetUndoState(documentView);
         }
 
         /// <summary>

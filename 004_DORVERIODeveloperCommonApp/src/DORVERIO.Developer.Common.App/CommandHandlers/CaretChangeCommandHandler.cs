@@ -1,4 +1,3 @@
-using DORVERIO.Developer.Infrastructure.Data.Resources;
 using DORVERIO.Developer.Common.App.Services;
 
 namespace DORVERIO.Developer.Common.App.CommandHandlers

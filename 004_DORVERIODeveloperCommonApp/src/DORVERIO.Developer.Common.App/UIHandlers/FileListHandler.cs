@@ -15,6 +15,7 @@ using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
 using DORVERIO.File.UI;
 using DORVERIO.File.UI.FileExplorers;
 using DORVERIO.File.UI.Interfaces;
+using DiskObject = DORVERIO.Developer.Infrastructure.Explorer.DiskObject;
 
 namespace DORVERIO.Developer.Common.App.UIHandlers
 {

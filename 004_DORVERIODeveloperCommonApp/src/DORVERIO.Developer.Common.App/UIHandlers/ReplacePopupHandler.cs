@@ -57,7 +57,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                 }
                 else
                 {
-                    found = ReplaceCommandHandler.Replace.FindText(text, matchWord, matchCase, wrap: false,
+                    found = ReplaceCommandHandler.Replace.FindText(text, matchWord, matchCase, searchUp: false,
                         regularExpression: regularExpression);
                     message = EndReached;
                 }
@@ -90,7 +90,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                 FindReplace.ReplaceText(newString);
                 TextEditor.CombineEditActions(2);
 
-                if (!ReplaceCommandHandler.Replace.FindText(oldString, matchWord, matchCase, wrap: false,
+                if (!ReplaceCommandHandler.Replace.FindText(oldString, matchWord, matchCase, searchUp: false,
                     regularExpression: regularExpression))
                 {
                     var result = XtraMessageBox.Show(EndReached, QuestionCaption, MessageBoxButtons.YesNo,
@@ -98,7 +98,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                     if (result == DialogResult.Yes)
                     {
                         ReplaceCommandHandler.Replace.Reset();
-                        if (!ReplaceCommandHandler.Replace.FindText(oldString, matchWord, matchCase, wrap: false,
+                        if (!ReplaceCommandHandler.Replace.FindText(oldString, matchWord, matchCase, searchUp: false,
                             regularExpression: regularExpression))
                             XtraMessageBox.Show(SearchTermNotFound, WarningCaption, MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);

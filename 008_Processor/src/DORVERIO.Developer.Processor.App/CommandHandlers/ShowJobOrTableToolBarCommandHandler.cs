@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App;
 using DORVERIO.Developer.Common.App.CommandHandlers;
 using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Common.UI.Services;

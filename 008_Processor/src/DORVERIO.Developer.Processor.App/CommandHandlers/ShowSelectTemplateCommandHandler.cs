@@ -12,7 +12,6 @@ using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Data;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
 using DORVERIO.Developer.Processor.UI.Forms;
-using DORVERIO.Developer.Processor.UI.Toolbar;
 
 namespace DORVERIO.Developer.Processor.App.CommandHandlers
 {
@@ -48,7 +47,7 @@ namespace DORVERIO.Developer.Processor.App.CommandHandlers
 
                     _applyStyle = popup.ApplyStyle;
                     DORVERIO.Developer.Infrastructure.Data.Exports.Template template = null;
-                    if (TemplateIO.GetTemplateFromPath(dialog.FileName, ref template))
+                    if (TemplateIO.GetTemplateFromPath(dialog.FileName, out template))
                     {
                         _template = template;
                     }

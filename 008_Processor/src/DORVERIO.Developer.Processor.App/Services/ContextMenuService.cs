@@ -6,7 +6,6 @@ using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Common.App.Services.ContextItems;
 using DORVERIO.Developer.Common.App.CommandHandlers;
-using DORVERIO.Developer.Common.UI.Utility;
 using System.Windows.Forms;
 using DORVERIO.Developer.Processor.UI.Controls;
 

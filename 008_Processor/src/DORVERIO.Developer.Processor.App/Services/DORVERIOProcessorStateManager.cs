@@ -15,9 +15,6 @@ namespace DORVERIO.Developer.Processor.App.Services
   using DORVERIO.Developer.Processor.UI.Controls;
   using Common.UI.Controls;
   using DORVERIO.Developer.Common.App;
-  using DORVERIO.Developer.Common.App.Provider.FilesystemWatchers;
-  using DORVERIO.Developer.Common.App.DataAccess;
-  using DORVERIO.Developer.Common.UI.Utility;
 
   public class DORVERIOProcessorStateManager : IApplicationStateManager, IStateManager, INavigationService, IDisposable
   {

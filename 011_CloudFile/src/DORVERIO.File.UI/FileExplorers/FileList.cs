@@ -7,11 +7,8 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DORVERIO.Developer.Common;
-using DORVERIO.Developer.Common._Common;
-using DORVERIO.Developer.Common.Common._Common;
-using DORVERIO.Developer.Common.UI.Resources;
 using DORVERIO.Developer.Common.UI.Services;
-using DORVERIO.Developer.Infrastructure.Common._Common;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DORVERIO.File.UI.Interfaces;
 
 #endregion

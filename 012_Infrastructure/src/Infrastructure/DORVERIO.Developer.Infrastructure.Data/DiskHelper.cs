@@ -17,7 +17,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Disk
             bool success = false;
             try
             {
-                success = Directory.Exists(path) || File.Exists(path);
+                success = Directory.Exists(path) || System.IO.File.Exists(path);
 
             }
             catch { }
@@ -28,7 +28,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Disk
 			bool isFile = false;
 			try
 			{
-				isFile = File.Exists(path);
+				isFile = System.IO.File.Exists(path);
 			}
 			catch
 			{
@@ -140,7 +140,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Disk
             {
                 if (IsFile(path))
                 {
-                    File.Delete(path);
+                    System.IO.File.Delete(path);
                 }
                 else
                 {

@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using DORVERIO.Developer.Common.UI.Forms;
 using DORVERIO.Developer.Common.UI.Forms.Helpers;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 namespace DORVERIO.Developer.Processor.UI.Forms
 {

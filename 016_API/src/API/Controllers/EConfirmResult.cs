@@ -6,6 +6,8 @@ namespace DORVERIO.Developer.Common.UI.Forms
 		Yes,
 		No,
 		YesToAll,
-		NoToAll
+		NoToAll,
+		YesForAll = YesToAll,
+		NoForAll = NoToAll
 	}
 }

@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using Binding = System.Windows.Forms.Binding;
 using Cursor = System.Windows.Forms.Cursor;
 using DataGridView = System.Windows.Forms.DataGridView;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using DORVERIO.Developer.Common.UI.Services;
-using DORVERIO.ApplicationFramework.Common.Misc;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 

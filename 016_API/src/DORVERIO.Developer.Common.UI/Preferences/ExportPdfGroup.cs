@@ -5,6 +5,7 @@ using System.ComponentModel;
 using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;

@@ -6,10 +6,12 @@ using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common.UI.Forms;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
+using DevExpress.Utils;
 
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences

@@ -562,13 +562,13 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.Diamond
 							filename = System.IO.Path.Combine(_jobPath, filename);
 							if (System.IO.Path.GetExtension(filename).ToLower() != ".dat") filename += ".dat";
 							string defFilename = System.IO.Path.ChangeExtension(filename, ".xml");
-							if (File.Exists(defFilename))
+							if (System.IO.File.Exists(defFilename))
 							{
 								filename = System.IO.Path.ChangeExtension(filename, ".var");
 								string currentvarFileContent = OpenItemService.GetItemContent(filename);
 								if (string.IsNullOrEmpty(currentvarFileContent))
 								{
-									currentvarFileContent = File.ReadAllText(filename);
+									currentvarFileContent = System.IO.File.ReadAllText(filename);
 								}
 								List<string> spssReturn = new List<string>();
 								spssReturn = GlobalSettings.PluginManager.PluginManager.Instance.PerformPluginAction("SPSSConnector", "processVAR", new string[] { filename, currentvarFileContent });

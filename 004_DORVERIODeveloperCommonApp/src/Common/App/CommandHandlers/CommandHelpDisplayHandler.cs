@@ -62,7 +62,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
                         string tooltips = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                                                        GlobalStateManager.ResourceFilePath(@"HTMLHelp\" +
                                                                                            description + ".html"));
-                        if (File.Exists(tooltips))
+                        if (System.IO.File.Exists(tooltips))
                         {
                             commandFound = true;
                             string text = "";

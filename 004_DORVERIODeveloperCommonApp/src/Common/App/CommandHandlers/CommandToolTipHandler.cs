@@ -106,7 +106,7 @@ private bool disposed_;
                         string tooltips = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                                                        GlobalStateManager.ResourceFilePath(@"HTMLHelp\" +
                                                                                            description + ".html"));
-                        if (File.Exists(tooltips))
+                        if (System.IO.File.Exists(tooltips))
                         {
                             commandFound = true;
                             string text = "";

@@ -6,7 +6,6 @@ using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Forms;
 using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Infrastructure.Explorer;
-using ExplorerService = DORVERIO.Developer.Common.App.Services.ExplorerService;
 
 namespace DORVERIO.Developer.Common.App.CommandHandlers
 {

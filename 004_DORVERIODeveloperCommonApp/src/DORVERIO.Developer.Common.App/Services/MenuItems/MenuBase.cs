@@ -5,7 +5,6 @@ namespace DORVERIO.Developer.Common.App.Services.MenuItems
     using System;
     using System.Windows.Forms;
 
-    using DevExpress.Data.Utils;
     using DevExpress.LookAndFeel;
     using DevExpress.XtraBars;
 

@@ -30,7 +30,6 @@ namespace DORVERIO.Developer.Common.App.Services
 
         public void Init()
         {
-            Common.UI.Services.ResourceService.RegisterService(this);
             Infrastructure.Data.Services.ResourceService.RegisterService(this);
             Infrastructure.Explorer.Services.ResourceService.RegisterService(this);
         }

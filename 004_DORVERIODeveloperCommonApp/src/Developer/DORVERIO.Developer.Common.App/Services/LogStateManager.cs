@@ -1,5 +1,4 @@
 using DORVERIO.Developer.Common.App.Properties;
-using DORVERIO.Developer.Common.Services;
 using DORVERIO.Developer.Common.UI.Controls;
 using System;
 using System.Windows.Forms;

@@ -473,7 +473,7 @@ namespace DORVERIO.Developer.Common.App.Services
 			// Set the Last Used Directory
 			if (Settings.LastUsedDir != null)
 			{
-				FastRootFolder fileManager = DORVERIO.Developer.Common.StateManager.Instance.ApplicationStateManager.ExplorerManager as FastRootFolder;
+				FastRootFolder fileManager = DORVERIO.Developer.Common.App.Services.StateManager.Instance.ApplicationStateManager.ExplorerManager as FastRootFolder;
 				fileManager.AbsolutePath = Settings.LastUsedDir;
 				GlobalSettings.Globals.lastUsedDir = Settings.LastUsedDir;
 				FileList.getInstance().NavigateToFolder(Settings.LastUsedDir);
@@ -545,7 +545,7 @@ namespace DORVERIO.Developer.Common.App.Services
 		/// </summary>
 		public void StoreSettings()
 		{
-			if (!DORVERIO.Developer.Common.StateManager.Instance.GlobalStateManager.IsLoading)
+			if (!DORVERIO.Developer.Common.App.Services.StateManager.Instance.GlobalStateManager.IsLoading)
 			{
 				if (SelectedManager == null)
 				{

@@ -128,7 +128,7 @@ namespace DORVERIO.Developer.Infrastructure.Common.Logging
                 //
                 // Remove the user.config file.
                 //
-                File.Delete(config.FilePath);
+                System.IO.File.Delete(config.FilePath);
             }
             catch
             {

@@ -322,7 +322,7 @@ namespace DORVERIO.Developer.Infrastructure.Common.Logging
                     {
                         try
                         {
-                            File.Delete(file);
+                            System.IO.File.Delete(file);
                         }
                         catch (Exception)
                         {

@@ -4,6 +4,7 @@ namespace DORVERIO.File.UI.FileExplorers
 	{
 		None,
 		Copy,
-		Cut
+		Cut,
+		Overwrite
 	}
 }

@@ -62,6 +62,16 @@ namespace DORVERIO.Developer.Infrastructure.Data.Services
             return value;
         }
 
+        public static string GetMenuText(string key)
+        {
+            string value = String.Empty;
+            if (_service != null)
+            {
+                value = _service.GetString(EResourceType.Menu, key);
+            }
+            return value;
+        }
+
         public static IResourceHelper ResourceHelper
         {
             get

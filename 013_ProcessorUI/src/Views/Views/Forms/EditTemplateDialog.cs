@@ -4,6 +4,7 @@ using DevExpress.XtraEditors.Controls;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Common.UI.Forms.Helpers;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DORVERIO.Developer.Processor.UI.Interfaces.Controls;
 using System;
 using System.Collections.Generic;
@@ -650,7 +651,7 @@ namespace DORVERIO.Developer.Processor.UI.Forms
             }
             if (!result)
             {
-                string title = DORVERIO.Developer.Common.UI.Services.ResourceService.GetMessageText(ETextResource.WarningMessageTitle);
+                string title = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetMessageText(ETextResource.WarningMessageTitle);
                 DORVERIO.Developer.Common.UI.Services.PopupService.Instance.PopupWarningOk("Please select at least one custom color if you want to use a custom palette.", title);
             }
             return result;

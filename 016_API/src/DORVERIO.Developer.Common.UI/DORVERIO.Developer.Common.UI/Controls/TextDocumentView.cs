@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using Point = System.Drawing.Point;
 
 namespace DORVERIO.Developer.Common.UI.Controls

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors;
 using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DevExpress.XtraLayout;
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences

@@ -2,6 +2,7 @@ using System.Drawing;
 using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences
 {

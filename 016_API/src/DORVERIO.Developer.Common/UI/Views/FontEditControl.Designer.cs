@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
-using DORVERIO.Developer.Common.UI.Services.ResourceService;
 
 namespace DORVERIO.Developer.Common.UI.Controls
 {

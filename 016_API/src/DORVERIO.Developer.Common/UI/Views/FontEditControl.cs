@@ -1,5 +1,5 @@
 using System;
-using DORVERIO.Developer.Common.UI .Services.ResourceService ;
+using static DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Drawing;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 #endregion //Using statements
 

@@ -84,7 +84,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             // 
             resources.ApplyResources(this.buttonConnect, "buttonConnect");
             this.buttonConnect.Name = "buttonConnect";
-            this.buttonConnect.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonConnect);
+            this.buttonConnect.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonConnect);
             this.buttonConnect.Click += new System.EventHandler(this.buttonConnect_Click);
             // 
             // textBoxPassword
@@ -96,19 +96,19 @@ namespace DORVERIO.Developer.Common.UI.Forms
             // 
             resources.ApplyResources(this.lblPwd, "Label4");
             this.lblPwd.Name = "Label4";
-            this.lblPwd.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelPassword);
+            this.lblPwd.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelPassword);
             // 
             // lblLoginName
             // 
             resources.ApplyResources(this.lblLoginName, "Label3");
             this.lblLoginName.Name = "Label3";
-            this.lblLoginName.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelUserLoginName);
+            this.lblLoginName.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelUserLoginName);
             // 
             // lblDatabase
             // 
             resources.ApplyResources(this.lblDatabase, "Label2");
             this.lblDatabase.Name = "Label2";
-            this.lblDatabase.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelDatabase);
+            this.lblDatabase.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelDatabase);
             // 
             // textBoxUserName
             // 
@@ -122,14 +122,14 @@ namespace DORVERIO.Developer.Common.UI.Forms
             resources.ApplyResources(this.buttonCancel, "buttonCancel");
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
-            this.buttonCancel.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonCancel);
+            this.buttonCancel.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonCancel);
             // 
             // buttonOK
             // 
             resources.ApplyResources(this.buttonOK, "buttonOK");
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click_1);
-            this.buttonOK.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonOk);
+            this.buttonOK.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonOk);
             // 
             // comboBoxDatabase
             // 
@@ -145,7 +145,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             resources.ApplyResources(this.buttonDisconnect, "buttonDisconnect");
             this.buttonDisconnect.Name = "buttonDisconnect";
             this.buttonDisconnect.Click += new System.EventHandler(this.buttonDisconnect_Click);
-            this.buttonDisconnect.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonDisconnect);
+            this.buttonDisconnect.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonDisconnect);
             // 
             // comboBoxTable
             // 
@@ -160,7 +160,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             // 
             resources.ApplyResources(this.lblTable, "label7");
             this.lblTable.Name = "label7";
-            this.lblTable.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelTable);
+            this.lblTable.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelTable);
             // 
             // radioGroupAuthentication
             // 
@@ -197,19 +197,19 @@ namespace DORVERIO.Developer.Common.UI.Forms
             resources.ApplyResources(this.grpConnectUsing, "groupBox1");
             this.grpConnectUsing.Name = "groupBox1";
             this.grpConnectUsing.TabStop = false;
-            this.grpConnectUsing.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.GroupBoxConnectUsing);
+            this.grpConnectUsing.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.GroupBoxConnectUsing);
             // 
             // lblWindowsAuthentication
             // 
             resources.ApplyResources(this.lblWindowsAuthentication, "labelControl2");
             this.lblWindowsAuthentication.Name = "labelControl2";
-            this.lblWindowsAuthentication.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.RadioButtonUserWindowsLogin);
+            this.lblWindowsAuthentication.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.RadioButtonUserWindowsLogin);
             // 
             // lblSqlAuthentication
             // 
             resources.ApplyResources(this.lblSqlAuthentication, "labelControl1");
             this.lblSqlAuthentication.Name = "labelControl1";
-            this.lblSqlAuthentication.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.RadioButtonUserSqlPassword);
+            this.lblSqlAuthentication.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.RadioButtonUserSqlPassword);
             // 
             // panelDatabase
             // 
@@ -233,7 +233,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             this.grpSelectDBAndTable.ForeColor = System.Drawing.SystemColors.ControlText;
             this.grpSelectDBAndTable.Name = "groupBox3";
             this.grpSelectDBAndTable.TabStop = false;
-            this.grpSelectDBAndTable.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.GroupBoxSelectDatabaseAndTable);
+            this.grpSelectDBAndTable.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.GroupBoxSelectDatabaseAndTable);
             // 
             // spinEditRowLimit
             // 
@@ -261,7 +261,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             // 
             resources.ApplyResources(this.labelControlRow, "labelControlRow");
             this.labelControlRow.Name = "labelControlRow";
-            this.labelControlRow.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelRows);
+            this.labelControlRow.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelRows);
             // 
             // panelConnection
             // 
@@ -284,14 +284,14 @@ namespace DORVERIO.Developer.Common.UI.Forms
             // 
             resources.ApplyResources(this.lblServer, "Label1");
             this.lblServer.Name = "Label1";
-            this.lblServer.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelServer);
+            this.lblServer.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.LabelServer);
             // 
             // buttonServerBrowse
             // 
             resources.ApplyResources(this.buttonServerBrowse, "buttonServerBrowse");
             this.buttonServerBrowse.Name = "buttonServerBrowse";
             this.buttonServerBrowse.Click += new System.EventHandler(this.buttonServerBrowse_Click);
-            this.buttonServerBrowse.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonServerBrowse);
+            this.buttonServerBrowse.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.ButtonServerBrowse);
             // 
             // OpenTableDialog
             // 
@@ -324,7 +324,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             // 
             // Text
             // 
-            this.Text = global::DORVERIO.Developer.Common.UI.Services.ResourceService.GetLabelText((Enum)ETextResource.OpenTableDialogTitle);
+            this.Text = global::DORVERIO.Developer.Infrastructure.Data.Services.ResourceService.GetLabelText((Enum)ETextResource.OpenTableDialogTitle);
         }
         #endregion //Windows Designer generated code
 

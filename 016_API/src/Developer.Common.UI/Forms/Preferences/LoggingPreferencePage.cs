@@ -2,6 +2,7 @@ using System.Drawing;
 
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DORVERIO.ApplicationFramework.Common;
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences

@@ -12,7 +12,6 @@ namespace DORVERIO.Developer.Common.UI.Forms.Preferences
 
     using global::DORVERIO.ApplicationFramework.Common;
 
-    using global::DORVERIO.Developer.Common.UI.Applications;
     using global::DORVERIO.Developer.Common.UI.Forms;
     using global::DORVERIO.Developer.Common.UI.Forms.Preferences;
     using global::DORVERIO.Developer.Common.UI.Interfaces;
@@ -20,6 +19,7 @@ namespace DORVERIO.Developer.Common.UI.Forms.Preferences
 
     using DevExpress.Utils;
     using DevExpress.Skins;
+    using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
     /// <summary>
     /// Represents the preferences page.

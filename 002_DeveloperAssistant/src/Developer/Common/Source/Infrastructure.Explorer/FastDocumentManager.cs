@@ -79,7 +79,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
             Document toCreate = null;
 
             // This function will not work for documents of non-exiting directories.
-            if (File.Exists(path) && !string.IsNullOrEmpty(name))
+            if (System.IO.File.Exists(path) && !string.IsNullOrEmpty(name))
             {
                 try
                 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using DORVERIO.File.UI.Controls;
 using DORVERIO.Developer.Common.App.UIHandlers;
 using DORVERIO.Developer.Common.App.Services;
 

@@ -7,7 +7,6 @@ using DORVERIO.Developer.Common.UI.Controls.DataEditor;
 using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Data;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
-using DORVERIO.Developer.Infrastructure.Data.Handlers;
 using DORVERIO.Developer.Infrastructure.Explorer;
 
 namespace DORVERIO.Developer.Common.App.UIHandlers

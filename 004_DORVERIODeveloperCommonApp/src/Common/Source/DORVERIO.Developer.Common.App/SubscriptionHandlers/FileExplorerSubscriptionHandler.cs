@@ -1,5 +1,4 @@
 using DORVERIO.Developer.Common.App.Services;
-using DORVERIO.Developer.Common.App.Services.StateManaging;
 
 using DORVERIO.Developer.Infrastructure.Common.Notification;
 using DORVERIO.Developer.Infrastructure.Explorer;

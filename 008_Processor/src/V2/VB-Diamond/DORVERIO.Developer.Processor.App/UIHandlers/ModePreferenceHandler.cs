@@ -37,7 +37,7 @@ namespace DORVERIO.Developer.Processor.App.UIHandlers
         public bool IsValidTemplate(string destinationPath, Template templateId) {
             bool isValid = false;
             try {
-                if (TemplateIO.GetTemplateFromPath(destinationPath, ref templateId) && DiskHelper.CanRead(destinationPath)) {
+                if (TemplateIO.GetTemplateFromPath(destinationPath, out templateId) && DiskHelper.CanRead(destinationPath)) {
                     isValid = true;
                 }
             }

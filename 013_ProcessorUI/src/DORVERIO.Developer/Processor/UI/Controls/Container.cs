@@ -5,6 +5,7 @@ using DevExpress.XtraBars.Docking.Helpers;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DORVERIO.Developer.Processor.UI.Services;
 
 namespace DORVERIO.Developer.Processor.UI.Controls

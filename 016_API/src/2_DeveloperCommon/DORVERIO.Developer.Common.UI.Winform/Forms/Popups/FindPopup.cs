@@ -1,14 +1,13 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 
 
 using DORVERIO.Developer.Common.UI.Controls;
-using DORVERIO.Developer.Common.UI.Handlers.EventHandlers;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 using DORVERIO.Developer.Common.UI.Forms.Helpers;
 namespace DORVERIO.Developer.Common.UI.Forms
@@ -18,7 +17,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
 	/// </summary>
 	public partial class FindPopup : BaseForm
 	{
-	    static readonly FindControlSettings _findControlSettings = new FindControlSettings(false, false, false, false, "", "");
+	    static FindControlSettings _findControlSettings = new FindControlSettings(false, false, false, false, "", "");
 
         private Form ThisForm { get { return this; } }
         

@@ -8,9 +8,8 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common.UI.Controls;
-using DORVERIO.Developer.Common.UI.Controls.Grid;
-using DORVERIO.Developer.Common.UI.Controls.SkinControls;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using GlobalSettings;
 using System.Drawing;
 

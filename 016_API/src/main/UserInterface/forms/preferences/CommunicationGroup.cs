@@ -15,6 +15,7 @@ using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences

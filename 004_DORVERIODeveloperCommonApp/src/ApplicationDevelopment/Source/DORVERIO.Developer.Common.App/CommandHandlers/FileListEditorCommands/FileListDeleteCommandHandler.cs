@@ -1,7 +1,6 @@
 using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Forms;
-using DORVERIO.Developer.Common.UI.UserControls;
 using DORVERIO.File.UI.FileExplorers;
 using System.Windows.Forms;
 

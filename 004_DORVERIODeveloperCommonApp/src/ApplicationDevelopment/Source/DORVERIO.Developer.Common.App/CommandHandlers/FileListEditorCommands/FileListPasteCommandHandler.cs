@@ -1,6 +1,5 @@
 using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Forms;
-using DORVERIO.Developer.Common.UI.UserControls;
 using DORVERIO.File.UI.FileExplorers;
 
 namespace DORVERIO.Developer.Common.App.CommandHandlers.FileListEditorCommands
@@ -17,7 +16,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers.FileListEditorCommands
 
                 if (fileList != null)
                 {
-                    if (fileList.IsFolder(fileList.SelectedNode.Name) && fileList.DiskObjectExists(fileList.ObjectToPastePath) && fileList.PasteStyle != FileList.EPasteStyles.None)
+                    if (fileList.IsFolder(fileList.SelectedNode.Name) && fileList.DiskObjectExists(fileList.ObjectToPastePath) && fileList.PasteStyle != EPasteStyle.None)
                     {
                         fileList.PasteDiskObject();
                     }
@@ -36,7 +35,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers.FileListEditorCommands
                 {
                     if (fileList.SelectedNode != null)
                     {
-                        if (fileList.IsFolder(fileList.SelectedNode.Name) && fileList.DiskObjectExists(fileList.ObjectToPastePath) && fileList.PasteStyle != FileList.EPasteStyles.None)
+                        if (fileList.IsFolder(fileList.SelectedNode.Name) && fileList.DiskObjectExists(fileList.ObjectToPastePath) && fileList.PasteStyle != EPasteStyle.None)
                         {
                             enabled = true;
                         }

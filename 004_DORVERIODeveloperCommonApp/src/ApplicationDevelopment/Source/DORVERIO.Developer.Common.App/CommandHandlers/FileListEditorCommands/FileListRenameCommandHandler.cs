@@ -1,6 +1,5 @@
 using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Common.UI.Forms;
-using DORVERIO.Developer.Common.UI.UserControls;
 using DORVERIO.File.UI.FileExplorers;
 
 namespace DORVERIO.Developer.Common.App.CommandHandlers.FileListEditorCommands

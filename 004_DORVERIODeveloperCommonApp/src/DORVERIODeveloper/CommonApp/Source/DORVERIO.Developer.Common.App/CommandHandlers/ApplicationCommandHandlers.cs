@@ -11,13 +11,8 @@ using DORVERIO.Developer.Common.UI.Forms; //FormMain, SaveDialog
 using DORVERIO.Developer.Common.UI.Services;
 using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
-using DORVERIO.Developer.Infrastructure.Common.Net;
-using DORVERIO.Developer.Infrastructure.Common.SettingsFiles;
-using DORVERIO.Developer.Infrastructure.Common.UI;
 using DORVERIO.Developer.Infrastructure.Explorer;
 using DORVERIO.Developer.Infrastructure.Explorer.Diamond; //DiamondJobManager
-using DORVERIO.Developer.Infrastructure.Explorer.Extensions;
-using DORVERIO.File.Common;
 using DORVERIO.File.UI.FileExplorers; //FileExplorer
 using DORVERIO.File.UI.FileExplorers.ExtraInfoPanel; //ContextInfoPanel
 using System;

@@ -17,8 +17,7 @@ using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Common.UI.Services;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
 using DORVERIO.Developer.Infrastructure.Data.Services;
-using DORVERIO.Developer.Infrastructure.Data.Scripting;
-using ResourceService = DORVERIO.Developer.Common.UI.Services.ResourceService;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 namespace DORVERIO.Developer.Processor.UI.Forms.Preferences
 {
@@ -35,6 +34,13 @@ namespace DORVERIO.Developer.Processor.UI.Forms.Preferences
     private List<FileTypeManager> _fileTypeManagers;
     private ErrorProvider _errors;
     Template _temp;
+
+    public ScriptPreferenceGroup(IScriptPreferenceHandler handler)
+    {
+      _handler = handler;
+      _fileTypeManagers = new List<FileTypeManager> { StateManager.Instance.Application.GetFileTypeManager(EFileTypeManager.SptScript) };
+      Id = new Guid("{3F2A7C61-5B0E-4D8E-9C41-2E6B7A9D1F05}");
+    }
 
     public string Caption
     {

@@ -4,6 +4,7 @@ using DORVERIO.Developer.Common;
 using DORVERIO.Developer.Common.UI.Forms.Preferences;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 namespace DORVERIO.Developer.Processor.UI.Forms.Preferences
 {

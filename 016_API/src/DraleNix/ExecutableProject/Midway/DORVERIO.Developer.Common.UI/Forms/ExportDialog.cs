@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors.Controls;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using System.IO;
 using System.Globalization;
 
@@ -576,7 +577,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
 
         private void _txtTemplate_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (!File.Exists(_txtTemplate.Text))
+            if (!System.IO.File.Exists(_txtTemplate.Text))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show("Please specify valid PowerPoint template.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 e.Cancel = true;

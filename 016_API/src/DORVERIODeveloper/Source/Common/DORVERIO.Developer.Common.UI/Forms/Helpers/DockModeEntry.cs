@@ -1,5 +1,6 @@
 using DevExpress.XtraBars.Docking.Helpers;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 namespace DORVERIO.Developer.Common.UI.Forms.Helpers
 {

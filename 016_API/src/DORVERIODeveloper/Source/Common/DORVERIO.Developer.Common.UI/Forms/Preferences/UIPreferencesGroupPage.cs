@@ -8,6 +8,7 @@ using DevExpress.XtraLayout.Utils;
 using DORVERIO.ApplicationFramework.Common;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences
 {

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 
-using ETR = DORVERIO.Developer.Common.UI.Services.ResourceService.ETextResource;
+using ETR = DORVERIO.Developer.Common.ETextResource;
 using DevExpress.Utils;
 using DevExpress.XtraLayout;
 

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common.UI.Interfaces;
 using DORVERIO.Developer.Common.UI.Services;
+using ResourceService = DORVERIO.Developer.Infrastructure.Data.Services.ResourceService;
 using DevExpress.XtraLayout;
 
-using ETR = DORVERIO.Developer.Common.UI.Services.ResourceService.ETextResource; 
+using ETR = DORVERIO.Developer.Common.ETextResource; 
 
 namespace DORVERIO.Developer.Common.UI.Forms.Preferences
 {

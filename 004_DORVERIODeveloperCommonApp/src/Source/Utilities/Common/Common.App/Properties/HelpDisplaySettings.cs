@@ -1,0 +1,11 @@
+using System.Configuration;
+
+namespace DORVERIO.Developer.Common.App.Properties
+{
+	/// <summary>
+	/// Help display options
+	/// </summary>
+	public class HelpDisplaySettings : ApplicationSettingsBase
+	{
+	}
+}
