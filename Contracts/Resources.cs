@@ -24,13 +24,14 @@ namespace DORVERIO.Developer.Common
     }
 
     /// <summary>
-    /// Kinds of text resources; the resource services ask by the short names for what the resource managers serve under the *Text names.
+    /// Kinds of text resources; the callers ask under several names for what the resource managers serve under six.
     /// </summary>
     public enum EResourceType
     {
         MenuText, MessageText, LabelText, ErrorText, Progress, Command,
-        ApplicationText, Button, Common, IText, MenuItem, Menus, String, Text, UI, Xml,
-        Menu = MenuText, Message = MessageText, Label = LabelText, Error = ErrorText
+        Menu = MenuText, Menus = MenuText, MenuItem = MenuText, UI = MenuText, Button = MenuText,
+        Message = MessageText, IText = MessageText, String = MessageText, Text = MessageText, Common = MessageText,
+        Label = LabelText, ApplicationText = LabelText, Error = ErrorText, Xml = Command
     }
 
     /// <summary>

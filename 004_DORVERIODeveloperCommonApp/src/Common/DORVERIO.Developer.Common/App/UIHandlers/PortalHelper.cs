@@ -37,7 +37,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
         /// <returns><c>true</c> if the file name is valid; otherwise <c>false</c>.</returns>
         public static bool IsValidFileName(string text)
         {
-            char[] invalidChars = Path.GetInvalidFileNameChars();
+            char[] invalidChars = (new string(Path.GetInvalidFileNameChars()) + "\"<>|:*?\\/").ToCharArray(); // the Windows set too: the program joins paths with backslashes
             return IsValid(text, invalidChars);
         }
 
