@@ -106,12 +106,13 @@ namespace DORVERIO.Developer.Common
     }
 
     /// <summary>
-    /// The tool bars; the View menu toggles the bars that the application creates as EditorHelper and Export under the names Editor and Outputs.
+    /// The tool bars. The settings' defaults name the three bars Data, Debugger and DocView, the application creates them as
+    /// Standard, EditorHelper and Export, and the View menu toggles them as Standard, Editor and Outputs. 0 is no bar.
     /// </summary>
     public enum EToolBar
     {
-        Standard, EditorHelper, Export, Data, Debugger, DocView,
-        Editor = EditorHelper, Outputs = Export
+        Data = 1, Debugger, DocView,
+        Standard = Data, EditorHelper = Debugger, Export = DocView, Editor = EditorHelper, Outputs = Export
     }
 
     public enum EImageResourceType

@@ -33,7 +33,7 @@ namespace DORVERIO.Developer.Processor.App
             StateManager.Instance.RestoreSettings();
             StateManager.Instance.setWelcomePage2(new WelcomePage());
             if (GlobalSettings.Globals.showWelcomePage)
-                FormMain.Instance.Shown += (sender, e) => StateManager.Instance.getWelcomePage2().ShowDialog(FormMain.Instance);
+                FormMain.Instance.Shown += (sender, e) => FormMain.Instance.BeginInvoke(new Action(() => StateManager.Instance.getWelcomePage2().ShowDialog(FormMain.Instance)));
 
             SplashScreen.CloseSplashScreen();
             StateManager.Instance.GlobalStateManager.IsLoading = false;

@@ -1,6 +1,6 @@
 using SpssLib.DataReader;
 using SpssLib.SpssDataset;
-using Helpers;
+using static SPSSConnector.Helpers;
 using System;
 using System.ComponentModel;
 using System.Drawing;

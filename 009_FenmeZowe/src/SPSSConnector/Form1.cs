@@ -13,7 +13,7 @@ using DevExpress.XtraTreeList.Nodes;
 using SpssLib.DataReader;
 using SpssLib.SpssDataset;
 
-using Helpers;
+using static SPSSConnector.Helpers;
 using GlobalSettings;
 
 

@@ -213,8 +213,13 @@ namespace DORVERIO.Developer.Infrastructure.Data.Disk
 		/// <summary>
 		/// http://www.codeproject.com/KB/files/filehandling.aspx 
 		/// </summary>
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int access(string path, int mode);
+
         private static bool RightsCheck(string path, FileSystemRights right)
 		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix) // no Windows ACLs there: ask the file system (R_OK = 4, W_OK = 2)
+				return access(path, right == FileSystemRights.Read ? 4 : 2) == 0;
 			bool success = false; 
 			bool denySuccess = false; 
 			try 
