@@ -1,5 +1,6 @@
 // Stand-in for DevExpress (XtraTab): own code written from this program's callers; not the vendor's library.
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -51,7 +52,23 @@ namespace DevExpress.XtraTab
         public event EventHandler CloseButtonClick;
         public event EventHandler<TabPageChangedEventArgs> SelectedPageChanged;
 
-        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set
+            {
+                // Mono keeps showing the selected page when another is inserted before it: select that page once more so it is hidden.
+                var shown = value == SelectedTab ? TabPages.Cast<TabPage>().FirstOrDefault(page => page != value && page.Visible) : null;
+                if (shown != null)
+                {
+                    passingThrough = true;
+                    SelectedTab = shown;
+                    passingThrough = false;
+                }
+                SelectedTab = value;
+            }
+        }
+        bool passingThrough;
         public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
 
         public TabHeaderLocation HeaderLocation
@@ -149,7 +166,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
+            if (!passingThrough) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
     }
 }
