@@ -17,7 +17,7 @@ namespace DORVERIO.Developer.Tests
     {
         private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
 
-        private class Settings : IExportableSettings
+        internal class Settings : IExportableSettings
         {
             public int ChartImageHeight { get; set; } public int ChartImageWidth { get; set; } public int MaxPowerPointColumns { get; set; } public int MaxPowerPointRows { get; set; }
             public string DefaultChartFooterText { get; set; } public string HtmlOutputStyleSheet { get; set; } public string PowerPointOutputTemplate { get; set; } public string HtmlTempFolder { get { return Path.GetTempPath(); } }
