@@ -39,9 +39,13 @@ namespace DORVERIO.Developer.Common
         Primary = None, ImmediateCommit = ExecuteCommit, ImmediateReverse = Removed, QueuedCommit = Committed
     }
 
+    /// <summary>
+    /// The work manager's states; the progress handler reads the preparing and committing states as WorkOpen and WorkClose.
+    /// </summary>
     public enum WorkState
     {
-        None, Preparing, Commiting, Canceled, Undoing, CancelActiveWork, Running, RaisingErrors, WorkOpen, WorkClose
+        None, Preparing, Commiting, Canceled, Undoing, CancelActiveWork, Running, RaisingErrors,
+        WorkOpen = Preparing, WorkClose = Commiting
     }
 
     public enum ErrorType

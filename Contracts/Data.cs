@@ -305,8 +305,10 @@ namespace DORVERIO.Developer.Common
 
     public enum ExportDisplayType
     {
-        HTML, Table, Chart, Grid, Text, Nvision,
-        Html = HTML
+        HTML, Table, Chart, Text, Nvision,
+        Html = HTML,
+        // A result's current export type (DiamondResult) is the table strategies' Table.
+        Grid = Table
     }
 
     /// <summary>

@@ -89,9 +89,11 @@ namespace DORVERIO.Developer.Common
 
     public enum EDocumentViewType
     {
-        Unknown, None, Grids, Xml, XYColumn, PieChart, RadarChart, LineChart,
-        Table, Text, DataGrid, DataTable, DataTreeView, ChartArea, ChartBar, ChartLine, ChartPie,
-        Chart, Line, Pie, Area, Web, BarChart, Callout, Crosstab, Report, Statistical
+        Unknown, None, Xml, XYColumn, PieChart, RadarChart, LineChart,
+        Text, DataGrid, DataTable, DataTreeView, ChartArea, ChartBar, ChartLine, ChartPie,
+        Web, BarChart, Callout, Crosstab, Report, Statistical,
+        // The result customization bar reads the view types that the document tab view sets under these names.
+        Table = DataTable, Grids = DataTable, Chart = ChartBar, Line = ChartLine, Pie = ChartPie, Area = ChartArea
     }
 
     public interface IContextService

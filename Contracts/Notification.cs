@@ -68,8 +68,9 @@ namespace DORVERIO.Developer.Common
     public enum EPublicationType
     {
         ObjectAdded, ObjectAdding, ObjectRemoved, ObjectRemoving, PropertyChanged, PropertyChanging, Progress, Error,
-        Add, Remove, AddObject, RemoveObject, ChildAdded, ChildRemoved, Cleared,
-        InformationAdditionPublication, InformationRemovalPublication, PropertyChangePublication,
-        All, NodeAdded, NodeRemoved, Update
+        AddObject, RemoveObject, ChildAdded, ChildRemoved, Cleared, PropertyChangePublication,
+        All, NodeAdded, NodeRemoved, Update,
+        // The Diamond job manager and its jobs and results read the explorers' subscriptions to added and removed nodes under these names.
+        Add = ObjectAdded, Remove = ObjectRemoved, InformationAdditionPublication = ObjectAdded, InformationRemovalPublication = ObjectRemoved
     }
 }

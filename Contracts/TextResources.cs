@@ -5,7 +5,7 @@ namespace DORVERIO.Developer.Common
     /// </summary>
     public enum ETextResource
     {
-        Active, AllTables, TablesOnly, ChartsOnly, TablesAndCharts, Standard, Optimized, P, M, Sig05, Sig10, Sig20,
+        Active, AllTables, TablesOnly, ChartsOnly, TablesAndCharts, Standard, Optimized, P, M, Sig05, Sig10, Sig20, SigNone,
         Absolute, Add, Add_All, AddPercentSignToValues, Area, AutoCompleteSettingsCaption, AutosuggestCSSFiles,
         AutosuggestJobFiles, AutosuggestVariableFiles, AutosuggestXMLFiles, AxisPercent, Back, Bar, Both, Bottom, BottomCenter,
         BottomLeft, BottomRight, Browse, BrowseForFilesDialogLabel, ButtonCancel, ButtonClose, ButtonConnect, ButtonDisconnect,

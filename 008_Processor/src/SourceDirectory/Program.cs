@@ -24,6 +24,7 @@ namespace DORVERIO.Developer.Processor.App
 
             GlobalStateManager.UpgradeUserSettings();
             DORVERIOProcessorStateManager.UpgradeUserSettings();
+            ResourceService.Manager.Init();
             StateManager.Instance.GlobalStateManager.IsLoading = true;
             SplashScreen.ShowSplashScreen(new SplashInformation());
 

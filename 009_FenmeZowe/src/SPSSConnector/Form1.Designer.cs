@@ -487,6 +487,7 @@ namespace SPSSConnector
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1403, 608);
+            this.Controls.Add(this.splitContainerControl1);
             this.Controls.Add(this.labelControl2);
             this.Controls.Add(this.simpleButton2);
             this.Controls.Add(this.simpleButton1);
@@ -500,7 +501,6 @@ namespace SPSSConnector
             this.Controls.Add(this.acceptButton);
             this.Controls.Add(this.treeExpandAllButton);
             this.Controls.Add(this.treeCollapseAllButton);
-            this.Controls.Add(this.splitContainerControl1);
             this.Controls.Add(this.addMultiDichButton);
             this.MinimizeBox = false;
             this.Name = "Form1";

@@ -64,8 +64,8 @@ namespace SPSSConnector
         {
             XmlSerializer SpssSerializer = new XmlSerializer(typeof(SPSSConnectorClass));
             // patch means type namespace fix
-            File.WriteAllText(Path.ChangeExtension(sVARFileName, ".XML"), File.ReadAllText(Path.ChangeExtension(sVARFileName, ".XML")).Replace("SPSSConnector xmlns", "SPSSConnectorClass xmlns").Replace("</SPSSConnector>", "</SPSSConnectorClass>"));
-            FileStream SpssAtFileStream = new FileStream(Path.ChangeExtension(sVARFileName, ".XML"), FileMode.Open);
+            File.WriteAllText(Path.ChangeExtension(sVARFileName, ".xml"), File.ReadAllText(Path.ChangeExtension(sVARFileName, ".xml")).Replace("SPSSConnector xmlns", "SPSSConnectorClass xmlns").Replace("</SPSSConnector>", "</SPSSConnectorClass>"));
+            FileStream SpssAtFileStream = new FileStream(Path.ChangeExtension(sVARFileName, ".xml"), FileMode.Open);
             SPSSCon = (SPSSConnectorClass)SpssSerializer.Deserialize(SpssAtFileStream);
             SpssAtFileStream.Close();
             _result = SPSSCon.parseVAR(sVARFileName, sVARContents, VarModes.text);
@@ -410,7 +410,7 @@ namespace SPSSConnector
                 }
             }
             #endregion
-            string sVarFile = Path.GetDirectoryName(sSAVFileName) + "\\" + Path.GetFileNameWithoutExtension(sSAVFileName).Replace(".", "_").Replace(" ", "_") + ".tmp";
+            string sVarFile = Path.Combine(Path.GetDirectoryName(sSAVFileName), Path.GetFileNameWithoutExtension(sSAVFileName).Replace(".", "_").Replace(" ", "_") + ".tmp");
 
             SPSSCon.saveXML(sVarFile);
             SPSSCon.setColumns();

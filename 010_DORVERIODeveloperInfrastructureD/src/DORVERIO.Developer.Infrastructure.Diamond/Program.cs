@@ -62,7 +62,7 @@ namespace DORVERIO.Developer.Infrastructure.Diamond
             bool result = true;
             try
             {
-                Process.GetProcessById(_parentProcessId);
+                result = !Process.GetProcessById(_parentProcessId).HasExited; // under Mono GetProcessById still finds a process that has ended
             }
             catch
             {

@@ -450,7 +450,8 @@ namespace DevExpress.XtraBars
 
         bool IMessageFilter.PreFilterMessage(ref Message m)
         {
-            if ((m.Msg != 0x100 && m.Msg != 0x104) || form == null || form.IsDisposed || form.FindForm() != System.Windows.Forms.Form.ActiveForm) return false;
+            // The key goes to the focused control; its form, not Form.ActiveForm (which Mono reads from the window manager, none under Xvfb), tells that no dialog is in front.
+            if ((m.Msg != 0x100 && m.Msg != 0x104) || form == null || form.IsDisposed || Control.FromChildHandle(m.HWnd)?.FindForm() != form.FindForm()) return false;
             var keys = ((Keys)(int)(long)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
             var item = Items.list.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == keys && i.Enabled && i.Visibility == BarItemVisibility.Always);
             if (item == null) return false;

@@ -114,6 +114,12 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; }
         public SimpleButtonImageOptions ImageOptions { get; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
+        /// <summary>HTML captions (AllowHtmlDraw): &lt;br&gt; breaks the line, other tags are dropped.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = AllowHtmlDraw == DefaultBoolean.True && value != null ? System.Text.RegularExpressions.Regex.Replace(value.Replace("<br>", "\n"), "<[^>]+>", "") : value; }
+        }
         public bool AllowFocus { get { return allowFocus; } set { allowFocus = value; SetStyle(ControlStyles.Selectable, value); if (!value) TabStop = false; } }
         public BorderStyles ButtonStyle { get { return buttonStyle; } set { buttonStyle = value; FlatStyle = value == BorderStyles.UltraFlat || value == BorderStyles.Flat || value == BorderStyles.NoBorder ? FlatStyle.Flat : FlatStyle.Standard; } }
         public ImageLocation ImageLocation

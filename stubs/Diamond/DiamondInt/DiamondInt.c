@@ -335,7 +335,7 @@ static void *run(void *arg) {
                 free(j->data); readdata(j, j->data = file);
                 if ((file = load(j, var))) { readvars(j, file); free(file); }
                 snprintf(msg, sizeof msg, "Data file %s: %d variables, %d records", dat, j->ncols, j->nrecs);
-                say(j, 3, msg);
+                say(j, 0, msg);
             }
             free(dat); free(var);
         } else if (!strcasecmp(l, "dv") || !strcasecmp(l, "defvar")) {
@@ -365,7 +365,7 @@ static void *run(void *arg) {
     }
     j->cb.EndProgress();
     snprintf(msg, sizeof msg, "Job %s: %d table(s)", status == 2 ? "cancelled" : status ? "stopped on an error" : "done", j->tables);
-    say(j, 3, msg);
+    say(j, 0, msg);
     j->cb.EndExecution(status); /* the host unregisters the user from inside this callback */
     for (int k = 0; k < 5; k++) free(j->texts[k]);
     for (int k = 0; k < j->nvars; k++) { freevar(&j->vars[k]); free(j->vars[k].name); free(j->vars[k].label); }

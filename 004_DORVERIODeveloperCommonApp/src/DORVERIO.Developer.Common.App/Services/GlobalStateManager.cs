@@ -732,9 +732,8 @@ namespace DORVERIO.Developer.Common.App.Services
 
 		public static string ResourceFilePath(string name)
 		{
-			string fileFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-			fileFolder = fileFolder.Replace(stringToRemove, "");
-			return fileFolder + @"\Resources\" + name;
+			string fileFolder = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+			return Path.Combine(fileFolder, "Resources", name.Replace('\\', Path.DirectorySeparatorChar));
 		}
 
 		public string HtmlOutputStyleSheet
@@ -807,6 +806,7 @@ namespace DORVERIO.Developer.Common.App.Services
 					if (!string.IsNullOrEmpty(folder))
 					{
 						folder = Path.Combine(folder, _htmlExportFolder);
+						Directory.CreateDirectory(folder);
 					}
 					else
 					{

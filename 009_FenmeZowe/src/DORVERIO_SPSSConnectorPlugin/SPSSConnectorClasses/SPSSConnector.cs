@@ -127,7 +127,7 @@ namespace SPSSConnector
 
             var txt = new List<string>();
 
-            txt.Add("DE " + Path.GetFileName(outFile).ToUpper().Replace(".JOB", ""));
+            txt.Add("DE " + Path.GetFileNameWithoutExtension(outFile));
             txt.Add(string.Empty);
             txt.Add("** sample of macro definitions for table header");
             txt.Add("** cross with average statistics under table turned OFF");
@@ -312,7 +312,7 @@ namespace SPSSConnector
                 savName = Path.GetFileNameWithoutExtension(sVarFileName) + ".sav";
             }
 
-            sSAVFileName = Path.GetDirectoryName(sVarFileName) + "\\" + savName;
+            sSAVFileName = Path.Combine(Path.GetDirectoryName(sVarFileName), savName);
 
             var mySavDate = savDate;
             if (File.Exists(sSAVFileName))

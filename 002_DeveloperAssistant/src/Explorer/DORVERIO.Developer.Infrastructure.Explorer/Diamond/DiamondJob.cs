@@ -556,7 +556,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.Diamond
 				{
 					if (!tempLine.Contains("DSN:"))
 					{
-						string filename = tempLine.Substring(tempLine.IndexOf(" ") + 1).Trim();
+						string filename = line.Substring(tempLine.IndexOf(" ") + 1).Trim();
 						if (!string.IsNullOrEmpty(filename))
 						{
 							filename = System.IO.Path.Combine(_jobPath, filename);

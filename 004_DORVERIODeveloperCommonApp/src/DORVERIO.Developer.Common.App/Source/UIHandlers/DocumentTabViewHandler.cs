@@ -123,7 +123,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 						// Ensure that the correct DocumentViewType is set.
 
 						#region DetermineDocumentViewType
-						if (((IGeneralTemplateSettings)doc.Template).DefaultDisplayType == ExportDisplayType.Text)
+						if (((IGeneralTemplateSettings)doc.Template).DefaultDisplayType != ExportDisplayType.Chart)
 						{
 							if (doc.ShowXml)
 							{
@@ -145,17 +145,17 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 								case EChartType.Bar:
 									doc.DocumentViewType = EDocumentViewType.ChartBar;
 									break;
-								case EChartType.Candlestick:
+								case EChartType.Column:
 									doc.DocumentViewType = EDocumentViewType.ChartBar;
 									break;
 								case EChartType.Line:
 									doc.DocumentViewType = EDocumentViewType.ChartLine;
 									break;
 								case EChartType.Pie:
-									doc.DocumentViewType = EDocumentViewType.ChartArea;
-									break;
-								case EChartType.Scatter:
 									doc.DocumentViewType = EDocumentViewType.ChartPie;
+									break;
+								case EChartType.Area:
+									doc.DocumentViewType = EDocumentViewType.ChartArea;
 									break;
 							}
 							initDoc.DocumentViewHandler = new ChartDocumentViewHandler();

@@ -107,7 +107,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 else
                 {
                     _xlIndexSheet.Delete();
-                    Marshal.ReleaseComObject(_xlIndexSheet);
+                    if (Marshal.IsComObject(_xlIndexSheet)) Marshal.ReleaseComObject(_xlIndexSheet);
                 }
             }
 
@@ -117,14 +117,14 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 if (!ExportService.Instance.CurrentSettings.ExcelEmbeddedChart)
                 {
                     _xlEmbeddedChartSheet.Delete();
-                    Marshal.ReleaseComObject(_xlEmbeddedChartSheet);
+                    if (Marshal.IsComObject(_xlEmbeddedChartSheet)) Marshal.ReleaseComObject(_xlEmbeddedChartSheet);
                 }
             }
 
             if (!_hasWritten && _xlWorkSheet != null)
             {
                 _xlWorkSheet.Delete();
-                Marshal.ReleaseComObject(_xlWorkSheet);
+                if (Marshal.IsComObject(_xlWorkSheet)) Marshal.ReleaseComObject(_xlWorkSheet);
             }
         }
 
@@ -150,13 +150,13 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
                 WriteSaveSuccess(EExportType.Excel, fileName);
 
-                Marshal.ReleaseComObject(_xlWorkBook);
+                if (Marshal.IsComObject(_xlWorkBook)) Marshal.ReleaseComObject(_xlWorkBook);
                 if (_xlApplication != null)
                 {
                     _xlApplication.Quit();
-                    Marshal.ReleaseComObject(_xlApplication);
+                    if (Marshal.IsComObject(_xlApplication)) Marshal.ReleaseComObject(_xlApplication);
                 }
-                if (_xlApplication != null) SendMessage((IntPtr)_xlApplication_hwnd, 0x0010, IntPtr.Zero, IntPtr.Zero);
+                if (_xlApplication != null && _xlApplication_hwnd != 0) SendMessage((IntPtr)_xlApplication_hwnd, 0x0010, IntPtr.Zero, IntPtr.Zero);
             }
             catch (Exception ex)
             {
@@ -181,8 +181,8 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
                 WriteOpenSuccess(EExportType.Excel, "Direct");
 
-                Marshal.ReleaseComObject(_xlWorkBook);
-                Marshal.ReleaseComObject(_xlApplication);
+                if (Marshal.IsComObject(_xlWorkBook)) Marshal.ReleaseComObject(_xlWorkBook);
+                if (Marshal.IsComObject(_xlApplication)) Marshal.ReleaseComObject(_xlApplication);
             }
             catch (Exception ex)
             {
@@ -641,7 +641,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 if (!ExportService.Instance.CurrentSettings.ExcelEmbeddedChart)
                 {
                     _xlEmbeddedChartSheet.Delete();
-                    Marshal.ReleaseComObject(_xlEmbeddedChartSheet);
+                    if (Marshal.IsComObject(_xlEmbeddedChartSheet)) Marshal.ReleaseComObject(_xlEmbeddedChartSheet);
                 }
             }
 

@@ -66,7 +66,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             var success = false;
             if (!ResultQueued(result))
             {
-                if (result.Template.DefaultDisplayType == ExportDisplayType.Nvision)
+                if (result.Template.DefaultDisplayType != ExportDisplayType.Chart)
                 {
                     result.IsLoaded = false;
                     _results.Add(result);

@@ -58,7 +58,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.DatabaseAccess
 			using (var connection = new SqlConnection(ConnectionString(server, "master", user, password, integratedAuthentication)))
 			using (var command = new SqlCommand("SELECT name FROM sys.databases ORDER BY name", connection))
 			{
-				connection.Open();
+				if (!Open(connection)) return null;
 				using (var reader = command.ExecuteReader())
 					while (reader.Read()) databases.Add(reader.GetString(0));
 			}
@@ -72,7 +72,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.DatabaseAccess
 			using (var connection = new SqlConnection(ConnectionString(server, database, user, password, integratedAuthentication)))
 			using (var command = new SqlCommand(sql, connection))
 			{
-				connection.Open();
+				if (!Open(connection)) return null;
 				using (var reader = command.ExecuteReader())
 					while (reader.Read()) tables.Add(new TableEntry(reader.GetString(0), reader.GetString(1)));
 			}
@@ -108,6 +108,13 @@ namespace DORVERIO.Developer.Infrastructure.Data.DatabaseAccess
 			GC.SuppressFinalize(this);
 		}
 
+		/// <summary>Opens the connection; a refused login or an unreachable server is logged and gives false (the listing callers read null as "cannot access").</summary>
+		private static bool Open(SqlConnection connection)
+		{
+			try { connection.Open(); return true; }
+			catch (SqlException e) { Logger.Instance.Warn("Connecting to {0} failed: {1}", connection.DataSource, e.Message); return false; }
+		}
+
 		private static string ConnectionString(string server, string database, string user, string password, bool integratedAuthentication)
 		{
 			var builder = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = database ?? string.Empty, IntegratedSecurity = integratedAuthentication };
@@ -130,6 +137,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.DatabaseAccess
 			public TableEntry(string name, string owner) { Name = name; Owner = owner; }
 			public string Name { get; private set; }
 			public string Owner { get; private set; }
+			public override string ToString() { return Owner + "." + Name; }
 		}
 	}
 }

@@ -260,19 +260,25 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 switch (element.ElementType)
                 {
                     case ElementType.PageHeader:
+                    case ElementType.TableHeader when element.Type == "header": // the result's texts (ResultSerializer)
                         CreatePageHeaderCell(element);
                         break;
                     case ElementType.TableHeader:
+                    case ElementType.Header:
                         CreateTableHeaderCell(element);
                         break;
                     case ElementType.Data:
+                    case ElementType.TableData:
                         CreateTableDataCell(element);
                         break;
                     case ElementType.RightAxisLabel:
                     case ElementType.FooterHeader:
+                    case ElementType.TableFooter:
                         CreateFooterCell(element);
                         break;
                     case ElementType.FooterInfo:
+                    case ElementType.Footer:
+                    case ElementType.PageFooter:
                         CreatePageFooterCell(element);
                         break;
                     case ElementType.Format:

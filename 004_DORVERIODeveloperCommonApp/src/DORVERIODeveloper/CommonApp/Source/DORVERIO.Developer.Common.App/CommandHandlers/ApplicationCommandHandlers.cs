@@ -370,7 +370,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
     {
         protected override void DoCommand(params object[] args)
         {
-            string fileName = string.Concat(Path.GetDirectoryName(Application.ExecutablePath), @"\AtenaTabs-1-0-Command-Reference.pdf");
+            string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Command-Reference.pdf");
             System.Diagnostics.Process.Start(fileName);
         }
 
@@ -391,7 +391,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
     {
         protected override void DoCommand(params object[] args)
         {
-            string fileName = string.Concat(Path.GetDirectoryName(Application.ExecutablePath), @"\AtenaTabs-1-0-Users-Guide.pdf");
+            string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Users-Guide.pdf");
             System.Diagnostics.Process.Start(fileName);
         }
 
@@ -412,7 +412,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
     {
         protected override void DoCommand(params object[] args)
         {
-            string fileName = string.Concat(Path.GetDirectoryName(Application.ExecutablePath), @"\AtenaTabs-1-0-Typologies.pdf");
+            string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Typologies.pdf");
             System.Diagnostics.Process.Start(fileName);
         }
 

@@ -577,7 +577,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
 
         private void _txtTemplate_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (!System.IO.File.Exists(_txtTemplate.Text))
+            if (_txtTemplate.Visible && DialogResult != DialogResult.Cancel && !System.IO.File.Exists(_txtTemplate.Text))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show("Please specify valid PowerPoint template.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 e.Cancel = true;

@@ -1,0 +1,2 @@
+
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8">

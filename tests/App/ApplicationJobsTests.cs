@@ -1,0 +1,485 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DORVERIO.ApplicationFramework.Common;
+using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App;
+using DORVERIO.Developer.Common.App.CommandHandlers;
+using DORVERIO.Developer.Common.App.Services;
+using DORVERIO.Developer.Common.UI.Forms;
+using DORVERIO.Developer.Common.UI.Forms.Preferences;
+using DORVERIO.Developer.Infrastructure.Common;
+using DORVERIO.Developer.Infrastructure.Explorer;
+using DORVERIO.Developer.Processor.App;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using TextEditor = DORVERIO.Developer.Common.App.TextEditor;
+
+namespace DORVERIO.Developer.Tests
+{
+    /// <summary>
+    /// Points the user settings of the whole test run at a temporary folder, before any test reads them.
+    /// </summary>
+    [TestClass]
+    public class TestUserSettings
+    {
+        private static string _folder;
+
+        [AssemblyInitialize]
+        public static void UseTemporarySettingsFolder(TestContext context)
+        {
+            _folder = Path.Combine(Path.GetTempPath(), "dorverio-test-settings-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "share"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_folder, "config"));
+        }
+
+        [AssemblyCleanup]
+        public static void RemoveTemporarySettingsFolder()
+        {
+            try { if (Directory.Exists(_folder)) Directory.Delete(_folder, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// The jobs of the editor application, run through the program's own command handlers on the main window
+    /// (brought up once, on a UI thread of its own, as Program.Main and DeveloperApplicationBase.Run bring it up).
+    /// </summary>
+    [TestClass]
+    public class ApplicationJobsTests
+    {
+        private static string _folder;
+        private static Exception _startError;
+
+        [ClassInitialize]
+        public static void Start(TestContext context)
+        {
+            _folder = Path.Combine(Path.GetTempPath(), "dorverio-app-jobs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_folder);
+            var ready = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                try
+                {
+                    StateManager.Instance.GlobalStateManager.IsLoading = true;
+                    ResourceService.Manager.Register(Processor.App.Services.DORVERIOProcessorResourceManager.Instance);
+                    StateManager.Instance.RegisterApplication(DORVERIOProcessorApplication.App);
+                    StateManager.Instance.RestoreSettings();
+                    StateManager.Instance.GlobalStateManager.IsLoading = false;
+                    new StartupCommandHandler().Execute();
+                    FormMain.Instance.Show();
+                    DORVERIOProcessorApplication.App.Wakeup();
+                }
+                catch (Exception e) { _startError = e; }
+                ready.Set();
+                if (_startError == null) Application.Run();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.IsTrue(ready.WaitOne(60000), "the application did not come up");
+            if (_startError != null) throw _startError;
+        }
+
+        [ClassCleanup(ClassCleanupBehavior.EndOfClass)]
+        public static void Stop()
+        {
+            if (_startError == null)
+            {
+                OnUi(() =>
+                {
+                    foreach (IExplorerView view in State.OpenItems.ToList()) { view.MakeClean(); new CloseCommandHandler().Execute(view, false); }
+                    FormMain.Instance.Hide();
+                    Application.ExitThread();
+                });
+            }
+            // The application's progress and error subscriber would show its dialogs to the tests that run after this class: it leaves with the application.
+            var progress = (ISubscriber)typeof(DeveloperApplicationBase).GetField("_progressSub", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            WorkManager.Instance.Publications.ProgressPublication.Unsubscribe(progress);
+            WorkManager.Instance.Publications.ErrorPublication.Unsubscribe(progress);
+            try { Directory.Delete(_folder, true); } catch (IOException) { }
+        }
+
+        [TestCleanup]
+        public void CloseDocuments()
+        {
+            OnUi(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != FormMain.Instance).ToList()) form.Close();
+                foreach (IExplorerView view in State.OpenItems.ToList()) { if (view.IsDirty) view.MakeClean(); new CloseCommandHandler().Execute(view, false); }
+            });
+        }
+
+        private static IExplorerState State
+        {
+            get { return StateManager.Instance.ApplicationStateManager.ExplorerState; }
+        }
+
+        /// <summary>The files open in editor tabs (the untouched new file shown when nothing else is open does not count).</summary>
+        private static int Tabs
+        {
+            get { return State.OpenItems.Count(view => !((Document)view).IsTemporary && InTab(view)); }
+        }
+
+        private static bool InTab(IExplorerView view)
+        {
+            return FormMain.Instance.ActiveDocTabView.OpenViews.ContainsKey(view);
+        }
+
+        /// <summary>Runs a job on the UI thread and waits for it (a job that hangs fails the test instead of the run).</summary>
+        private static T OnUi<T>(Func<T> job)
+        {
+            IAsyncResult result = FormMain.Instance.BeginInvoke(job);
+            Assert.IsTrue(result.AsyncWaitHandle.WaitOne(20000), "the job did not end");
+            return (T)FormMain.Instance.EndInvoke(result);
+        }
+
+        private static void OnUi(Action job)
+        {
+            OnUi(() => { job(); return 0; });
+        }
+
+        /// <summary>Answers the next modal window of the given kind as a user would, from a timer that runs inside its modal loop.</summary>
+        private static void Answer<TForm>(Action<TForm> answer) where TForm : Form
+        {
+            Answer(form => form as TForm, answer);
+        }
+
+        private static void Answer<TForm>(Func<Form, TForm> match, Action<TForm> answer) where TForm : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            int ticks = 0;
+            timer.Tick += (sender, e) =>
+            {
+                TForm form = Application.OpenForms.Cast<Form>().Select(match).FirstOrDefault(f => f != null && f.Visible);
+                if (form == null && ++ticks < 100) return;
+                timer.Stop();
+                timer.Dispose();
+                if (form == null)
+                {
+                    // Nothing of the kind came: end whatever window waits, so that the test fails instead of hanging.
+                    foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != FormMain.Instance && f.Modal).ToList())
+                        other.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                try { answer(form); }
+                catch { form.DialogResult = DialogResult.Cancel; form.Close(); throw; }
+            };
+            timer.Start();
+        }
+
+        private static void Click(Form form, string button)
+        {
+            ((Button)Field(form, button)).PerformClick();
+        }
+
+        private static object Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static void CloseMessageBoxes()
+        {
+            Answer(form => form.GetType().Name == "MessageBoxForm" ? form : null, form => form.DialogResult = DialogResult.OK);
+        }
+
+        private string WriteFile(string name, string text)
+        {
+            string path = Path.Combine(_folder, name);
+            System.IO.File.WriteAllText(path, text);
+            return path;
+        }
+
+        private static void Open(string path)
+        {
+            new OpenSelectedFileCommandHandler().Execute(path);
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void NewFileOpensAnEmptyEditorTab()
+        {
+            OnUi(() =>
+            {
+                var handler = new NewFileCommandHandler();
+                Assert.IsTrue(handler.GetIsEnabled(null));
+                handler.Execute();
+                var document = (Document)State.CurrentOpenView;
+                Assert.AreSame(document, handler.NewFile);
+                Assert.IsTrue(document.IsTemporary);
+                Assert.IsTrue(InTab(document));
+                Assert.AreSame(document, TextEditor.DocView.Document);
+                Assert.AreEqual(string.Empty, TextEditor.Text);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void OpenShowsTheFileInAnEditorTabAndListsItFirstInRecentFiles()
+        {
+            string first = WriteFile("first.txt", "cr sex*regio");
+            string second = WriteFile("second.txt", "sex 1 2");
+            OnUi(() =>
+            {
+                int before = Tabs;
+                Open(first);
+                Open(second);
+                Assert.AreEqual(before + 2, Tabs);
+                Assert.AreEqual(second, ((Document)State.CurrentOpenView).LocalPath);
+                Assert.AreEqual("sex 1 2", TextEditor.Text);
+                CollectionAssert.AreEqual(new[] { second, first }, State.RecentlyOpenedFiles.Cast<string>().Take(2).ToArray());
+
+                Open(first); // already open: selected again, not opened twice
+                Assert.AreEqual(before + 2, Tabs);
+                Assert.AreEqual("cr sex*regio", TextEditor.Text);
+                Assert.AreEqual(first, State.RecentlyOpenedFiles[0]);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void SaveWritesTheEditorTextToTheFile()
+        {
+            string path = WriteFile("save.txt", "cr sex");
+            OnUi(() =>
+            {
+                Open(path);
+                TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.InsertString("* regio");
+                Assert.IsTrue(State.CurrentOpenView.IsDirty);
+                var save = new SaveCommandHandler();
+                Assert.IsTrue(save.GetIsEnabled(null));
+                save.Execute();
+                Assert.IsFalse(State.CurrentOpenView.IsDirty);
+            });
+            Assert.AreEqual("* regiocr sex", System.IO.File.ReadAllText(path));
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void CloseOfAChangedFileAsksAndLeavesTheFileAsItWas()
+        {
+            string path = WriteFile("close.txt", "cr sex");
+            OnUi(() =>
+            {
+                int before = Tabs;
+                Open(path);
+                TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.InsertString("x");
+                bool asked = false;
+                Answer<SaveDialog>(dialog => { asked = true; Click(dialog, "_buttonDontSave"); });
+                new CloseCommandHandler().Execute();
+                Assert.IsTrue(asked, "the save dialog was not shown");
+                Assert.AreEqual(before, Tabs);
+                Assert.IsFalse(State.OpenItems.OfType<Document>().Any(d => d.LocalPath == path));
+            });
+            Assert.AreEqual("cr sex", System.IO.File.ReadAllText(path));
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void FindSelectsTheNextMatch()
+        {
+            string path = WriteFile("find.txt", "cr sex\ncr regio\ncr regio*sex");
+            OnUi(() =>
+            {
+                Open(path);
+                new FindCommandHandler().Execute();
+                FindPopup popup = FindCommandHandler.FindPopup;
+                popup.FindText = "regio";
+                Click(popup, "_buttonFind");
+                Assert.AreEqual("regio", TextEditor.DocView.TextEditor.ActiveTextAreaControl.SelectionManager.SelectedText);
+                Assert.AreEqual(1, TextEditor.Line);
+                Click(popup, "_buttonFind");
+                Assert.AreEqual(2, TextEditor.Line);
+                Click(popup, "_buttonCancel");
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void ReplaceAllReplacesEveryMatch()
+        {
+            string path = WriteFile("replace.txt", "cr sex\ncr regio*sex");
+            OnUi(() =>
+            {
+                Open(path);
+                new ReplaceCommandHandler().Execute();
+                ReplacePopup popup = Application.OpenForms.OfType<ReplacePopup>().Single();
+                popup.FindText = "sex";
+                ((Control)Field(popup, "_txtReplace")).Text = "gender";
+                CloseMessageBoxes(); // the count of replacements
+                Click(popup, "_buttonReplaceAll");
+                Assert.AreEqual("cr gender\ncr regio*gender", TextEditor.Text);
+                Assert.IsTrue(State.CurrentOpenView.IsDirty);
+                popup.Close();
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void GoToLineMovesTheCaretToTheLineAsked()
+        {
+            string path = WriteFile("goto.txt", "line 1\nline 2\nline 3\nline 4");
+            OnUi(() =>
+            {
+                Open(path);
+                Assert.AreEqual(0, TextEditor.Line);
+                Answer<GoToPopup>(popup => { popup.LineNumber = 3; Click(popup, "_buttonOK"); });
+                new GoToCommandHandler().Execute();
+                Assert.AreEqual(2, TextEditor.Line);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void UndoTakesBackTheEditAndRedoDoesItAgain()
+        {
+            string path = WriteFile("undo.txt", "cr sex");
+            OnUi(() =>
+            {
+                Open(path);
+                TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.InsertString("t ");
+                Assert.AreEqual("t cr sex", TextEditor.Text);
+                var undo = new UndoCommandHandler();
+                Assert.IsTrue(undo.GetIsEnabled(null));
+                undo.Execute();
+                Assert.AreEqual("cr sex", TextEditor.Text);
+                var redo = new RedoCommandHandler();
+                Assert.IsTrue(redo.GetIsEnabled(null));
+                redo.Execute();
+                Assert.AreEqual("t cr sex", TextEditor.Text);
+                Assert.IsTrue(State.CurrentOpenView.IsDirty);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void FontSizeGrowsAndShrinksInTheEditor()
+        {
+            string path = WriteFile("font.txt", "cr sex");
+            OnUi(() =>
+            {
+                Open(path);
+                float size = StateManager.Instance.GlobalStateManager.SelectedFont.Size;
+                new FontCommandHandler(true).Execute();
+                Assert.AreEqual(size + 1, StateManager.Instance.GlobalStateManager.SelectedFont.Size);
+                Assert.AreEqual(size + 1, TextEditor.DocView.TextEditor.Font.Size);
+                new FontCommandHandler(false).Execute();
+                Assert.AreEqual(size, StateManager.Instance.GlobalStateManager.SelectedFont.Size);
+                Assert.AreEqual(size, TextEditor.DocView.TextEditor.Font.Size);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void ShowSpacesAndLineNumbersToggleInTheEditor()
+        {
+            string path = WriteFile("show.txt", "cr sex");
+            OnUi(() =>
+            {
+                Open(path);
+                var editor = TextEditor.DocView.TextEditor;
+                bool spaces = StateManager.Instance.GlobalStateManager.ShowSpaces;
+                new ShowSpacesMenuCommandHandler().Execute();
+                Assert.AreEqual(!spaces, StateManager.Instance.GlobalStateManager.ShowSpaces);
+                Assert.AreEqual(!spaces, editor.ShowSpaces);
+                new ShowSpacesMenuCommandHandler().Execute();
+                Assert.AreEqual(spaces, editor.ShowSpaces);
+
+                bool numbers = StateManager.Instance.GlobalStateManager.LineNumbers;
+                new ShowLineNumbersMenuCommandHandler().Execute();
+                Assert.AreEqual(!numbers, StateManager.Instance.GlobalStateManager.LineNumbers);
+                Assert.AreEqual(!numbers, editor.ShowLineNumbers);
+                new ShowLineNumbersMenuCommandHandler().Execute();
+                Assert.AreEqual(numbers, editor.ShowLineNumbers);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void ToolBarMenuTogglesHideAndShowTheirBars()
+        {
+            OnUi(() =>
+            {
+                foreach (EToolBar toolBar in new[] { EToolBar.Standard, EToolBar.Editor, EToolBar.Outputs })
+                {
+                    Bar bar = StateManager.Instance.NavigationService.ToolBarService.getBarManager().Bars.Cast<Bar>()
+                        .Single(b => b.BarName == Enum.GetName(typeof(EToolBar), toolBar));
+                    var handler = new ShowToolBarMenuCommandHandler(toolBar);
+                    Assert.IsTrue(bar.Visible && handler.GetIsChecked(null), toolBar + " shown at start");
+                    handler.Execute();
+                    Assert.IsFalse(bar.Visible || handler.GetIsChecked(null), toolBar + " hidden");
+                    handler.Execute();
+                    Assert.IsTrue(bar.Visible && handler.GetIsChecked(null), toolBar + " shown again");
+                }
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void LogSavesToAFileAndClears()
+        {
+            string path = Path.Combine(_folder, "saved.log");
+            OnUi(() =>
+            {
+                ILogView log = StateManager.Instance.ApplicationStateManager.LogStateManager.LogDisplay;
+                log.Write(EDiamondLogType.Info, "job ended");
+                Assert.IsTrue(log.Text.Contains("job ended"), log.Text);
+
+                // What File > Save log runs once its save dialog has given the file and the encoding.
+                Assert.IsTrue(new SaveLogViewCommandHandler().Execute(new FileInfo(path), System.Text.Encoding.UTF8));
+                Assert.IsTrue(System.IO.File.Exists(path), "the log was not saved");
+                StringAssert.Contains(System.IO.File.ReadAllText(path), "job ended");
+
+                bool asked = false;
+                Answer(form => form.GetType().Name == "MessageBoxForm" ? form : null, form => { asked = true; form.DialogResult = DialogResult.Yes; });
+                new BeginClearLogTextHandler(log).Execute();
+                Assert.IsTrue(asked, "clearing the log was not confirmed");
+                Assert.AreEqual(string.Empty, log.Text);
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void PreferencesAppliedWithOkAreTheSettings()
+        {
+            string path = WriteFile("preferences.txt", "cr sex");
+            OnUi(() =>
+            {
+                Open(path);
+                bool numbers = StateManager.Instance.GlobalStateManager.DefaultLineNumbers;
+                try
+                {
+                    Answer<PreferenceDialog>(dialog =>
+                    {
+                        var manager = (IPreferencePageManager)Field(dialog, "pageManager_");
+                        IPreferencePage page = manager.Pages.OfType<UIPreferencesPage>().Single();
+                        ((DevExpress.XtraEditors.ListBoxControl)Field(dialog, "listBoxCategories_")).SelectedItem = page;
+                        var group = page.Groups.OfType<UIPreferencesGroupPage>().Single();
+                        ((CheckBox)Field(group, "_checkEditLineNumbers")).Checked = !numbers;
+                        Click(dialog, "buttonOK_");
+                    });
+                    new OptionsPreferencesHandler().Execute();
+                    Assert.AreEqual(!numbers, StateManager.Instance.GlobalStateManager.DefaultLineNumbers);
+                    Assert.AreEqual(!numbers, TextEditor.DocView.TextEditor.ShowLineNumbers);
+                }
+                finally
+                {
+                    StateManager.Instance.GlobalStateManager.DefaultLineNumbers = numbers;
+                }
+            });
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void CloseAllClosesEveryOpenFile()
+        {
+            string first = WriteFile("all1.txt", "a");
+            string second = WriteFile("all2.txt", "b");
+            OnUi(() =>
+            {
+                Open(first);
+                Open(second);
+                Assert.AreEqual(2, Tabs);
+                var handler = new CloseAllDocumentsCommandHandler();
+                Assert.IsTrue(handler.GetIsEnabled(null));
+                handler.Execute();
+                Assert.AreEqual(0, Tabs);
+                Assert.IsFalse(State.OpenItems.OfType<Document>().Any(d => d.LocalPath == first || d.LocalPath == second));
+            });
+        }
+    }
+}

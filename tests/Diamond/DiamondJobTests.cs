@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Infrastructure.Common.Logging;
+using DORVERIO.Developer.Infrastructure.Data;
+using DORVERIO.Developer.Infrastructure.Data.Exports;
+using DORVERIO.Developer.Infrastructure.Explorer;
+using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
+using DORVERIO.Developer.Infrastructure.Explorer.Services;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace DORVERIO.Developer.Tests
+{
+    /// <summary>Jobs run through DiamondJobManager, the Diamond host process and the engine stand-in.</summary>
+    [TestClass]
+    public class DiamondJobTests
+    {
+        private class Settings : IDiamondLogSettings { public int LogLevel { get { return 6; } } public bool PopupErrors { get { return true; } } public bool ShowPrint { get { return false; } } }
+        private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
+
+        private class Log : Control, ILogView
+        {
+            public readonly List<string> Lines = new List<string>();
+            public void Write(EDiamondLogType type, params object[] args) { Lines.Add(type + ": " + string.Join(" ", args)); }
+            public bool InfoSeen { get; set; }
+            public void ClearLogText() { Lines.Clear(); }
+            public new string Text { get { return string.Join("\n", Lines); } }
+            public DevExpress.XtraBars.Docking.DockPanel DockingPanel { get; set; }
+            public DevExpress.XtraBars.Docking.DockVisibility DockVisibility { get; set; }
+        }
+
+        /// <summary>Open texts as the editor tabs give them to the host's file call-backs (DiamondBridge.GetVar).</summary>
+        private class Texts : IDocumentTabView
+        {
+            public Func<string, string> OnGet = path => string.Empty;
+            public void ClearTexts() { }
+            public string GetText(string path) { return OnGet(path); }
+            public void StoreText(string key, string value) { }
+            public void StoreTexts() { }
+        }
+
+        private static readonly Texts _texts = new Texts();
+        private DiamondJobManager _jobs;
+        private Log _log;
+        private DocumentManager _documents;
+        private int[] _hostsBefore;
+
+        [ClassInitialize]
+        public static void ClassInit(TestContext context) { OpenItemService.Register(_texts); }
+
+        [TestInitialize]
+        public void Init()
+        {
+            TemplateService.TemplateDefault = new FactoryTemplate();
+            ExportService.Instance.Init(new ResultTests.Settings());
+            ScreenLogger.Instance.Init(_log = new Log());
+            _texts.OnGet = path => string.Empty;
+            _jobs = new DiamondJobManager(null, null);
+            _jobs.RegisterDiamondLogSettings(new Settings());
+            _documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
+            _hostsBefore = Hosts();
+        }
+
+        [TestCleanup]
+        public void Cleanup()
+        {
+            _texts.OnGet = path => string.Empty;
+            // The host ends by itself once the job has ended.
+            var stopwatch = Stopwatch.StartNew();
+            while (Hosts().Except(_hostsBefore).Any() && stopwatch.ElapsedMilliseconds < 15000) System.Threading.Thread.Sleep(100);
+            Assert.IsFalse(Hosts().Except(_hostsBefore).Any(), "the Diamond host is still running");
+        }
+
+        private static int[] Hosts()
+        {
+            return Process.GetProcesses().Where(p => { try { return p.StartInfo != null && IsHost(p.Id); } catch { return false; } }).Select(p => p.Id).ToArray();
+        }
+
+        private static bool IsHost(int pid)
+        {
+            string cmdline = "/proc/" + pid + "/cmdline";
+            return System.IO.File.Exists(cmdline) && System.IO.File.ReadAllText(cmdline).Contains("DORVERIO.Developer.Infrastructure.Diamond.exe");
+        }
+
+        private IDiamondJob Run(string job)
+        {
+            Document document = _documents[job] ?? _documents.CreateDocument(job);
+            return _jobs.AddJob(null, document, document.Open());
+        }
+
+        [TestMethod]
+        public void JobRunsInTheHostAndGivesOneResultPerTable()
+        {
+            var asked = new List<string>();
+            _texts.OnGet = path => { asked.Add(Path.GetFileName(path)); return string.Empty; };
+
+            IDiamondJob job = Run("survey.job");
+
+            Assert.AreEqual(1, _jobs.Count);
+            Assert.IsTrue(job.Name.StartsWith("survey - ", StringComparison.Ordinal));
+            Assert.AreEqual(2, job.ResultManager.Count, _log.Text);
+            CollectionAssert.AreEqual(new[] { "survey.dat", "survey.var" }, asked);
+            Assert.IsTrue(_log.Lines.Any(l => l.Contains("Data file survey.dat: 3 variables, 8 records")), _log.Text);
+
+            var first = (DiamondResult)job.Children[0];
+            DataTable table = first.ChartDataSet.Tables[0];
+            DataRow femaleEast = table.Rows.Cast<DataRow>().Single(r => (string)r["Gender"] == "Female" && (string)r["Region"] == "East");
+            Assert.AreEqual("2|100", femaleEast["freq"] + "|" + femaleEast["perc"]);
+            Assert.AreEqual("Female|5|62.5|2|50.0|1|50.0|2|100.0", string.Join("|", first.Grids[0][1].Select(e => e.Text)));
+
+            var second = (DiamondResult)job.Children[1];
+            Assert.AreSame(second, first.NextResult);
+            Assert.AreEqual("North|4|50.0", string.Join("|", second.Grids[0][0].Select(e => e.Text)));
+        }
+
+        [TestMethod]
+        public void CancelStopsTheJob()
+        {
+            // The user cancels (progress dialog) while the engine waits for its data file.
+            _texts.OnGet = path => { _jobs.CurrentJob.CancelJob(); return string.Empty; };
+
+            IDiamondJob job = Run("survey.job");
+
+            Assert.AreEqual(0, job.ResultManager.Count, _log.Text);
+            Assert.IsTrue(_log.Lines.Any(l => l.Contains("Job cancelled: 0 table(s)")), _log.Text);
+        }
+
+        [TestMethod]
+        public void EngineErrorReachesTheErrorEvent()
+        {
+            var errors = new List<string>();
+            _jobs.Error += (sender, e) => errors.Add(e.Value);
+
+            Run("error.job");
+
+            CollectionAssert.AreEqual(new[] { "Line 3: unknown command 'xx'" }, errors, _log.Text);
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DevExpress.XtraLayout;
+using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.CommandHandlers;
+using DORVERIO.Developer.Common.App.Services;
+using DORVERIO.Developer.Common.App.UIHandlers;
+using DORVERIO.Developer.Common.UI.Forms.Preferences;
+using PluginManager = GlobalSettings.PluginManager.PluginManager;
+using PluginManagerForm = GlobalSettings.PluginManager.PluginManagerForm;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace DORVERIO.Developer.Tests
+{
+    /// <summary>
+    /// Preferences stored and read back, export path validation, the plug-in list and the command help, through the program's own classes.
+    /// </summary>
+    [TestClass]
+    public class HelpAndPreferencesTests
+    {
+        private static ApplicationSettingsBase UserSettings
+        {
+            get
+            {
+                var type = typeof(GlobalStateManager).Assembly.GetType("DORVERIO.Developer.Common.App.Properties.Settings");
+                return (ApplicationSettingsBase)type.GetProperty("Default").GetValue(null);
+            }
+        }
+
+        [TestMethod]
+        public void PreferencesHoldAfterStoreAndRestore()
+        {
+            var handler = new GeneralPreferencesHandler();
+            int recent = handler.NumberRecentlyOpened;
+            try
+            {
+                handler.NumberRecentlyOpened = recent + 4;
+                UserSettings.Save();
+                UserSettings.Reload();
+                Assert.AreEqual(recent + 4, handler.NumberRecentlyOpened);
+                Assert.AreEqual("en", handler.CurrentLanguage, "a setting left at its default keeps its value");
+                CollectionAssert.Contains(handler.AvailableLanguages.ToList(), "en");
+            }
+            finally
+            {
+                handler.NumberRecentlyOpened = recent;
+                UserSettings.Save();
+            }
+        }
+
+        [TestMethod]
+        public void ExportPathsValidateWithTheShippedFilesAndRefuseABadOne()
+        {
+            GlobalStateManager settings = StateManager.Instance.GlobalStateManager;
+            settings.HtmlOutputStyleSheet = string.Empty;
+            settings.PowerPointOutputTemplate = string.Empty;
+            settings.HtmlTempFolder = Path.GetTempPath();
+            try
+            {
+                IEnumerable<string> errors;
+                var group = new ExportFilePathsGroup(new ExportPreferencePageHandler());
+                group.RenderGroup(new LayoutControlGroup());
+                Assert.IsTrue(group.CanCommit(new Dictionary<string, object>(), out errors), "defaults: " + string.Join("; ", errors ?? new string[0]));
+
+                settings.HtmlOutputStyleSheet = Path.Combine(Path.GetTempPath(), "missing", "HTMLExport.css");
+                group = new ExportFilePathsGroup(new ExportPreferencePageHandler());
+                group.RenderGroup(new LayoutControlGroup());
+                Assert.IsFalse(group.CanCommit(new Dictionary<string, object>(), out errors));
+                Assert.AreEqual(1, errors.Count());
+            }
+            finally
+            {
+                settings.HtmlOutputStyleSheet = string.Empty;
+                settings.PowerPointOutputTemplate = string.Empty;
+                settings.HtmlTempFolder = string.Empty;
+            }
+        }
+
+        [TestMethod]
+        public void PluginManagerFormListsThePluginsFound()
+        {
+            using (var form = new PluginManagerForm())
+            {
+                var list = (ListView)typeof(PluginManagerForm).GetField("_listViewPlugins", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                CollectionAssert.AreEqual(PluginManager.Instance.Plugins.Select(p => p.Name).ToList(), list.Items.Cast<ListViewItem>().Select(i => i.Text).ToList());
+                bool shipped = System.IO.File.Exists(Path.Combine(PluginManager.PluginFolder, "SPSSConnector.dll"));
+                Assert.AreEqual(shipped, PluginManager.Instance.Plugins.Any(p => p.InternalName == "SPSSConnector"));
+            }
+        }
+
+        [TestMethod]
+        public void CommandHelpFindsTheCommandAndItsPage()
+        {
+            var getCommand = typeof(CommandHelpDisplayHandler).GetMethod("GetCommand", BindingFlags.Static | BindingFlags.NonPublic);
+            var command = (XmlElement)getCommand.Invoke(null, new object[] { "`cr" });
+            Assert.IsNotNull(command);
+            string page = GlobalStateManager.ResourceFilePath(@"HTMLHelp\" + command["htmlHelp"].InnerText + ".html");
+            StringAssert.Contains(System.IO.File.ReadAllText(page), "cr ROW*COL");
+            Assert.IsNull(getCommand.Invoke(null, new object[] { "nonsense" }));
+
+            // the completion list reads the same commands from the CommandResource entry
+            var names = new XmlDocument();
+            names.LoadXml(ResourceService.Manager.GetString(EResourceType.Xml, "CommandList"));
+            var file = new XmlDocument();
+            file.Load(GlobalStateManager.ResourceFilePath("CommandList.xml"));
+            CollectionAssert.AreEqual(file.SelectNodes("//name").Cast<XmlNode>().Select(n => n.InnerText).ToList(),
+                                      names.SelectNodes("//name").Cast<XmlNode>().Select(n => n.InnerText).ToList());
+            foreach (string sheet in new[] { "JOB_cheat_sheet.html", "VAR_cheat_sheet.html", "BLANK_help_display.html" })
+                Assert.IsTrue(System.IO.File.Exists(GlobalStateManager.ResourceFilePath(@"HTMLHelp\" + sheet)), sheet);
+        }
+    }
+}
