@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraCharts;
+using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.UIHandlers;
+using DORVERIO.Developer.Common.UI.Controls;
+using DORVERIO.Developer.Common.UI.Controls.DataEditor;
+using DORVERIO.Developer.Common.UI.Interfaces;
+using DORVERIO.Developer.Infrastructure.Data;
+using DORVERIO.Developer.Infrastructure.Data.Exports;
+using DORVERIO.Developer.Infrastructure.Data.Exports.Charts;
+using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
+using DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization;
+using ICSharpCode.TextEditor;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace DORVERIO.Developer.Tests
+{
+    /// <summary>A result's views (table, chart, XML) as the document tab view makes them, from the stand-in engine's crosstab.</summary>
+    [TestClass]
+    public class ResultViewTests
+    {
+        private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
+
+        internal static DiamondResult Result(string tableExport = "")
+        {
+            TemplateService.TemplateDefault = new FactoryTemplate();
+            string xml = System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml"));
+            var serializer = new ResultSerializer(xml.Replace("<tables>", "<tables>" + tableExport));
+            return new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0), serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "survey", 0);
+        }
+
+        [TestInitialize]
+        public void Init() { ExportService.Instance.Init(new ResultTests.Settings()); }
+
+        // As DocumentTabViewHandler.CreateUserControl makes them (which also needs the application's explorer state).
+        private static DocumentViewInit Init(DiamondResult result, IDocumentViewHandler handler)
+        {
+            return new DocumentViewInit(null, handler, null, SystemFonts.DefaultFont, false, false, result);
+        }
+
+        [TestMethod]
+        public void TableViewShowsTheHtmlGridWithoutWaitingForAQueue()
+        {
+            // The job's end queues its results for the HTML grid (ExportToNvisionService); the grid's HTML follows from the result.
+            DiamondResult queued = Result();
+            ExportService.Instance.ExportToNvision.AddResult(null, queued);
+            ExportService.Instance.ExportToNvision.Export(false);
+            var strategies = (System.Collections.IDictionary)typeof(ExportToNvisionService).GetField("_resultToStrategy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ExportService.Instance.ExportToNvision);
+            string html = ((HtmlDocumentCreator)((DocumentExportStrategy)strategies[queued]).Creator).Html;
+            StringAssert.Contains(html, "Female");
+            StringAssert.Contains(html, "<td colSpan=\"1\" class=\"varDataAlt\">Female</td>");
+            StringAssert.Contains(html, "55.6");
+            Assert.IsInstanceOfType(new DataDocumentView(Init(queued, new DataDocumentViewHandler())).DocumentControl, typeof(DataViewer));
+
+            // A result that nothing queued: the view exports it itself instead of waiting for ever.
+            Assert.IsInstanceOfType(new DataDocumentView(Init(Result(), new DataDocumentViewHandler())).DocumentControl, typeof(DataViewer));
+        }
+
+        [DataTestMethod]
+        [DataRow(EChartType.HorizontalBar, typeof(VallenoChartBarSideBySideHorizontal), typeof(SideBySideBarSeriesView))]
+        [DataRow(EChartType.VerticalBar, typeof(VallenoChartBarSideBySide), typeof(SideBySideBarSeriesView))]
+        [DataRow(EChartType.Pie, typeof(VallenoChartPie2D), typeof(PieSeriesView))]
+        [DataRow(EChartType.Line, typeof(VallenoChartLine), typeof(LineSeriesView))]
+        [DataRow(EChartType.Area, typeof(VallenoChartArea), typeof(AreaSeriesView))]
+        public void EachChartTypeGivesItsOwnChart(EChartType type, Type chartClass, Type seriesView)
+        {
+            DiamondResult result = Result();
+            result.Template.SetChartType(type);   // as Output > View as chart > (type) does
+            result.Template.SetDefaultDisplayType(ExportDisplayType.Chart);
+
+            var view = new ChartDocumentView(Init(result, new ChartDocumentViewHandler()));
+
+            Assert.IsInstanceOfType(view.DocumentControl, chartClass);
+            ChartControl chart = ((VallenoChartBase)view.DocumentControl).Charts.First();
+            Assert.IsTrue(chart.Series.Count > 0);
+            // Series made from the chart's series template take its view.
+            Assert.IsTrue(chart.Series.Select(s => s.View).Concat(new[] { chart.SeriesTemplate.View }).Any(seriesView.IsInstanceOfType));
+            // The percentages of the crosstab: Male 50/50/33.3/0, Female 50/50/33.3/100 by region (pie: one chart per region).
+            CollectionAssert.IsSubsetOf(new[] { 100d }, chart.Series.SelectMany(s => s.Points).SelectMany(p => p.Values).Concat(((VallenoChartBase)view.DocumentControl).Charts.SelectMany(c => c.Series).SelectMany(s => s.Points).SelectMany(p => p.Values)).ToList());
+        }
+
+        [TestMethod]
+        public void XmlViewShowsTheResultXmlReadOnly()
+        {
+            DiamondResult result = Result();
+            result.ShowXml = true;   // as Output > View as XML does
+            result.Template.SetDefaultDisplayType(ExportDisplayType.Text);
+
+            var view = new TextDocumentView(Init(result, new TextDocumentViewHandler()), FileType.Xml);
+
+            var editor = (TextEditorControl)view.DocumentControl;
+            Assert.IsTrue(editor.IsReadOnly);
+            Assert.AreEqual(result.Xml, editor.Text);
+            StringAssert.Contains(editor.Text, "<text>Gender</text>");
+        }
+    }
+}
