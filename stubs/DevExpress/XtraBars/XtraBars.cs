@@ -438,6 +438,9 @@ namespace DevExpress.XtraBars
             if (placing) return;
             int row = RowOf(bar.strip);
             if (row < 0) return;
+            // Mono's X11 window can report the strip's first position (0,0) after the row has placed it: the row's strips are put back side by side.
+            var r = panel.Rows[row];
+            if (bar.strip.Top != r.Bounds.Top) { panel.BeginInvoke((Action)(() => { int x = 0; foreach (Control c in r.Controls) { c.Location = new System.Drawing.Point(x, r.Bounds.Top); x = c.Right; } })); return; }
             int col = Array.IndexOf(panel.Rows[row].Controls, bar.strip);
             if (row != bar.DockRow || col != bar.DockCol || bar.strip.Left != bar.Offset) bar.Moved(row, col, bar.strip.Left);
         }
