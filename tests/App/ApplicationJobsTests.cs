@@ -15,6 +15,10 @@ using DORVERIO.Developer.Common.UI.Forms;
 using DORVERIO.Developer.Common.UI.Forms.Preferences;
 using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Explorer;
+using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
+using DORVERIO.Developer.Common.UI.Forms.Helpers;
+using DORVERIO.Developer.Processor.App.UIHandlers;
+using DORVERIO.Developer.Processor.UI.Forms;
 using DORVERIO.Developer.Processor.App;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using TextEditor = DORVERIO.Developer.Common.App.TextEditor;
@@ -64,6 +68,7 @@ namespace DORVERIO.Developer.Tests
             {
                 try
                 {
+                    ResourceService.Manager.Init();
                     StateManager.Instance.GlobalStateManager.IsLoading = true;
                     ResourceService.Manager.Register(Processor.App.Services.DORVERIOProcessorResourceManager.Instance);
                     StateManager.Instance.RegisterApplication(DORVERIOProcessorApplication.App);
@@ -465,7 +470,7 @@ namespace DORVERIO.Developer.Tests
         }
 
         [TestMethod, Timeout(60000)]
-        public void CloseAllClosesEveryOpenFile()
+        public void CloseAllSavesTheChangedFileChosenAndClosesEveryOpenFile()
         {
             string first = WriteFile("all1.txt", "a");
             string second = WriteFile("all2.txt", "b");
@@ -473,12 +478,53 @@ namespace DORVERIO.Developer.Tests
             {
                 Open(first);
                 Open(second);
+                TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.InsertString("x");
                 Assert.AreEqual(2, Tabs);
                 var handler = new CloseAllDocumentsCommandHandler();
                 Assert.IsTrue(handler.GetIsEnabled(null));
+                bool asked = false;
+                Answer<SaveDialog>(dialog => { asked = true; Click(dialog, "_buttonSave"); });
                 handler.Execute();
+                Assert.IsTrue(asked, "the save dialog was not shown");
                 Assert.AreEqual(0, Tabs);
                 Assert.IsFalse(State.OpenItems.OfType<Document>().Any(d => d.LocalPath == first || d.LocalPath == second));
+            });
+            Assert.AreEqual("a", System.IO.File.ReadAllText(first));
+            Assert.AreEqual("xb", System.IO.File.ReadAllText(second));
+        }
+
+        /// <summary>Customize chart from the result customization bar: the chart type chosen goes to the selected result only, or to all the job's results.</summary>
+        [TestMethod, Timeout(60000)]
+        public void CustomizeChartAppliesToTheSelectedResultOrToAll()
+        {
+            DiamondJobManager jobs = DORVERIOProcessorApplication.App.ApplicationStateManager.JobManager;
+            var documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
+            jobs.RegisterDiamondLogSettings(StateManager.Instance.GlobalStateManager);
+            Document job = documents.CreateDocument("survey.job");
+            IDiamondResultManager results = jobs.AddJob(null, job, job.Open()).ResultManager;
+            var bar = new ResultCustomizationBarHandler();
+            object chart = bar.DisplayTypeList.OfType<StringTagItem<EChartType>>().First();
+            Action<EChartType, EApplyStyle> customize = (type, scope) =>
+            {
+                Answer<CustomizeChartDialog>(dialog =>
+                {
+                    var types = (DevExpress.XtraEditors.ComboBoxEdit)Field(dialog, "comboBoxEditChartType");
+                    types.SelectedItem = types.Properties.Items.OfType<StringTagItem<EChartType>>().Single(item => item.Tag == type);
+                    Answer<ApplyResultSettingsPopup>(popup => {  ((DevExpress.XtraEditors.RadioGroup)Field(popup, "radioGroupApplyTo")).EditValue = scope; Click(popup, "simpleButtonOk"); });
+                    Click(dialog, "simpleButtonOk");
+                });
+                bar.ShowCustomizeDisplayDialog(chart);
+            };
+            OnUi(() =>
+            {
+                new SelectObjectCommandHandler().Execute(new object[] { results[1] });
+                EDocumentViewType first = results[0].DocumentViewType;
+                customize(EChartType.Pie, EApplyStyle.SelectedOnly);
+                Assert.AreEqual(EDocumentViewType.Pie, results[1].DocumentViewType);
+                Assert.AreEqual(first, results[0].DocumentViewType);
+                Assert.AreNotEqual(EChartType.Pie, results[0].Template.DefaultChartType);
+                customize(EChartType.Line, EApplyStyle.All);
+                Assert.IsTrue(results.Children.Cast<IDiamondResult>().All(r => r.DocumentViewType == EDocumentViewType.Line && r.Template.DefaultChartType == EChartType.Line), string.Join(",", results.Children.Cast<IDiamondResult>().Select(r => r.DocumentViewType + "/" + r.Template.DefaultChartType)));
             });
         }
     }

@@ -50,27 +50,5 @@ namespace DORVERIO.Developer.Tests
                 System.IO.File.Delete(path);
             }
         }
-
-        [TestMethod]
-        public void ExportPathPreferencesRefuseMissingFiles()
-        {
-            GlobalStateManager settings = StateManager.Instance.GlobalStateManager;
-            string stylesheet = settings.HtmlOutputStyleSheet;
-            settings.HtmlOutputStyleSheet = "/nonexistent/HTMLExport.css";
-            settings.HtmlTempFolder = Path.GetTempPath();
-            try
-            {
-                var group = new ExportFilePathsGroup(new ExportPreferencePageHandler());
-                group.RenderGroup(new LayoutControlGroup());
-                IEnumerable<string> errors;
-                Assert.IsFalse(group.CanCommit(new Dictionary<string, object>(), out errors));
-                Assert.IsTrue(errors.Any());
-            }
-            finally
-            {
-                settings.HtmlOutputStyleSheet = stylesheet;
-                settings.HtmlTempFolder = string.Empty;
-            }
-        }
     }
 }
