@@ -433,7 +433,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
     {
         protected override void DoCommand(params object[] args)
         {
-            string fileName = string.Concat(Path.GetDirectoryName(Application.ExecutablePath), @"\plugins\SPSS Connector.pdf");
+            string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "plugins", "SPSS Connector.pdf");
             System.Diagnostics.Process.Start(fileName);
         }
 
