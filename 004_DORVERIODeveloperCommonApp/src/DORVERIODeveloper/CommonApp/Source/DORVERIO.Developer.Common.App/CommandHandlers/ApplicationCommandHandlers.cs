@@ -371,7 +371,8 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Command-Reference.pdf");
-            System.Diagnostics.Process.Start(fileName);
+            // Mono does not open a document by its type: xdg-open does it there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
         }
 
         public override bool GetIsVisible(object source)
@@ -392,7 +393,8 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Users-Guide.pdf");
-            System.Diagnostics.Process.Start(fileName);
+            // Mono does not open a document by its type: xdg-open does it there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
         }
 
         public override bool GetIsVisible(object source)
@@ -413,7 +415,8 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Typologies.pdf");
-            System.Diagnostics.Process.Start(fileName);
+            // Mono does not open a document by its type: xdg-open does it there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
         }
 
         public override bool GetIsVisible(object source)
@@ -434,7 +437,8 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "plugins", "SPSS Connector.pdf");
-            System.Diagnostics.Process.Start(fileName);
+            // Mono does not open a document by its type: xdg-open does it there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
         }
 
         public override bool GetIsVisible(object source)
