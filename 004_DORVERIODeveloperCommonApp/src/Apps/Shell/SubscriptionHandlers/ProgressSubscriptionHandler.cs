@@ -83,6 +83,7 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
                     {
                         if (progressPublicationEvent.JobKey.StartsWith("diamond", StringComparison.Ordinal))
                         {
+                            messageKey = progressPublicationEvent.JobKey;
                             progressMessage = ResourceService.Manager.GetString(EResourceType.Progress, progressPublicationEvent.JobKey);
                             if (_progressDialog != null)
                             {

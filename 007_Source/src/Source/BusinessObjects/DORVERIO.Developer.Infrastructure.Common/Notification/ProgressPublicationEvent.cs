@@ -43,7 +43,7 @@ namespace DORVERIO.Developer.Infrastructure.Common.Notification
                 // This should be the job key.
                 //
                 _jobKey = _args[0] as string;
-                if (string.IsNullOrEmpty(_jobKey) || !_jobKey.StartsWith("job.", StringComparison.Ordinal))
+                if (string.IsNullOrEmpty(_jobKey) || !(_jobKey.StartsWith("job.", StringComparison.Ordinal) || _jobKey.StartsWith("diamond.", StringComparison.Ordinal)))
                 {
                     _jobKey = null;
                 }

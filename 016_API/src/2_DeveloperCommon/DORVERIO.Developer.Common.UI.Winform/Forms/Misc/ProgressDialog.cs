@@ -28,6 +28,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
         /// </summary>
         public void EnablePause()
         {
+            if (_pauseEnabled) return;
             _pauseEnabled = true;
             _buttonPause.Visible = true;
             _buttonResume.Visible = true;
