@@ -5,9 +5,9 @@ namespace DORVERIO.Developer.Common
     /// </summary>
     public enum FileType
     {
-        None, AllFiles, Any, Unknown, Css, Csv, Dat, Htm, Html, Ini, Job, Log, LogP4, Project, Resx, Txt, Var, Xml, Xsl, Xslt, Nvt,
+        None, AllFiles, Any, Unknown, Css, Csv, Dat, Htm, Html, Ini, Job, Log, Project, Resx, Txt, Var, Xml, Xsl, Xslt, Nvt,
         ALL, DOM, Exe, Sql, TemplateFile, Text, TextFile, Undoable, VALLENODataset, Variable,
-        CSS = Css, JOB = Job, VAR = Var, XML = Xml
+        CSS = Css, JOB = Job, VAR = Var, XML = Xml, LogP4 = Log
     }
 
     /// <summary>

@@ -4,6 +4,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Infrastructure.Common;
+using DORVERIO.Developer.Infrastructure.Common.Notification;
 using DORVERIO.Developer.Infrastructure.Data;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
 using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
@@ -77,6 +79,27 @@ namespace DORVERIO.Developer.Tests
                 CollectionAssert.AreEqual(new[] { "Female,5,55.6,2,50.0,1,33.3,2,100.0", "9,1,11.1,0,0.0,1,33.3,0,0.0", "Total,9,100.0,4,100.0,3,100.0,2,100.0" }, lines.GetRange(male + 1, 3));
             }
             finally { ExportService.Instance.EndExport(); System.IO.File.Delete(file); }
+        }
+
+        private class ProgressEvents : ISubscriber
+        {
+            public readonly List<ProgressPublicationEvent> Events = new List<ProgressPublicationEvent>();
+            public bool OnEvent(IPublicationEvent[] events) { Events.AddRange(events.OfType<ProgressPublicationEvent>()); return false; }
+        }
+
+        /// <summary>A Diamond job's progress carries its key as the job key, which the progress dialog reads to offer pause and cancel.</summary>
+        [TestMethod]
+        public void DiamondJobProgressCarriesItsJobKey()
+        {
+            var progress = new ProgressEvents();
+            WorkManager.Instance.Publications.ProgressPublication.Subscribe(progress);
+            try
+            {
+                WorkManager.Instance.RaisePrepareProgress("diamond.execute");
+                WorkManager.Instance.RaisePrepareProgress("result.preparing");
+            }
+            finally { WorkManager.Instance.Publications.ProgressPublication.Unsubscribe(progress); }
+            CollectionAssert.AreEqual(new[] { "diamond.execute", null }, progress.Events.Select(e => e.JobKey).ToArray());
         }
     }
 }

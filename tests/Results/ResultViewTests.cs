@@ -44,15 +44,20 @@ namespace DORVERIO.Developer.Tests
             return new DocumentViewInit(null, handler, null, SystemFonts.DefaultFont, false, false, result);
         }
 
+        // The table view's HTML, as the job's end queues the result for the HTML grid (ExportToNvisionService).
+        private static string Html(DiamondResult result)
+        {
+            ExportService.Instance.ExportToNvision.AddResult(null, result);
+            ExportService.Instance.ExportToNvision.Export(false);
+            var strategies = (System.Collections.IDictionary)typeof(ExportToNvisionService).GetField("_resultToStrategy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ExportService.Instance.ExportToNvision);
+            return ((HtmlDocumentCreator)((DocumentExportStrategy)strategies[result]).Creator).Html;
+        }
+
         [TestMethod]
         public void TableViewShowsTheHtmlGridWithoutWaitingForAQueue()
         {
-            // The job's end queues its results for the HTML grid (ExportToNvisionService); the grid's HTML follows from the result.
             DiamondResult queued = Result();
-            ExportService.Instance.ExportToNvision.AddResult(null, queued);
-            ExportService.Instance.ExportToNvision.Export(false);
-            var strategies = (System.Collections.IDictionary)typeof(ExportToNvisionService).GetField("_resultToStrategy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ExportService.Instance.ExportToNvision);
-            string html = ((HtmlDocumentCreator)((DocumentExportStrategy)strategies[queued]).Creator).Html;
+            string html = Html(queued);
             StringAssert.Contains(html, "Female");
             StringAssert.Contains(html, "<td colSpan=\"1\" class=\"varDataAlt\">Female</td>");
             StringAssert.Contains(html, "55.6");
@@ -60,6 +65,18 @@ namespace DORVERIO.Developer.Tests
 
             // A result that nothing queued: the view exports it itself instead of waiting for ever.
             Assert.IsInstanceOfType(new DataDocumentView(Init(Result(), new DataDocumentViewHandler())).DocumentControl, typeof(DataViewer));
+        }
+
+        /// <summary>The general settings' footer placements (Left, Center, Right, None, Top, Bottom) give the page footer's alignment, or none.</summary>
+        [TestMethod]
+        public void GeneralSettingsFooterPlacementAlignsThePageFooter()
+        {
+            DiamondResult result = Result();
+            ((Template)result.Template).FooterPlacement = Positioning.Right;
+            StringAssert.Contains(Html(result), "text-align: right;");
+            result = Result();
+            ((Template)result.Template).FooterPlacement = Positioning.Bottom;
+            Assert.IsFalse(Html(result).Contains("{0}"));
         }
 
         [DataTestMethod]

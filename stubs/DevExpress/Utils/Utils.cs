@@ -56,7 +56,7 @@ namespace DevExpress.Utils
         {
             if (font != null) c.Font = font;
             if (delta != FontStyle.Regular) c.Font = new Font(c.Font, c.Font.Style | delta);
-            if (!backColor.IsEmpty) c.BackColor = backColor;
+            if (!backColor.IsEmpty && (backColor.A == 255 || c is System.Windows.Forms.Label)) c.BackColor = backColor; // other controls take no transparent colour: they keep their own
             if (!foreColor.IsEmpty) c.ForeColor = foreColor;
         }
     }

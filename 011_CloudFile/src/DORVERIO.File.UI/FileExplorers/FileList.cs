@@ -335,6 +335,8 @@ namespace DORVERIO.File.UI.FileExplorers
             _treeView.AfterLabelEdit += new NodeLabelEditEventHandler(_treeView_AfterLabelEdit);
             _treeView.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(_treeView_NodeMouseDoubleClick);
             _treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(_treeView_NodeMouseClick);
+            // Mono shows the context menu before NodeMouseClick: the right-clicked item is selected on mouse down.
+            _treeView.MouseDown += (sender, e) => { if (e.Button == MouseButtons.Right && _treeView.GetNodeAt(e.Location) != null) _treeView.SelectedNode = _treeView.GetNodeAt(e.Location); };
 
             CurrentPath = _fileListHandler.GetLocalPath(_fastRootFolder);
 

@@ -840,15 +840,21 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             {
                 case Common.Positioning.TopLeft:
                 case Common.Positioning.BottomLeft:
+                case Common.Positioning.Left:
                     positionValue = string.Format(CultureInfo.InvariantCulture, positionValue, "left");
                     break;
                 case Common.Positioning.TopCenter:
                 case Common.Positioning.BottomCenter:
+                case Common.Positioning.Center:
                     positionValue = string.Format(CultureInfo.InvariantCulture, positionValue, "center");
                     break;
                 case Common.Positioning.TopRight:
                 case Common.Positioning.BottomRight:
+                case Common.Positioning.Right:
                     positionValue = string.Format(CultureInfo.InvariantCulture, positionValue, "right");
+                    break;
+                default: // the general settings' None, Top and Bottom: no alignment (the "{0}" left in broke the page's styles)
+                    positionValue = string.Empty;
                     break;
             }
 

@@ -139,7 +139,7 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
                                 switch (errorPublicationEvent.ErrorType)
                                 {
                                     case ErrorType.Warning:
-                                        var diskObject = errorPublicationEvent.Source as DiskObject;
+                                        var diskObject = errorPublicationEvent.Source as IBaseObject;
 
                                         if (confirmResult == EConfirmResult.YesForAll ||
                                             confirmResult == EConfirmResult.NoForAll)
