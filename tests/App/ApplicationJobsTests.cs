@@ -456,6 +456,8 @@ namespace DORVERIO.Developer.Tests
                         ((DevExpress.XtraEditors.ListBoxControl)Field(dialog, "listBoxCategories_")).SelectedItem = page;
                         var group = page.Groups.OfType<UIPreferencesGroupPage>().Single();
                         ((CheckBox)Field(group, "_checkEditLineNumbers")).Checked = !numbers;
+                        // The General page, shown first, sets its language ("en" becomes the tag "en-US") and asks for a restart: later.
+                        Answer<RestartDialog>(restart => Click(restart, "_buttonLater"));
                         Click(dialog, "buttonOK_");
                     });
                     new OptionsPreferencesHandler().Execute();

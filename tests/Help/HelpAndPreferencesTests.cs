@@ -37,13 +37,14 @@ namespace DORVERIO.Developer.Tests
         {
             var handler = new GeneralPreferencesHandler();
             int recent = handler.NumberRecentlyOpened;
+            string language = handler.CurrentLanguage;
             try
             {
                 handler.NumberRecentlyOpened = recent + 4;
                 UserSettings.Save();
                 UserSettings.Reload();
                 Assert.AreEqual(recent + 4, handler.NumberRecentlyOpened);
-                Assert.AreEqual("en", handler.CurrentLanguage, "a setting left at its default keeps its value");
+                Assert.AreEqual(language, handler.CurrentLanguage, "a setting left untouched keeps its value");
                 CollectionAssert.Contains(handler.AvailableLanguages.ToList(), "en");
             }
             finally
