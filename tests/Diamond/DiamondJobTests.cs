@@ -21,7 +21,6 @@ namespace DORVERIO.Developer.Tests
     public class DiamondJobTests
     {
         private class Settings : IDiamondLogSettings { public int LogLevel { get { return 6; } } public bool PopupErrors { get { return true; } } public bool ShowPrint { get { return false; } } }
-        private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
 
         private class Log : Control, ILogView
         {
@@ -34,13 +33,14 @@ namespace DORVERIO.Developer.Tests
             public DevExpress.XtraBars.Docking.DockVisibility DockVisibility { get; set; }
         }
 
-        /// <summary>Open texts as the editor tabs give them to the host's file call-backs (DiamondBridge.GetVar).</summary>
-        private class Texts : IDocumentTabView
+        /// <summary>Open texts as the editor tabs give them to the host's file call-backs (DiamondBridge.GetVar), and the texts a job stores in them.</summary>
+        internal class Texts : IDocumentTabView
         {
             public Func<string, string> OnGet = path => string.Empty;
+            public readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
             public void ClearTexts() { }
             public string GetText(string path) { return OnGet(path); }
-            public void StoreText(string key, string value) { }
+            public void StoreText(string key, string value) { Stored[key] = value; }
             public void StoreTexts() { }
         }
 
@@ -56,7 +56,7 @@ namespace DORVERIO.Developer.Tests
         [TestInitialize]
         public void Init()
         {
-            TemplateService.TemplateDefault = new FactoryTemplate();
+            TemplateService.TemplateDefault = new ResultTests.FactoryTemplate();
             ExportService.Instance.Init(new ResultTests.Settings());
             ScreenLogger.Instance.Init(_log = new Log());
             _texts.OnGet = path => string.Empty;

@@ -17,7 +17,7 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class ResultTests
     {
-        private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
+        internal class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
 
         internal class Settings : IExportableSettings
         {

@@ -25,11 +25,10 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class ResultViewTests
     {
-        private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
 
         internal static DiamondResult Result(string tableExport = "")
         {
-            TemplateService.TemplateDefault = new FactoryTemplate();
+            TemplateService.TemplateDefault = new ResultTests.FactoryTemplate();
             string xml = System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml"));
             var serializer = new ResultSerializer(xml.Replace("<tables>", "<tables>" + tableExport));
             return new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0), serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "survey", 0);

@@ -16,16 +16,6 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class SpssConnectorTests
     {
-        /// <summary>The editor tabs' texts, as DiamondJob hands the re-synced .var to the engine.</summary>
-        private class Texts : IDocumentTabView
-        {
-            public readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
-            public void ClearTexts() { }
-            public string GetText(string path) { return string.Empty; }
-            public void StoreText(string key, string value) { Stored[key] = value; }
-            public void StoreTexts() { }
-        }
-
         private string _folder;
 
         [TestInitialize]
@@ -92,7 +82,7 @@ namespace DORVERIO.Developer.Tests
             ReadSpss();
             // The user adds the text variable NAME to the .var; the job's DE line names the data file whose .xml marks it as the connector's.
             System.IO.File.AppendAllText(F(".var"), "*NAME *TEK [SPSS:NAME]: Name of respondent" + Environment.NewLine);
-            var texts = new Texts();
+            var texts = new DiamondJobTests.Texts();
             OpenItemService.Register(texts);
             var job = new DiamondJob(System.IO.File.ReadAllText(F(".job")), "sample", _folder + Path.DirectorySeparatorChar);
 

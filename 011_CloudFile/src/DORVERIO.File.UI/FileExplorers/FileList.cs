@@ -336,7 +336,7 @@ namespace DORVERIO.File.UI.FileExplorers
             _treeView.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(_treeView_NodeMouseDoubleClick);
             _treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(_treeView_NodeMouseClick);
             // Mono shows the context menu before NodeMouseClick: the right-clicked item is selected on mouse down.
-            _treeView.MouseDown += (sender, e) => { if (e.Button == MouseButtons.Right && _treeView.GetNodeAt(e.Location) != null) _treeView.SelectedNode = _treeView.GetNodeAt(e.Location); };
+            _treeView.MouseDown += (sender, e) => { TreeNode node = _treeView.GetNodeAt(e.Location); if (e.Button == MouseButtons.Right && node != null) _treeView.SelectedNode = node; };
 
             CurrentPath = _fileListHandler.GetLocalPath(_fastRootFolder);
 

@@ -361,6 +361,17 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
 
         private LicenseServiceStatusToolItem _obj;
     }
+    /// <summary>
+    /// Opens a help document with the program its type belongs to; Mono does not open a document by its type: xdg-open does it there.
+    /// </summary>
+    internal static class HelpDocument
+    {
+        public static void Open(string fileName)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
+        }
+    }
+
     #region Command reference
 
     /// <summary>
@@ -371,8 +382,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Command-Reference.pdf");
-            // Mono does not open a document by its type: xdg-open does it there.
-            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
+            HelpDocument.Open(fileName);
         }
 
         public override bool GetIsVisible(object source)
@@ -393,8 +403,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Users-Guide.pdf");
-            // Mono does not open a document by its type: xdg-open does it there.
-            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
+            HelpDocument.Open(fileName);
         }
 
         public override bool GetIsVisible(object source)
@@ -415,8 +424,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AtenaTabs-1-0-Typologies.pdf");
-            // Mono does not open a document by its type: xdg-open does it there.
-            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
+            HelpDocument.Open(fileName);
         }
 
         public override bool GetIsVisible(object source)
@@ -437,8 +445,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         protected override void DoCommand(params object[] args)
         {
             string fileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "plugins", "SPSS Connector.pdf");
-            // Mono does not open a document by its type: xdg-open does it there.
-            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\""); else System.Diagnostics.Process.Start(fileName);
+            HelpDocument.Open(fileName);
         }
 
         public override bool GetIsVisible(object source)
