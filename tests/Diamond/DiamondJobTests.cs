@@ -38,8 +38,8 @@ namespace DORVERIO.Developer.Tests
         {
             public Func<string, string> OnGet = path => string.Empty;
             public readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
-            public void ClearTexts() { }
-            public string GetText(string path) { return OnGet(path); }
+            public void ClearTexts() { Stored.Clear(); }
+            public string GetText(string path) { string text; return Stored.TryGetValue(path, out text) ? text : OnGet(path); }
             public void StoreText(string key, string value) { Stored[key] = value; }
             public void StoreTexts() { }
         }
@@ -116,6 +116,51 @@ namespace DORVERIO.Developer.Tests
             var second = (DiamondResult)job.Children[1];
             Assert.AreSame(second, first.NextResult);
             Assert.AreEqual("North|4|50.0", string.Join("|", second.Grids[0][0].Select(e => e.Text)));
+        }
+
+        private class ExportSettings : ResultTests.Settings, IExportableSettings
+        {
+            bool IExportableSettings.ExcelInstalled { get { return true; } }
+            bool IExportableSettings.PowerPointInstalled { get { return true; } }
+        }
+
+        /// <summary>The job, .var and .dat that the SPSS connector writes from sample.sav, run in the host; TABLEEXPORT lines added to the
+        /// job make DiamondJob.ProcessResults export a table to each format's file instead of the output explorer.</summary>
+        [TestMethod]
+        public void ConnectorJobCountsTheSavAndExportsEachFormat()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string sav = Path.Combine(folder, "sample.sav");
+                System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "spss", "sample.sav"), sav);
+                SpssConnectorTests.ReadSpss(sav);
+                var formats = new[] { "Csv", "Html", "Excel", "PowerPoint", "Pdf" };
+                System.IO.File.AppendAllLines(Path.ChangeExtension(sav, ".job"), formats.SelectMany(f => new[] { "TABLEEXPORT FORMAT=" + f + "; TYPE=Save; FILE=" + f, "!CROFF LongVariableName" }));
+                ExportService.Instance.Init(new ExportSettings { DefaultChartFooterText = string.Empty, ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+                _documents = new DocumentManager(new RootFolder(null, folder, "spss"));
+
+                IDiamondJob job = Run("sample.job");
+
+                // The connector's two tables (!CROFF SCORE, !CROFF LongVariableName by the header SCORE; DP.2): the three cases of the .sav.
+                Assert.AreEqual(2, job.ResultManager.Count, _log.Text);
+                Assert.IsTrue(_log.Lines.Any(l => l.Contains("Data file sample.dat: 3 variables, 3 records")), _log.Text);
+                var rows = ((DiamondResult)job.Children[1]).Grids[0];
+                Assert.AreEqual("|Total|Zero|Ten points|No answer|7.50", string.Join("|", rows.Header[1].Select(e => e.Text)));
+                Assert.AreEqual("One|1|33.33|0|0.00|0|0.00|0|0.00|1|100.00", string.Join("|", rows[0].Select(e => e.Text)));
+                Assert.AreEqual("Total|3|100.00|0|0.00|0|0.00|1|100.00|1|100.00", string.Join("|", rows[3].Select(e => e.Text)));
+
+                Func<string, string> written = f => string.Join("\n", Directory.GetFiles(folder, "*", SearchOption.AllDirectories)
+                    .Where(p => p.Substring(folder.Length + 1).StartsWith(f, StringComparison.Ordinal) && !p.EndsWith(".bmp", StringComparison.Ordinal)).Select(System.IO.File.ReadAllText));
+                StringAssert.Contains(written("Csv"), "Total,3,100.00,0,0.00,0,0.00,1,100.00,1,100.00");
+                StringAssert.Contains(written("Html"), ">One</td>");
+                Assert.AreEqual(1, Directory.GetFiles(Path.Combine(folder, "Html"), "*Chart0.bmp").Length, "the HTML page's chart image");
+                StringAssert.Contains(written("Excel"), "33.33");
+                StringAssert.Contains(written("PowerPoint"), "33.33");
+                StringAssert.Contains(written("Pdf"), "(33.33) Tj");
+            }
+            finally { Directory.Delete(folder, true); }
         }
 
         [TestMethod]

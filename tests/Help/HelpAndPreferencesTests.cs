@@ -101,7 +101,7 @@ namespace DORVERIO.Developer.Tests
             var command = (XmlElement)getCommand.Invoke(null, new object[] { "`cr" });
             Assert.IsNotNull(command);
             string page = GlobalStateManager.ResourceFilePath(@"HTMLHelp\" + command["htmlHelp"].InnerText + ".html");
-            StringAssert.Contains(System.IO.File.ReadAllText(page), "cr ROW*COL");
+            StringAssert.Contains(System.IO.File.ReadAllText(page), "CR HEAD*VAR");
             Assert.IsNull(getCommand.Invoke(null, new object[] { "nonsense" }));
 
             // the completion list reads the same commands from the CommandResource entry

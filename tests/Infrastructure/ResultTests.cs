@@ -28,7 +28,7 @@ namespace DORVERIO.Developer.Tests
             public EExportOutputType ExportOutputItems { get; set; } public EExportSheetType ExportSheetType { get; set; } public EExportSigType ExportSigType { get; set; }
         }
 
-        // The Diamond engine stand-in's calculated table for "cr sex*regio" (Gender by Region, n and column %).
+        // The Diamond engine stand-in's calculated table for "CR REGIO*SEX" (Gender by Region, n and column %).
         private static ResultSerializer Serializer()
         {
             TemplateService.TemplateDefault = new FactoryTemplate();

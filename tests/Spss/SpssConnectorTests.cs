@@ -52,15 +52,15 @@ namespace DORVERIO.Developer.Tests
             }
         }
 
-        private List<string> ReadSpss()
+        internal static List<string> ReadSpss(string sav)
         {
-            return WithUser(() => PluginManager.Instance.PerformPluginAction("SPSSConnector", "readSPSS", new[] { F(".sav") }));
+            return WithUser(() => PluginManager.Instance.PerformPluginAction("SPSSConnector", "readSPSS", new[] { sav }));
         }
 
         [TestMethod]
         public void ReadSpssWritesTheAtenaFilesFromTheSav()
         {
-            CollectionAssert.AreEqual(new[] { "SPSS Converter Output Files", F(".var"), F(".job") }, ReadSpss());
+            CollectionAssert.AreEqual(new[] { "SPSS Converter Output Files", F(".var"), F(".job") }, ReadSpss(F(".sav")));
 
             // Numeric variables are used, text ones (NAME, COMMENT) not; value labels and the long variable name as in the .sav.
             CollectionAssert.AreEqual(new[] { "*ID [SPSS:ID]: Respondent id", "", "*SCORE [SPSS:SCORE]: Score (0-10)", "0: Zero", "10: Ten points", "99: No answer", "",
@@ -79,7 +79,7 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void ExecuteJobResyncsAChangedVarFile()
         {
-            ReadSpss();
+            ReadSpss(F(".sav"));
             // The user adds the text variable NAME to the .var; the job's DE line names the data file whose .xml marks it as the connector's.
             System.IO.File.AppendAllText(F(".var"), "*NAME *TEK [SPSS:NAME]: Name of respondent" + Environment.NewLine);
             var texts = new DiamondJobTests.Texts();

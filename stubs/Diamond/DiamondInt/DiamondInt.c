@@ -1,29 +1,39 @@
 /* Stand-in for DiamondInt.dll (the native Diamond tabulation engine): own code written from this program's callers; not the vendor's engine.
- * A plain stand-in, not a rebuild: it runs a small job language and counts crosstabs from a plain data file.
+ * A plain stand-in, not a rebuild: it runs the job files that the program's own SPSS connector writes (009_FenmeZowe SPSSConnector:
+ * saveJOB, saveVAR with processVAR, saveDAT) and counts tables from the data file; no presentation.
  * Build (Linux/Mono only), into the host's output folder:  gcc -shared -fPIC -o libDiamondInt.so DiamondInt.c -lpthread
  * Host .exe.config:  <dllmap dll="DiamondInt.dll" target="libDiamondInt.so"/>
  *
- * Job language (one command per line; command case-insensitive; blank lines and lines starting with # are skipped):
- *   de <name> | define <name>   data file <name>, ".dat" added when it has no extension; <name>.var is loaded too when present
- *   dv <name> | defvar <name>   variable file <name>, ".var" added when it has no extension
- *   tv ... end                  text block: lines "t: title", "n: header text", "e: footer" (up to three e lines); kept for the next tables
- *   cr ROW*COL | cr ROW         one table: counts of ROW values (rows) by COL values (columns; one "Total" column without COL)
- *   dp .N | dp N                N decimals for the percentages (default 1)
- *   rc rl kv kh                 accepted and ignored (layout options of the real engine)
- *   stop                        end of the job (the end of the text does the same)
+ * Job (one command per line, case-insensitive; blank lines and lines starting with * are comments; the connector writes **):
+ *   DE name | DEFINE name       data file name (.dat added when it has no extension) and its variable file name.var
+ *   DV name | DEFVAR name       variable file name (.var added when it has no extension)
+ *   CR HEAD*VAR | CR VAR        one table: the codes of VAR (rows) by the codes of HEAD (columns, after a Total column that counts
+ *                               every record with a code of VAR); without HEAD the Total column only
+ *   DP.N | DP N                 N decimals for the percentages (default 1)
+ *   MACRO name ... MACEND       a macro; the line !name a b ... runs its lines with ?0, ?1, ... replaced by a, b, ...
+ *   HP, RM[.N], SIGZ, #name     table header, statistics and significance (presentation): accepted without effect; #name ends a block
+ *   TABLEEXPORT KEY=value; ...  the next tables carry <tableexport key="value" .../>, which the program's automatic export reads:
+ *                               FORMAT=Csv|Html|Excel|PowerPoint|Pdf, TYPE=Save|Open, FILE=path, SHEET=.., SIG=.., INDEX=True|False;
+ *                               TABLEEXPORT alone: no export for the next tables
  * Any other command, a missing file or an unknown variable is reported through the Error callback; the job then waits for
  * AcknowledgeError or CancelJob and ends with status 1 (0 = done, 2 = cancelled).
- * Every file is first asked for through the ExecuteVars callback (the editor's text); an empty answer means: read it from disk.
+ * Every file is first asked for through the ExecuteVars callback (the editor's text, or the connector's processed .var); an empty
+ * answer means: read it from disk. A UTF-8 byte-order mark at the start of a file or of the job is skipped.
  *
- * Data file (.dat): first line names the variables, each following line is one record; fields separated by ',' or ';' or tabs or
- *   spaces (whichever the header line uses). An empty field is missing and not counted.
- * Variable file (.var): "var <name> <label>" starts a variable, the following "<code> <label>" lines are its value labels;
- *   # comments. Codes found in the data but not in the .var are appended in order of appearance.
+ * Variable file (.var), ** comments:
+ *   *NAME START L WIDTH[.DEC]: label     a variable in the columns START .. START+WIDTH+DEC-1 (*NAME *TEK ...: a text variable)
+ *   *NAME *MULTI FROM-TO: label          multiple mentions: the value "K: label" is counted where column K of the field is not blank or 0
+ *   *NAME *MULTI START L LEN S W: label  multiple codes: each W columns of the LEN columns from START hold a code
+ *   code: label                          a value label of the variable above; =NAME takes NAME's value labels
+ *   The job names a variable with _ for its . (Q1.1 is Q1_1).
+ * Data file (.dat): one record per line in fixed (character) columns, no header line; a blank field is missing.
+ * Codes compare as numbers when both are plain numbers (99.00 is 99), otherwise as text; codes found in the data but not in the
+ * value labels are appended in order of appearance.
  *
- * XmlOutput gets one table per cr line (DIXMLIOLib/DICALCLib stand-ins read it):
- *   <di-output><table dp="1"><text id="t">..</text>
+ * XmlOutput gets one table per CR (DIXMLIOLib/DICALCLib stand-ins read it):
+ *   <di-output><table dp="1"><tableexport format=".." .. />   (after TABLEEXPORT only)
  *     <var side="row" name=".." label=".."><v code="1">label</v>..</var><var side="col" ..>..</var>
- *     <r><n>count</n>..</r>..</table></di-output>     (one r per row value, one n per column value)
+ *     <r total="T"><n>count</n>..</r>..</table></di-output>     (one r per row code, one n per column code)
  */
 #include <ctype.h>
 #include <pthread.h>
@@ -104,12 +114,15 @@ static void putx(Buf *b, const char *s) { /* XML-escaped */
     }
 }
 
-typedef struct { char *name, *label; int n; char **codes, **labels; } Var;
+enum { SINGLE, POSITIONS, SLOTS };
+typedef struct { char *name, *label; int n; char **codes, **labels; int kind, start, width, slot; } Var;
+typedef struct { char *name; char **lines; int n; } Macro;
 typedef struct {
     unsigned id; Callbacks cb; char *text; wch *name;
     Var vars[256]; int nvars;
-    char *data, **fields; int ncols, nrecs; /* fields[0..ncols) = header, then records */
-    char *texts[5]; int dp, tables;    /* t, n, e, e2, e3 */
+    char *data, **recs; int nrecs;   /* the data file's records point into data */
+    Macro macros[64]; int nmacros; Macro *defining;
+    char *export; int dp, tables;    /* export: the attributes of <tableexport>, or NULL */
 } Job;
 
 static void say(Job *j, int level, const char *msg) { wch *w = utf16(msg); j->cb.LogCom(level, w); free(w); }
@@ -123,6 +136,8 @@ static int cancelled(Job *j, int waitContinue) {
     pthread_mutex_unlock(&mtx);
     return c;
 }
+
+static void nobom(char *s) { if (!strncmp(s, "\xEF\xBB\xBF", 3)) memmove(s, s + 3, strlen(s) - 2); }
 
 static char *load(Job *j, const char *path) {
     wch *w = utf16(path), *r = j->cb.ExecuteVars(w); /* the returned BSTR is not freed: one host process runs one job */
@@ -139,7 +154,7 @@ static char *load(Job *j, const char *path) {
         s[fread(s, 1, n, f)] = 0;
         fclose(f);
     }
-    if (!strncmp(s, "\xEF\xBB\xBF", 3)) memmove(s, s + 3, strlen(s) - 2);
+    nobom(s);
     return s;
 }
 
@@ -170,14 +185,19 @@ static char *nextline(char **p) { /* splits at \n, keeping empty lines */
     return l;
 }
 
+static void key(char *s) { for (; *s; s++) if (*s == '.') *s = '_'; } /* the job names the variable Q1.1 as Q1_1 */
+
 static Var *findvar(Job *j, const char *name) {
-    for (int i = 0; i < j->nvars; i++) if (!strcasecmp(j->vars[i].name, name)) return &j->vars[i];
+    char k[256];
+    snprintf(k, sizeof k, "%s", name);
+    key(k);
+    for (int i = 0; i < j->nvars; i++) if (!strcasecmp(j->vars[i].name, k)) return &j->vars[i];
     return NULL;
 }
 
 static void addval(Var *v, const char *code, const char *label) {
     v->codes = realloc(v->codes, (v->n + 1) * sizeof(char *)); v->labels = realloc(v->labels, (v->n + 1) * sizeof(char *));
-    v->codes[v->n] = strdup(code); v->labels[v->n++] = strdup(label);
+    v->codes[v->n] = strdup(code); v->labels[v->n++] = strdup(*label ? label : code);
 }
 
 static void freevar(Var *v) {
@@ -187,72 +207,96 @@ static void freevar(Var *v) {
 
 static void readvars(Job *j, char *text) {
     Var *v = NULL;
-    char *line;
+    char *line, *save;
     while ((line = nextline(&text))) {
-        char *l = trim(line), *rest;
-        if (!*l || *l == '#') continue;
-        rest = l + strcspn(l, " \t");
-        if (*rest) *rest++ = 0;
-        rest = trim(rest);
-        if (!strcasecmp(l, "var")) {
-            char *name = rest, *label = rest + strcspn(rest, " \t");
-            if (*label) *label++ = 0;
-            label = trim(label);
+        char *l = trim(line), *colon = l, *tok, *e;
+        int depth = 0, labelled, multi = 0;
+        if (!*l || !strncmp(l, "**", 2)) continue;
+        for (; *colon && (*colon != ':' || depth); colon++) depth += *colon == '[' ? 1 : *colon == ']' ? -1 : 0;
+        if ((labelled = *colon)) *colon++ = 0; /* the first : outside [SPSS:..] */
+        colon = trim(colon);
+        if (*l == '*') {
+            char *name = l + 1, *spec = name + strcspn(name, " \t");
+            if (*spec) *spec++ = 0;
+            key(name);
             if ((v = findvar(j, name))) { freevar(v); free(v->label); } /* a later definition replaces the earlier one */
             else if (j->nvars < 256) { v = &j->vars[j->nvars++]; v->name = strdup(name); }
-            if (v) { v->n = 0; v->codes = v->labels = NULL; v->label = strdup(*label ? label : name); }
-        } else if (v) addval(v, l, *rest ? rest : l);
+            if (!v) continue;
+            v->n = v->start = v->width = v->slot = 0; v->codes = v->labels = NULL;
+            v->label = strdup(*colon ? colon : name);
+            for (tok = strtok_r(spec, " \t", &save); tok; tok = strtok_r(NULL, " \t", &save)) {
+                if (!strcasecmp(tok, "*MULTI") || !strcasecmp(tok, "*MV")) multi = 1;
+                if (!isdigit((unsigned char)*tok)) continue;
+                v->start = strtol(tok, &e, 10);
+                if (*e == '-') v->width = strtol(e + 1, &e, 10) - v->start + 1;
+                else if (toupper((unsigned char)*e) == 'L') {
+                    v->width = strtol(e + 1, &e, 10);
+                    if (*e == '.') v->width += strtol(e + 1, &e, 10);
+                    else if (toupper((unsigned char)*e) == 'S') v->slot = strtol(e + 1, &e, 10);
+                }
+            }
+            v->kind = !multi ? SINGLE : v->slot > 0 ? SLOTS : POSITIONS;
+        } else if (*l == '=' && v) {
+            Var *o = findvar(j, trim(l + 1));
+            for (int i = 0; o && o != v && i < o->n; i++) addval(v, o->codes[i], o->labels[i]);
+        } else if (v && labelled) addval(v, trim(l), colon);
     }
 }
 
-static void readdata(Job *j, char *text) { /* the fields point into text, which the job keeps */
-    char sep = 0, seps[2] = {0, 0}, *line;
-    int cap = 0, n = 0;
-    free(j->fields); j->fields = NULL; j->ncols = j->nrecs = 0;
+static void readdata(Job *j, char *text) {
+    char *line;
+    int cap = 0;
+    free(j->recs); j->recs = NULL; j->nrecs = 0;
     while ((line = nextline(&text))) {
-        char *l = trim(line), *f;
-        int c = 0, end = 0;
-        if (!*l) continue;
-        if (!sep) seps[0] = sep = strchr(l, ',') ? ',' : strchr(l, ';') ? ';' : strchr(l, '\t') ? '\t' : ' ';
-        while (!end && (!j->ncols || c < j->ncols)) {
-            if (n + 1 >= cap) { cap = cap * 2 + 64; j->fields = realloc(j->fields, cap * sizeof(char *)); }
-            f = l;
-            l += strcspn(l, sep == ' ' ? " \t" : seps);
-            end = !*l;
-            *l = 0;
-            if (!end) { l++; if (sep == ' ') while (*l == ' ' || *l == '\t') l++; }
-            j->fields[n++] = trim(f); c++;
-        }
-        if (!j->ncols) { j->ncols = c; continue; }
-        for (; c < j->ncols; c++) { if (n + 1 >= cap) { cap *= 2; j->fields = realloc(j->fields, cap * sizeof(char *)); } j->fields[n++] = ""; }
-        j->nrecs++;
+        size_t n = strlen(line);
+        if (n && line[n - 1] == '\r') line[--n] = 0;
+        if (!n) continue;
+        if (j->nrecs == cap) { cap = cap * 2 + 64; j->recs = realloc(j->recs, cap * sizeof(char *)); }
+        j->recs[j->nrecs++] = line;
     }
 }
 
-static int column(Job *j, const char *name) {
-    for (int c = 0; c < j->ncols; c++) if (!strcasecmp(j->fields[c], name)) return c;
-    return -1;
+/* Columns from .. from+width-1 (1-based, characters) of a record, blanks trimmed. */
+static char *field(const char *rec, int from, int width, char *out, size_t size) {
+    const unsigned char *p = (const unsigned char *)rec, *q;
+    size_t n = 0;
+    for (int c = 1; *p && c < from + width; c++, p = q) {
+        for (q = p + 1; (*q & 0xC0) == 0x80; q++) ;
+        if (c >= from) for (const unsigned char *r = p; r < q && n + 1 < size; r++) out[n++] = *r;
+    }
+    out[n] = 0;
+    return trim(out);
 }
 
-/* Category list of a data column: the .var's value labels first, then unseen codes in order of appearance. */
-static void categories(Job *j, const char *name, int col, Var *out) {
-    Var *v = col < 0 ? NULL : findvar(j, name);
-    memset(out, 0, sizeof *out);
-    out->name = (char *)name; out->label = v ? v->label : col < 0 ? "Total" : (char *)name;
-    if (v) for (int i = 0; i < v->n; i++) addval(out, v->codes[i], v->labels[i]);
-    if (col < 0) { addval(out, "", "Total"); return; }
-    for (int r = 1; r <= j->nrecs; r++) {
-        char *f = j->fields[r * j->ncols + col];
+static int number(const char *s, double *v) { /* a plain decimal number, as the .dat and the value labels write it */
+    double d = 0, f = 1;
+    int neg = *s == '-', digits = 0;
+    s += neg || *s == '+';
+    for (; isdigit((unsigned char)*s); s++, digits++) d = d * 10 + (*s - '0');
+    if (*s == '.') for (s++; isdigit((unsigned char)*s); s++, digits++) d += (*s - '0') * (f /= 10);
+    *v = neg ? -d : d;
+    return digits && !*s;
+}
+
+static int same(const char *a, const char *b) {
+    double x, y;
+    return number(a, &x) && number(b, &y) ? x == y : !strcmp(a, b);
+}
+
+/* The indexes (in cats) of the codes that a record holds for v; codes not in cats are added when add is set, else skipped. */
+static int mentions(Var *v, const char *rec, Var *cats, int *idx, int max, int add) {
+    char buf[1024], num[16], *c;
+    int n = 0, step = v->kind == SLOTS ? v->slot : v->kind == POSITIONS ? 1 : v->width;
+    for (int k = 0; k + step <= v->width && n < max; k += step) {
+        c = field(rec, v->start + k, step, buf, sizeof buf);
+        if (!*c || (v->kind == POSITIONS && !strcmp(c, "0"))) continue;
+        if (v->kind == POSITIONS) { snprintf(num, sizeof num, "%d", k + 1); c = num; }
         int i = 0;
-        if (!*f) continue;
-        while (i < out->n && strcmp(out->codes[i], f)) i++;
-        if (i == out->n) addval(out, f, f);
+        while (i < cats->n && !same(cats->codes[i], c)) i++;
+        if (i == cats->n) { if (!add) continue; addval(cats, c, c); }
+        idx[n++] = i;
     }
-}
-
-static int index_of(Var *v, const char *code) {
-    for (int i = 0; i < v->n; i++) if (!strcmp(v->codes[i], code)) return i;
-    return -1;
+    return n;
 }
 
 static void putvar(Buf *b, const char *side, Var *v) {
@@ -263,35 +307,46 @@ static void putvar(Buf *b, const char *side, Var *v) {
 
 /* Returns an error message (in msg), or NULL. */
 static const char *crosstab(Job *j, char *spec, char *msg, size_t msgsize) {
-    char *star = strchr(spec, '*'), *rn, *cn = NULL;
-    if (star) { *star = 0; cn = trim(star + 1); }
-    rn = trim(spec);
-    if (!j->fields) return "cr: no data file defined (de <name>)";
-    int rc = column(j, rn), cc = cn ? column(j, cn) : -1;
-    if (rc < 0 || (cn && cc < 0)) { snprintf(msg, msgsize, "cr: unknown variable '%s'", rc < 0 ? rn : cn); return msg; }
-    Var rv, cv;
-    categories(j, rn, rc, &rv);
-    categories(j, cn ? cn : "total", cc, &cv);
-    int *counts = calloc((size_t)rv.n * cv.n + 1, sizeof(int));
-    for (int r = 1; r <= j->nrecs; r++) {
-        int ri = index_of(&rv, j->fields[r * j->ncols + rc]), ci = cc < 0 ? 0 : index_of(&cv, j->fields[r * j->ncols + cc]);
-        if (ri >= 0 && ci >= 0) counts[ri * cv.n + ci]++;
+    char *star = strchr(spec, '*'), *hn = NULL, *rn = spec;
+    if (star) { *star = 0; hn = trim(spec); rn = star + 1; }
+    rn = trim(rn);
+    if (!j->recs) return "CR: no data file defined (DE name)";
+    Var *rv = findvar(j, rn), *hv = hn ? findvar(j, hn) : NULL, rows = {0}, cols = {0};
+    if (!rv || (hn && !hv)) { snprintf(msg, msgsize, "CR: unknown variable '%s'", rv ? hn : rn); return msg; }
+    if (!rv->width || (hv && !hv->width)) { snprintf(msg, msgsize, "CR: variable '%s' has no columns", rv->width ? hn : rn); return msg; }
+    rows.name = rv->name; rows.label = rv->label;
+    for (int i = 0; i < rv->n; i++) addval(&rows, rv->codes[i], rv->labels[i]);
+    cols.name = hv ? hv->name : "total"; cols.label = hv ? hv->label : "Total";
+    if (!hv) addval(&cols, "", "Total");
+    for (int i = 0; hv && i < hv->n; i++) addval(&cols, hv->codes[i], hv->labels[i]);
+    int ri[1024], ci[1024] = {0}, nr, nc = 1;
+    for (int r = 0; r < j->nrecs; r++) {
+        mentions(rv, j->recs[r], &rows, ri, 1024, 1);
+        if (hv) mentions(hv, j->recs[r], &cols, ci, 1024, 1);
+    }
+    int *counts = calloc((size_t)rows.n * cols.n + 1, sizeof(int)), *totals = calloc(rows.n + 1, sizeof(int));
+    for (int r = 0; r < j->nrecs; r++) {
+        nr = mentions(rv, j->recs[r], &rows, ri, 1024, 0);
+        if (hv) nc = mentions(hv, j->recs[r], &cols, ci, 1024, 0);
+        for (int a = 0; a < nr; a++) {
+            totals[ri[a]]++;
+            for (int b = 0; b < nc; b++) counts[ri[a] * cols.n + ci[b]]++;
+        }
     }
     Buf b = {0};
-    char num[32];
-    static const char *ids[5] = {"t", "n", "e", "e2", "e3"};
+    char num[48];
     snprintf(num, sizeof num, "%d", j->dp);
     put(&b, "<di-output><table dp=\""); put(&b, num); put(&b, "\">");
-    for (int i = 0; i < 5; i++) if (j->texts[i]) { put(&b, "<text id=\""); put(&b, ids[i]); put(&b, "\">"); putx(&b, j->texts[i]); put(&b, "</text>"); }
-    putvar(&b, "row", &rv);
-    putvar(&b, "col", &cv);
-    for (int r = 0; r < rv.n; r++) {
-        put(&b, "<r>");
-        for (int c = 0; c < cv.n; c++) { snprintf(num, sizeof num, "<n>%d</n>", counts[r * cv.n + c]); put(&b, num); }
+    if (j->export) { put(&b, "<tableexport"); put(&b, j->export); put(&b, " />"); }
+    putvar(&b, "row", &rows);
+    putvar(&b, "col", &cols);
+    for (int r = 0; r < rows.n; r++) {
+        snprintf(num, sizeof num, "<r total=\"%d\">", totals[r]); put(&b, num);
+        for (int c = 0; c < cols.n; c++) { snprintf(num, sizeof num, "<n>%d</n>", counts[r * cols.n + c]); put(&b, num); }
         put(&b, "</r>");
     }
     put(&b, "</table></di-output>");
-    free(counts); freevar(&rv); freevar(&cv);
+    free(counts); free(totals); freevar(&rows); freevar(&cols);
     pthread_mutex_lock(&mtx);
     users[j->id - 1].cont = 0;
     pthread_mutex_unlock(&mtx);
@@ -302,74 +357,134 @@ static const char *crosstab(Job *j, char *spec, char *msg, size_t msgsize) {
     return NULL;
 }
 
+/* TABLEEXPORT KEY=value; ...: the attributes of the <tableexport> that the next tables carry (none without pairs). */
+static const char *tableexport(Job *j, char *arg, char *msg, size_t msgsize) {
+    Buf b = {0};
+    char *save, *pair, k[32];
+    for (pair = strtok_r(arg, ";", &save); pair; pair = strtok_r(NULL, ";", &save)) {
+        char *eq = strchr(pair, '='), *name = pair;
+        if (eq) *eq = 0;
+        for (char *p = name = trim(name); *p; p++) *p = tolower((unsigned char)*p);
+        snprintf(k, sizeof k, " %s ", name);
+        if (!*name && !eq) continue;
+        if (!eq || !strstr(" format type file sheet sig index ", k)) {
+            snprintf(msg, msgsize, "TABLEEXPORT: KEY=value expected (FORMAT, TYPE, FILE, SHEET, SIG, INDEX), not '%s'", name);
+            free(b.s);
+            return msg;
+        }
+        put(&b, " "); put(&b, name); put(&b, "=\""); putx(&b, trim(eq + 1)); put(&b, "\"");
+    }
+    free(j->export);
+    j->export = b.s;
+    return NULL;
+}
+
+static int command(Job *j, char *l, int no, int depth);
+
+/* Reports the error; the job waits until it is acknowledged (or the job cancelled). */
+static int fail(Job *j, int no, const char *err) {
+    char out[600];
+    snprintf(out, sizeof out, "Line %d: %s", no, err);
+    wch *w = utf16(out);
+    pthread_mutex_lock(&mtx);
+    users[j->id - 1].ack = 0;
+    pthread_mutex_unlock(&mtx);
+    j->cb.Error(w);
+    free(w);
+    pthread_mutex_lock(&mtx);
+    while (!users[j->id - 1].ack && !users[j->id - 1].cancel) pthread_cond_wait(&cnd, &mtx);
+    pthread_mutex_unlock(&mtx);
+    return 1;
+}
+
+/* !NAME a b ...: the macro's lines with ?0, ?1, ... replaced by a, b, ... */
+static int call(Job *j, char *l, int no, int depth) {
+    char *save, *name = strtok_r(l + 1, " \t", &save), *args[10] = {0}, buf[1024], msg[300];
+    int n = 0, status = 0;
+    Macro *m = NULL;
+    while (n < 10 && (args[n] = strtok_r(NULL, " \t", &save))) n++;
+    for (int i = 0; name && i < j->nmacros; i++) if (!strcasecmp(j->macros[i].name, name)) m = &j->macros[i];
+    if (!m) { snprintf(msg, sizeof msg, "unknown macro '%s'", name ? name : ""); return fail(j, no, msg); }
+    if (depth > 16) return fail(j, no, "macros nested too deep");
+    for (int i = 0; i < m->n && !status; i++) {
+        size_t o = 0;
+        for (const char *p = m->lines[i]; *p && o + 1 < sizeof buf; p++)
+            if (*p == '?' && isdigit((unsigned char)p[1])) {
+                for (const char *a = args[*++p - '0'] ? args[*p - '0'] : ""; *a && o + 1 < sizeof buf; ) buf[o++] = *a++;
+            } else buf[o++] = *p;
+        buf[o] = 0;
+        status = command(j, buf, no, depth + 1);
+    }
+    return status;
+}
+
+/* Runs one job line; returns 0, 1 (error) or 2 (cancelled). */
+static int command(Job *j, char *l, int no, int depth) {
+    char msg[512], cmd[16], *arg, *file;
+    const char *err = NULL;
+    l = trim(l);
+    if (j->defining) {
+        Macro *m = j->defining;
+        if (!strcasecmp(l, "MACEND")) j->defining = NULL;
+        else { m->lines = realloc(m->lines, (m->n + 1) * sizeof(char *)); m->lines[m->n++] = strdup(l); }
+        return 0;
+    }
+    if (!*l || *l == '*' || *l == '#') return 0;
+    if (*l == '!') return call(j, l, no, depth);
+    size_t k = strspn(l, "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz");
+    snprintf(cmd, sizeof cmd, "%.*s", (int)k, l);
+    arg = trim(l + k);
+    if (!strcasecmp(cmd, "DE") || !strcasecmp(cmd, "DEFINE")) {
+        char *dat = withext(arg, ".dat", 0), *var = withext(arg, ".var", 1);
+        if (!*arg || !(file = load(j, dat))) { snprintf(msg, sizeof msg, "cannot read data file '%s'", dat); err = msg; }
+        else {
+            free(j->data); readdata(j, j->data = file);
+            if ((file = load(j, var))) { readvars(j, file); free(file); }
+            snprintf(msg, sizeof msg, "Data file %s: %d variables, %d records", dat, j->nvars, j->nrecs);
+            say(j, 0, msg);
+        }
+        free(dat); free(var);
+    } else if (!strcasecmp(cmd, "DV") || !strcasecmp(cmd, "DEFVAR")) {
+        char *var = withext(arg, ".var", 0);
+        if (!*arg || !(file = load(j, var))) { snprintf(msg, sizeof msg, "cannot read variable file '%s'", var); err = msg; }
+        else { readvars(j, file); free(file); }
+        free(var);
+    } else if (!strcasecmp(cmd, "MACRO") && *arg) {
+        Macro *m = NULL;
+        for (int i = 0; i < j->nmacros; i++) if (!strcasecmp(j->macros[i].name, arg)) m = &j->macros[i];
+        if (!m && j->nmacros < 64) { m = &j->macros[j->nmacros++]; m->name = strdup(arg); }
+        else if (m) { while (m->n) free(m->lines[--m->n]); } /* a later definition replaces the earlier one */
+        if (!m) err = "too many macros";
+        j->defining = m;
+    } else if (!strcasecmp(cmd, "CR")) { if (!(err = crosstab(j, arg, msg, sizeof msg)) && cancelled(j, 1)) return 2; }
+    else if (!strcasecmp(cmd, "DP")) j->dp = atoi(arg + (*arg == '.'));
+    else if (!strcasecmp(cmd, "TABLEEXPORT")) err = tableexport(j, arg, msg, sizeof msg);
+    else if (!strcasecmp(cmd, "HP") || !strcasecmp(cmd, "RM") || !strcasecmp(cmd, "SIGZ")) ;
+    else { snprintf(msg, sizeof msg, "unknown command '%.*s'", (int)strcspn(l, " \t"), l); err = msg; }
+    return err ? fail(j, no, err) : 0;
+}
+
 static void *run(void *arg) {
     Job *j = arg;
-    char msg[512], out[600], *rest = j->text, **lines = malloc((strlen(j->text) + 2) * sizeof(char *));
-    int n = 0, status = 0, intext = 0, ne = 0;
+    char msg[512], *rest = j->text, **lines = malloc((strlen(j->text) + 2) * sizeof(char *));
+    int n = 0, status = 0;
     while ((lines[n] = nextline(&rest))) n++;
     j->cb.StartProgress();
     for (int i = 0; i < n && !status; i++) {
         if (cancelled(j, 0)) { status = 2; break; }
-        char *l = trim(lines[i]), *arg = l + strcspn(l, " \t"), *file;
-        const char *err = NULL;
-        wch *w = utf16(l);
+        wch *w = utf16(trim(lines[i]));
         j->cb.LogLine(0, w, 0, j->name);
         free(w);
         j->cb.NotifyProgress(i + 1, i, n);
-        if (*arg) *arg++ = 0;
-        arg = trim(arg);
-        if (!*l || *l == '#') continue;
-        if (intext) {
-            char *colon = strchr(l, ':');
-            int k = tolower((unsigned char)l[0]);
-            if (!strcasecmp(l, "end")) intext = 0;
-            else if (colon == l + 1 && (k == 't' || k == 'n' || k == 'e')) {
-                k = k == 't' ? 0 : k == 'n' ? 1 : ne < 3 ? 2 + ne++ : -1;
-                snprintf(msg, sizeof msg, "%s %s", colon + 1, arg);
-                if (k >= 0) { free(j->texts[k]); j->texts[k] = strdup(trim(msg)); }
-            } else err = "text line expected (t:, n:, e: or end)";
-        } else if (!strcasecmp(l, "de") || !strcasecmp(l, "define")) {
-            char *dat = withext(arg, ".dat", 0), *var = withext(arg, ".var", 1);
-            if (!*arg || !(file = load(j, dat))) { snprintf(msg, sizeof msg, "cannot read data file '%s'", dat); err = msg; }
-            else {
-                free(j->data); readdata(j, j->data = file);
-                if ((file = load(j, var))) { readvars(j, file); free(file); }
-                snprintf(msg, sizeof msg, "Data file %s: %d variables, %d records", dat, j->ncols, j->nrecs);
-                say(j, 0, msg);
-            }
-            free(dat); free(var);
-        } else if (!strcasecmp(l, "dv") || !strcasecmp(l, "defvar")) {
-            char *var = withext(arg, ".var", 0);
-            if (!*arg || !(file = load(j, var))) { snprintf(msg, sizeof msg, "cannot read variable file '%s'", var); err = msg; }
-            else { readvars(j, file); free(file); }
-            free(var);
-        } else if (!strcasecmp(l, "tv")) { intext = 1; ne = 0; for (int k = 0; k < 5; k++) { free(j->texts[k]); j->texts[k] = NULL; } }
-        else if (!strcasecmp(l, "dp")) j->dp = atoi(arg + (*arg == '.'));
-        else if (!strcasecmp(l, "cr")) { if (!(err = crosstab(j, arg, msg, sizeof msg)) && cancelled(j, 1)) status = 2; }
-        else if (!strcasecmp(l, "rc") || !strcasecmp(l, "rl") || !strcasecmp(l, "kv") || !strcasecmp(l, "kh")) ;
-        else if (!strcasecmp(l, "stop")) break;
-        else { snprintf(msg, sizeof msg, "unknown command '%s'", l); err = msg; }
-        if (err) {
-            snprintf(out, sizeof out, "Line %d: %s", i + 1, err);
-            w = utf16(out);
-            pthread_mutex_lock(&mtx);
-            users[j->id - 1].ack = 0;
-            pthread_mutex_unlock(&mtx);
-            j->cb.Error(w);
-            free(w);
-            pthread_mutex_lock(&mtx); /* the job waits until the error is acknowledged (or the job cancelled) */
-            while (!users[j->id - 1].ack && !users[j->id - 1].cancel) pthread_cond_wait(&cnd, &mtx);
-            pthread_mutex_unlock(&mtx);
-            status = 1;
-        }
+        status = command(j, lines[i], i + 1, 0);
     }
     j->cb.EndProgress();
     snprintf(msg, sizeof msg, "Job %s: %d table(s)", status == 2 ? "cancelled" : status ? "stopped on an error" : "done", j->tables);
     say(j, 0, msg);
     j->cb.EndExecution(status); /* the host unregisters the user from inside this callback */
-    for (int k = 0; k < 5; k++) free(j->texts[k]);
     for (int k = 0; k < j->nvars; k++) { freevar(&j->vars[k]); free(j->vars[k].name); free(j->vars[k].label); }
-    free(lines); free(j->fields); free(j->data); free(j->text); free(j->name); free(j);
+    for (int k = 0; k < j->nmacros; k++) { while (j->macros[k].n) free(j->macros[k].lines[--j->macros[k].n]); free(j->macros[k].lines); free(j->macros[k].name); }
+    free(lines); free(j->recs); free(j->data); free(j->export); free(j->text); free(j->name); free(j);
     return NULL;
 }
 
@@ -405,6 +520,7 @@ void ExecuteJobWithName(uint32_t id, const wch *jobData, const wch *jobName) {
     users[id - 1].paused = users[id - 1].cancel = users[id - 1].cont = users[id - 1].ack = 0;
     pthread_mutex_unlock(&mtx);
     j->text = utf8(jobData);
+    nobom(j->text);
     size_t n = 0;
     while (jobName && jobName[n]) n++;
     j->name = calloc(n + 1, sizeof(wch));

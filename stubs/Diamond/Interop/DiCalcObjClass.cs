@@ -6,8 +6,8 @@ using System.Xml;
 namespace DICALCLib
 {
     // Turns one table of raw counts (from XMLIOClass.GetTableDomDoc) into the <di-table-specs> XML the result serializer reads:
-    // a header of column groups (Total first when there are several columns), one "cat" row per row value with count and
-    // column percentage, and a "pb" total row.
+    // the table's <tableexport> if any, a header of column groups (Total first when there are several columns), one "cat" row per
+    // row value with count and column percentage, and a "pb" total row.
     public class DiCalcObjClass
     {
         public void GetCalcTable(ref object domDoc, ref object xml)
@@ -18,21 +18,23 @@ namespace DICALCLib
             var colVar = (XmlElement)table.SelectSingleNode("var[@side='col']");
             var rowLabels = rowVar.SelectNodes("v").Cast<XmlNode>().Select(v => v.InnerText).ToList();
             var colLabels = colVar.SelectNodes("v").Cast<XmlNode>().Select(v => v.InnerText).ToList();
-            var counts = table.SelectNodes("r").Cast<XmlNode>()
-                .Select(r => r.SelectNodes("n").Cast<XmlNode>().Select(n => int.Parse(n.InnerText, CultureInfo.InvariantCulture)).ToArray()).ToList();
+            var rows = table.SelectNodes("r").Cast<XmlElement>().ToList();
+            var counts = rows.Select(r => r.SelectNodes("n").Cast<XmlNode>().Select(n => int.Parse(n.InnerText, CultureInfo.InvariantCulture)).ToArray()).ToList();
             bool withTotal = colLabels.Count > 1;
             if (withTotal)
             {
                 colLabels.Insert(0, "Total");
-                for (int r = 0; r < counts.Count; r++) counts[r] = new[] { counts[r].Sum() }.Concat(counts[r]).ToArray();
+                for (int r = 0; r < counts.Count; r++) counts[r] = new[] { int.Parse(rows[r].GetAttribute("total"), CultureInfo.InvariantCulture) }.Concat(counts[r]).ToArray();
             }
             var colTotals = Enumerable.Range(0, colLabels.Count).Select(c => counts.Sum(r => r[c])).ToArray();
 
             var doc = new XmlDocument();
             var root = Add(doc, doc, "di-table-specs");
-            var texts = Add(doc, root, "texts");
-            foreach (XmlElement t in table.SelectNodes("text")) Add(doc, texts, "text", t.InnerText, "id", t.GetAttribute("id"));
-            var entry = Add(doc, Add(doc, Add(doc, root, "tables"), "table"), "entry", null, "vervar", rowVar.GetAttribute("name"));
+            Add(doc, root, "texts");
+            var tables = Add(doc, root, "tables");
+            var export = table.SelectSingleNode("tableexport");
+            if (export != null) tables.AppendChild(doc.ImportNode(export, true));
+            var entry = Add(doc, Add(doc, tables, "table"), "entry", null, "vervar", rowVar.GetAttribute("name"));
             Add(doc, entry, "text", rowVar.GetAttribute("label"));
             var cross = Add(doc, Add(doc, entry, "header", null, "level", "1"), "cross", null, "horvar", colVar.GetAttribute("name"));
             Add(doc, cross, "text", colVar.GetAttribute("label"));

@@ -475,7 +475,8 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                     Bitmap bitmap = new Bitmap(width, height, image.PixelFormat);
                     try
                     {
-                        bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                        if (image.HorizontalResolution > 0) // libgdiplus reads a BMP back with 0 dpi, which SetResolution refuses
+                            bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                         using (Graphics graphics = Graphics.FromImage(bitmap))
                         {
                             graphics.SmoothingMode = SmoothingMode.HighQuality;
