@@ -8,7 +8,7 @@
  *   DE name | DEFINE name       data file name (.dat added when it has no extension) and its variable file name.var
  *   DV name | DEFVAR name       variable file name (.var added when it has no extension)
  *   CR HEAD*VAR | CR VAR        one table: the codes of VAR (rows) by the codes of HEAD (columns, after a Total column that counts
- *                               every record with a code of VAR); without HEAD the Total column only
+ *                               every record with a code of VAR); without HEAD the Total column only; percentages of the column's sum
  *   DP.N | DP N                 N decimals for the percentages (default 1)
  *   MACRO name ... MACEND       a macro; the line !name a b ... runs its lines with ?0, ?1, ... replaced by a, b, ...
  *   HP, RM[.N], SIGZ, #name     table header, statistics and significance (presentation): accepted without effect; #name ends a block

@@ -6,8 +6,8 @@ using System.Xml;
 namespace DICALCLib
 {
     // Turns one table of raw counts (from XMLIOClass.GetTableDomDoc) into the <di-table-specs> XML the result serializer reads:
-    // the table's <tableexport> if any, a header of column groups (Total first when there are several columns), one "cat" row per
-    // row value with count and column percentage, and a "pb" total row.
+    // the table's <tableexport> if any, a header of column groups (Total first, the engine's r/@total, when there are several
+    // columns), one "cat" row per row value with count and percentage of the column's sum, and a "pb" row of those sums.
     public class DiCalcObjClass
     {
         public void GetCalcTable(ref object domDoc, ref object xml)
