@@ -333,9 +333,14 @@ namespace DORVERIO.Developer.Common
         SigNone = None
     }
 
+    /// <summary>
+    /// What an export holds, in the export dialog's order; the table strategy reads "charts only" as Active (tables of results
+    /// shown as tables) and the chart strategy reads "tables only" as AllTables (charts of results shown as charts).
+    /// </summary>
     public enum EExportOutputType
     {
-        Active, AllTables, TablesOnly, ChartsOnly, TablesAndCharts
+        TablesAndCharts, TablesOnly, ChartsOnly,
+        AllTables = TablesOnly, Active = ChartsOnly
     }
 
     public enum EExportSheetType
@@ -351,13 +356,17 @@ namespace DORVERIO.Developer.Common
 
     public enum EChartGridLine
     {
-        None, Both, Horizontal, Vertical, Y, Major, Minor,
-        NONE = None, BOTH = Both, HORIZONTAL = Horizontal, VERTICAL = Vertical
+        None, Both, Horizontal, Vertical, Major, Minor,
+        NONE = None, BOTH = Both, HORIZONTAL = Horizontal, VERTICAL = Vertical,
+        // The template's Y: the value axis' lines, drawn horizontally.
+        Y = Horizontal
     }
 
     public enum EChartPieSeriesValuesDisplay
     {
-        Inside, OutSideWithConnector, OutSideWithoutConnector, PercentageBesideLegend, Value, Top, Bottom, Label, LabelAndValue, OutsideEnds
+        Inside, OutSideWithConnector, OutSideWithoutConnector, Value, Top, Bottom, Label, LabelAndValue, OutsideEnds,
+        // The template's default is the dialogs' first choice.
+        PercentageBesideLegend = Top
     }
 
     /// <summary>
@@ -365,20 +374,24 @@ namespace DORVERIO.Developer.Common
     /// </summary>
     public enum EChartPieSeriesValuesShow
     {
-        None, Name, Argument, Values, ArgumentAndValues, Percentage,
-        Label = Argument, ShowLabelsOnly = Argument, Value = Values, ShowValuesOnly = Values, LabelAndValue = ArgumentAndValues, ShowLabelsAndValues = ArgumentAndValues
+        None, Name, Argument, Values, ArgumentAndValues,
+        Percentage = Values, Label = Argument, ShowLabelsOnly = Argument, Value = Values, ShowValuesOnly = Values, LabelAndValue = ArgumentAndValues, ShowLabelsAndValues = ArgumentAndValues
     }
 
     public enum EChartSeriesValuesDisplay
     {
-        SingleLine, XVAlue_YValue_SeriesName, Top, Bottom, Label, LabelAndValue
+        XVAlue_YValue_SeriesName, Top, Bottom, Label, LabelAndValue,
+        // The template's default is the dialogs' first choice.
+        SingleLine = Top
     }
 
     public enum Positioning
     {
         None, Auto, Left, Right, Top, Bottom, Center, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleRight, BottomLeft, BottomCenter, BottomRight,
-        Above, Below, InsideTopLeft, InsideTopRight, InsideBottomLeft, FIRSTPAGEFOOTER, FIRSTPAGEREPEATEACHPAGEFOOTER, FIRSTPAGEREPEATEACHPAGELASTPAGEFOOTER,
-        Centre = Center, BottomCentre = BottomCenter
+        Above, Below, InsideTopLeft, InsideBottomLeft, FIRSTPAGEFOOTER, FIRSTPAGEREPEATEACHPAGEFOOTER, FIRSTPAGEREPEATEACHPAGELASTPAGEFOOTER,
+        Centre = Center, BottomCentre = BottomCenter,
+        // The customize chart dialog's "BottomCenter" legend placement.
+        InsideTopRight = BottomCenter
     }
 
     public enum PositioningAction

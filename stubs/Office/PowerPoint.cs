@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.PowerPoint: own code written from this program's callers; not the vendor's library.
-// PowerPoint itself is not here: the presentation keeps its slides and shapes and SaveCopyAs writes them out as plain text.
+// PowerPoint itself is not here: the presentation keeps its slides and shapes and SaveCopyAs writes them out as plain text
+// (a pasted picture as its PNG in base64).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -115,9 +116,14 @@ namespace Microsoft.Office.Interop.PowerPoint
             return Add(shape);
         }
 
-        // Takes the HTML on the clipboard: its table becomes a table shape, other text a text box.
+        // Takes what is on the clipboard: a picture (its "PNG" form) becomes a picture shape, an HTML table a table shape, other text a text box.
         public object Paste()
         {
+            if (Clipboard.ContainsData("PNG"))
+            {
+                var image = System.Drawing.Image.FromStream((Stream)Clipboard.GetData("PNG"));
+                return Add(new Shape(this, MsoShapeType.msoPicture, 10, 10, image.Width, image.Height) { Picture = image });
+            }
             object data = Clipboard.GetData(DataFormats.Html);
             string html = data is Stream stream ? new StreamReader(stream, Encoding.UTF8).ReadToEnd() : data as string ?? Clipboard.GetText();
             var rows = HtmlTable.Read(html);
@@ -162,12 +168,22 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Table Table { get; internal set; }
         public TextFrame TextFrame { get; }
         internal MsoZOrderCmd Order;
+        internal System.Drawing.Image Picture;
 
         public void Delete() { _owner?.Remove(this); }
         public void ZOrder(MsoZOrderCmd ZOrderCmd) { Order = ZOrderCmd; }
 
         internal void Write(StringBuilder sb)
         {
+            if (Picture != null)
+            {
+                using (var png = new MemoryStream())
+                {
+                    Picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    sb.Append("Picture\t").Append(Picture.Width).Append('x').Append(Picture.Height).Append("\tpng ").AppendLine(Convert.ToBase64String(png.ToArray()));
+                }
+                return;
+            }
             if (Table == null)
             {
                 var text = TextFrame.TextRange;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using DORVERIO.ApplicationFramework.Common;
@@ -200,7 +201,7 @@ namespace DORVERIO.Developer.Common.UI.Forms.Preferences
             _radOutputItems = new RadioGroup();
             
             LayoutControlItem item;
-            foreach (string nextValue in Enum.GetNames(typeof(EExportOutputType)))
+            foreach (string nextValue in Enum.GetNames(typeof(EExportOutputType)).GroupBy(name => Enum.Parse(typeof(EExportOutputType), name)).Select(names => names.First())) // one item per output type, not per joined name
             {
                 RadioGroupItem radGroupItem = new RadioGroupItem();
                 ETextResource eTextRes = (ETextResource)Enum.Parse(typeof(ETextResource), nextValue);

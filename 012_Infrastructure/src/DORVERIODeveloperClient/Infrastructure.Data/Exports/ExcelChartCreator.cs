@@ -122,6 +122,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                         else _excelDocumentCreator.CurrentWorkSheetRange.RowIndex =
                                 _excelDocumentCreator.CurrentWorkSheet.UsedRange.Rows.Count + (imageCount == 0 ? -2 : 0);
 
+                        _export.GridCollection.ChartsTitles.Add(_export.GridCollection.SideQuestions.Count > imageCount ? _export.GridCollection.SideQuestions[imageCount] : _export.Name); // the index's title of this chart, as AddChart records it
                         imageCount++;
                         var range = _excelDocumentCreator.CurrentWorkSheet.Range["C" + _excelDocumentCreator.CurrentWorkSheetRange.RowIndex];
                         var top = (double)range.Top;

@@ -36,7 +36,12 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 				first = false;
 				var slide = _documentCreator.CurrentPowerPointPage();
 				if (slide == null) return null;
-				Clipboard.SetImage(image);
+				var png = new System.IO.MemoryStream();
+				image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+				var data = new DataObject();
+				data.SetImage(image);
+				data.SetData("PNG", false, png); // Mono's clipboard gives the picture back only in this form
+				Clipboard.SetDataObject(data);
 				slide.Shapes.Paste();
 			}
 			return exportItem.Title;

@@ -76,6 +76,8 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             int current = 0 ;
             bool showProgress = ShowProgress(exportList.Count);
             if (showProgress) WorkManager.Instance.RaisePrepareProgress("export.result");
+            try // the progress ends also when the export fails
+            {
             Creator.Initialize();
             Creator.NewPage();
             bool newPage = false;
@@ -119,9 +121,13 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             }
 
             Creator.Finish();
+            }
+            finally
+            {
             if (showProgress)
             {
                 WorkManager.Instance.RaiseProgressEnd("export.result");
+            }
             }
             return true;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors.Controls;
@@ -241,7 +242,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
                 i++;
             }
 
-            foreach (string exportSetting in Enum.GetNames(typeof(EExportOutputType)))
+            foreach (string exportSetting in Enum.GetNames(typeof(EExportOutputType)).GroupBy(name => Enum.Parse(typeof(EExportOutputType), name)).Select(names => names.First())) // one item per output type, not per joined name
             {
                 RadioGroupItem item = new RadioGroupItem();
                 ETextResource type = ((ETextResource)Enum.Parse(typeof(ETextResource), exportSetting));
