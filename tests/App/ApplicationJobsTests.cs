@@ -495,7 +495,8 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual("xb", System.IO.File.ReadAllText(second));
         }
 
-        /// <summary>Customize chart from the result customization bar: the chart type chosen goes to the selected result only, or to all the job's results.</summary>
+        /// <summary>Customize chart from the result customization bar: the chart type chosen goes to the selected result only, or to all the job's results;
+        /// the dialog shows the template's other values and leaves them as they were.</summary>
         [TestMethod, Timeout(60000)]
         public void CustomizeChartAppliesToTheSelectedResultOrToAll()
         {
@@ -521,7 +522,10 @@ namespace DORVERIO.Developer.Tests
             {
                 new SelectObjectCommandHandler().Execute(new object[] { results[1] });
                 EDocumentViewType first = results[0].DocumentViewType;
+                Func<ITemplate, string> others = t => string.Join("|", t.ChartLegendLocation, t.ChartGridLines, t.ShowPieSeriesValues, t.PieSeriesValuesDisplay, t.SeriesValuesDisplay, t.ChartValueType, t.Palette, t.IsStacked);
+                string before = others(results[1].Template);
                 customize(EChartType.Pie, EApplyStyle.SelectedOnly);
+                Assert.AreEqual(before, others(results[1].Template));
                 Assert.AreEqual(EDocumentViewType.Pie, results[1].DocumentViewType);
                 Assert.AreEqual(first, results[0].DocumentViewType);
                 Assert.AreNotEqual(EChartType.Pie, results[0].Template.DefaultChartType);

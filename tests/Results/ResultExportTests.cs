@@ -33,12 +33,15 @@ namespace DORVERIO.Developer.Tests
         public void Cleanup() { Directory.Delete(_folder, true); }
 
         // As DiamondJob.ProcessResults does with each table of the engine's output, then at the job's end.
-        private string Export(string format, string file)
+        private string Export(string format, string file, int results = 1)
         {
             string path = Path.Combine(_folder, file);
-            DiamondResult result = ResultViewTests.Result("<tableexport type=\"save\" format=\"" + format + "\" file=\"" + path + "\" />");
-            Assert.IsTrue(result.ExportSettings.ToFile, format);
-            ExportService.Instance.AddExternalExport(result);
+            for (int i = 0; i < results; i++)
+            {
+                DiamondResult result = ResultViewTests.Result("<tableexport type=\"save\" format=\"" + format + "\" file=\"" + path + "\" />");
+                Assert.IsTrue(result.ExportSettings.ToFile, format);
+                ExportService.Instance.AddExternalExport(result);
+            }
             Assert.IsTrue(ExportService.Instance.ExportExternalResults(), format);
             return path;
         }
@@ -52,24 +55,32 @@ namespace DORVERIO.Developer.Tests
             StringAssert.Contains(text, "Female,5,55.6,2,50.0,1,33.3,2,100.0");
         }
 
+        /// <summary>Two results' tables and charts (as pictures) in one workbook, with its index of both.</summary>
         [TestMethod]
-        public void ExcelFileHoldsTheTableSheet()
+        public void ExcelFileHoldsTheTablesChartsAndIndex()
         {
-            string path = Export("xls", "survey");
+            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ExportGenerateIndex = true, ChartImageWidth = 640, ChartImageHeight = 400 });
+            string path = Export("xls", "survey", 2);
             string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
             StringAssert.StartsWith(text, "Workbook");
             StringAssert.Contains(text, "Female");
             StringAssert.Contains(text, "55.6");
+            Assert.AreEqual(2, text.Split('\n').Count(line => line.StartsWith("Picture", StringComparison.Ordinal)), text);
+            StringAssert.Contains(text, "\tTable 2");
+            StringAssert.Contains(text, "\tChart 2");
         }
 
         [TestMethod]
-        public void PowerPointFileHoldsTheTableSlide()
+        public void PowerPointFileHoldsTheTableAndChartSlides()
         {
+            // A slide per strategy, as the Export to PowerPoint menu sets it.
+            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ExportPageSplit = true, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
             string path = Export("ppt", "survey");
             string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
             StringAssert.StartsWith(text, "Presentation");
             StringAssert.Contains(text, "Slide\t1");
             StringAssert.Contains(text, "Female");
+            StringAssert.Contains(text.Substring(text.IndexOf("Slide\t2", StringComparison.Ordinal)), "Picture\t400x300\tpng ");
         }
 
         [TestMethod]
