@@ -118,12 +118,6 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual("North|4|50.0", string.Join("|", second.Grids[0][0].Select(e => e.Text)));
         }
 
-        private class ExportSettings : ResultTests.Settings, IExportableSettings
-        {
-            bool IExportableSettings.ExcelInstalled { get { return true; } }
-            bool IExportableSettings.PowerPointInstalled { get { return true; } }
-        }
-
         /// <summary>The job, .var and .dat that the SPSS connector writes from sample.sav, run in the host; TABLEEXPORT lines added to the
         /// job make DiamondJob.ProcessResults export a table to each format's file instead of the output explorer.</summary>
         [TestMethod]
@@ -138,7 +132,7 @@ namespace DORVERIO.Developer.Tests
                 SpssConnectorTests.ReadSpss(sav);
                 var formats = new[] { "Csv", "Html", "Excel", "PowerPoint", "Pdf" };
                 System.IO.File.AppendAllLines(Path.ChangeExtension(sav, ".job"), formats.SelectMany(f => new[] { "TABLEEXPORT FORMAT=" + f + "; TYPE=Save; FILE=" + f, "!CROFF LongVariableName" }));
-                ExportService.Instance.Init(new ExportSettings { DefaultChartFooterText = string.Empty, ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+                ExportService.Instance.Init(new ResultExportTests.Settings { DefaultChartFooterText = string.Empty, ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
                 _documents = new DocumentManager(new RootFolder(null, folder, "spss"));
 
                 IDiamondJob job = Run("sample.job");

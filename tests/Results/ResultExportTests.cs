@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Infrastructure.Data.Exports;
+using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace DORVERIO.Developer.Tests
+{
+    /// <summary>Automatic exports to Excel and PowerPoint with charts: a result whose settings ask for a file (&lt;tableexport&gt;) is written there when the job ends.</summary>
+    [TestClass]
+    public class ResultExportTests
+    {
+        internal class Settings : ResultTests.Settings, IExportableSettings
+        {
+            bool IExportableSettings.ExcelInstalled { get { return true; } }
+            bool IExportableSettings.PowerPointInstalled { get { return true; } }
+        }
+
+        private string _folder;
+
+        [TestInitialize]
+        public void Init()
+        {
+            _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(_folder);
+            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+        }
+
+        [TestCleanup]
+        public void Cleanup() { Directory.Delete(_folder, true); }
+
+        // As DiamondJob.ProcessResults does with each table of the engine's output, then at the job's end.
+        private string Export(string format, string file, int results = 1)
+        {
+            string path = Path.Combine(_folder, file);
+            for (int i = 0; i < results; i++)
+            {
+                DiamondResult result = ResultViewTests.Result("<tableexport type=\"save\" format=\"" + format + "\" file=\"" + path + "\" />");
+                Assert.IsTrue(result.ExportSettings.ToFile, format);
+                ExportService.Instance.AddExternalExport(result);
+            }
+            Assert.IsTrue(ExportService.Instance.ExportExternalResults(), format);
+            return path;
+        }
+
+        private IEnumerable<string> Written() { return Directory.GetFiles(_folder, "*", SearchOption.AllDirectories); }
+
+        /// <summary>Two results' tables and charts (as pictures) in one workbook, with its index of both.</summary>
+        [TestMethod]
+        public void ExcelFileHoldsTheTablesChartsAndIndex()
+        {
+            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ExportGenerateIndex = true, ChartImageWidth = 640, ChartImageHeight = 400 });
+            string path = Export("xls", "survey", 2);
+            string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
+            StringAssert.StartsWith(text, "Workbook");
+            StringAssert.Contains(text, "Female");
+            StringAssert.Contains(text, "55.6");
+            Assert.AreEqual(2, text.Split('\n').Count(line => line.StartsWith("Picture", StringComparison.Ordinal)), text);
+            StringAssert.Contains(text, "\tTable 2");
+            StringAssert.Contains(text, "\tChart 2");
+        }
+
+        [TestMethod]
+        public void PowerPointFileHoldsTheTableAndChartSlides()
+        {
+            // A slide per strategy, as the Export to PowerPoint menu sets it.
+            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ExportPageSplit = true, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+            string path = Export("ppt", "survey");
+            string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
+            StringAssert.StartsWith(text, "Presentation");
+            StringAssert.Contains(text, "Slide\t1");
+            StringAssert.Contains(text, "Female");
+            StringAssert.Contains(text.Substring(text.IndexOf("Slide\t2", StringComparison.Ordinal)), "Picture\t400x300\tpng ");
+        }
+    }
+}
