@@ -32,6 +32,7 @@ namespace DevExpress.XtraLayout
         internal LayoutGroup parent;
         internal LayoutControl owner;
         internal bool hidden;
+        internal bool beside; // added while its group's DefaultLayoutType was Horizontal: placed to the right of the item before it
         internal Label caption;
         string text;
         bool textVisible = true;
@@ -57,6 +58,7 @@ namespace DevExpress.XtraLayout
 
         internal virtual void HideControls() { if (caption != null) caption.Visible = false; }
         internal abstract int Place(LayoutControl host, Rectangle r);
+        internal virtual int MinWidth(LayoutControl host) { return 0; }
 
         public void HideToCustomization() { hidden = true; HideControls(); Changed(); }
     }
@@ -85,13 +87,13 @@ namespace DevExpress.XtraLayout
                 label.Font = host.Font;
                 AppearanceItemCaption.ApplyTo(label);
                 labelHeight = label.PreferredHeight;
-                labelWidth = Math.Min(label.PreferredWidth + 6, r.Width / 2);
+                labelWidth = Math.Min(label.PreferredWidth + 6, Math.Max(r.Width / 2, r.Width - ControlMinWidth));
             }
             else if (caption != null) caption.Visible = false;
             if (control == null) { label.Bounds = new Rectangle(r.X, r.Y, r.Width, labelHeight); return labelHeight; }
             if (control.Parent != host) host.Controls.Add(control);
             control.Visible = true;
-            int h = control.Height;
+            int h = control is XtraEditors.RadioGroup ? control.PreferredSize.Height : control.Height; // all its buttons shown
             if (label == null) control.Bounds = new Rectangle(r.X, r.Y, r.Width, h);
             else if (TextLocation == Locations.Top)
             {
@@ -111,6 +113,14 @@ namespace DevExpress.XtraLayout
             }
             return Math.Max(h, labelHeight);
         }
+
+        int ControlMinWidth => control == null ? 0 : control.MinimumSize.Width > 0 ? control.MinimumSize.Width : control is ButtonBase && control.AutoSize ? control.PreferredSize.Width : 80;
+
+        internal override int MinWidth(LayoutControl host)
+        {
+            int text = TextVisible && !string.IsNullOrEmpty(Text) ? TextRenderer.MeasureText(Text, host.Font).Width + 6 : 0;
+            return TextLocation == Locations.Top ? Math.Max(text, ControlMinWidth) : text + ControlMinWidth;
+        }
     }
 
     public class EmptySpaceItem : LayoutControlItem
@@ -128,7 +138,7 @@ namespace DevExpress.XtraLayout
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    // A captioned group whose items are placed top to bottom (Vertical) or side by side (Horizontal).
+    // A captioned group whose items are placed below (Vertical) or beside (Horizontal) the item before, as DefaultLayoutType was when each was added.
     public abstract class LayoutGroup : BaseLayoutItem
     {
         const int Gap = 4, Indent = 8;
@@ -156,6 +166,7 @@ namespace DevExpress.XtraLayout
             item.parent?.Items.list.Remove(item);
             item.parent = this;
             item.hidden = false;
+            item.beside = DefaultLayoutType == LayoutType.Horizontal;
             Items.list.Add(item);
             Changed();
             return item;
@@ -203,13 +214,21 @@ namespace DevExpress.XtraLayout
             else if (caption != null) caption.Visible = false;
             var shown = Items.Where(i => !i.hidden).ToList();
             if (collapsed) { foreach (var i in shown) i.HideControls(); return y - r.Y; }
-            if (DefaultLayoutType == LayoutType.Horizontal && shown.Count > 0)
+            // In rows: an item added beside the one before shares its row; each gets its least width and an equal share of the rest.
+            for (int k = 0, n; k < shown.Count; k += n)
             {
-                int w = inner.Width / shown.Count, h = 0;
-                for (int k = 0; k < shown.Count; k++) h = Math.Max(h, shown[k].Place(host, new Rectangle(inner.X + k * w, y, Math.Max(0, w - Gap), 0)));
+                for (n = 1; k + n < shown.Count && shown[k + n].beside; n++) { }
+                var row = shown.GetRange(k, n);
+                int spare = n == 1 ? 0 : Math.Max(0, inner.Width - row.Sum(i => i.MinWidth(host)) - (n - 1) * Gap) / n;
+                int x = inner.X, h = 0;
+                foreach (var i in row)
+                {
+                    int w = n == 1 ? inner.Width : i.MinWidth(host) + spare;
+                    h = Math.Max(h, i.Place(host, new Rectangle(x, y, w, 0)));
+                    x += w + Gap;
+                }
                 y += h + Gap;
             }
-            else foreach (var i in shown) y += i.Place(host, new Rectangle(inner.X, y, inner.Width, 0)) + Gap;
             return y - r.Y;
         }
 
