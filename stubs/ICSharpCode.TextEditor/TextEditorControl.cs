@@ -79,6 +79,36 @@ namespace ICSharpCode.TextEditor
                 return;
             }
             base.WndProc(ref m);
+            if (m.Msg == 0x0F && (Area.Doc.TextEditorProperties.ShowSpaces || Area.Editor.ShowTabs)) DrawMarkers(); // WM_PAINT
+        }
+
+        // Over the painted text: a dot on each space (ShowSpaces) and an arrow on each tab (ShowTabs) of the lines in view, as the editor marks them.
+        // Mono places a line's start and the character after a tab right, not the characters after those: they are measured from there.
+        void DrawMarkers()
+        {
+            var doc = Area.Doc;
+            var flags = TextFormatFlags.NoPadding | TextFormatFlags.SingleLine;
+            int last = GetLineFromCharIndex(GetCharIndexFromPosition(new Point(ClientSize.Width, ClientSize.Height)));
+            using (var g = CreateGraphics())
+            using (var measure = new StringFormat(StringFormat.GenericTypographic) { FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap })
+                for (int l = Area.FirstVisibleLine; l <= last && l < doc.TotalNumberOfLines; l++)
+                {
+                    var seg = doc.GetLineSegment(l);
+                    string line = doc.GetText(seg.Offset, seg.Length);
+                    int start = doc.BoxLineStart(l), from = 0;
+                    Point at = GetPositionFromCharIndex(start);
+                    for (int k = 0; k < line.Length; k++)
+                    {
+                        char c = line[k];
+                        if (c != ' ' && c != '\t') continue;
+                        int x = at.X + (int)g.MeasureString(line.Substring(from, k - from), Font, int.MaxValue, measure).Width;
+                        if (x > ClientSize.Width) break;
+                        if (c == ' ' && doc.TextEditorProperties.ShowSpaces || c == '\t' && Area.Editor.ShowTabs)
+                            TextRenderer.DrawText(g, c == ' ' ? "\u00B7" : "\u00BB", Font, new Rectangle(x, at.Y, (int)g.MeasureString(" ", Font, int.MaxValue, measure).Width, Font.Height),
+                                SystemColors.GrayText, flags | (c == ' ' ? TextFormatFlags.HorizontalCenter : 0));
+                        if (c == '\t') { from = k + 1; at = GetPositionFromCharIndex(start + from); }
+                    }
+                }
         }
     }
 
@@ -432,7 +462,7 @@ namespace ICSharpCode.TextEditor
             get { return doc.ReadOnly; }
             set { doc.ReadOnly = value; ActiveTextAreaControl.TextArea.Box.ReadOnly = value; }
         }
-        public bool ShowSpaces { get { return doc.TextEditorProperties.ShowSpaces; } set { doc.TextEditorProperties.ShowSpaces = value; } }
+        public bool ShowSpaces { get { return doc.TextEditorProperties.ShowSpaces; } set { doc.TextEditorProperties.ShowSpaces = value; ActiveTextAreaControl.TextArea.Box.Invalidate(); } }
         public bool ShowLineNumbers { get { return ActiveTextAreaControl.TextArea.Gutter.Visible; } set { ActiveTextAreaControl.TextArea.Gutter.Visible = value; } }
         public bool ShowTabs { get; set; }
         public bool ShowEndOfLineMarkers { get; set; }
