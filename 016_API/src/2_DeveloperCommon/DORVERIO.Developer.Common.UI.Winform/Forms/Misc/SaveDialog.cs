@@ -54,7 +54,8 @@ namespace DORVERIO.Developer.Common.UI.Forms
             foreach (DocumentItem item in chosen)
             {
                 _saveHandler.Execute(item.View);
-                if (item.View.IsDirty)
+                // A view that Save As replaced by the saved file is closed: its document was saved.
+                if (item.View.IsDirty && item.View.IsOpen)
                 {
                     allSaved = false;
                 }
