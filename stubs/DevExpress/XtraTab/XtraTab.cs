@@ -168,6 +168,21 @@ namespace DevExpress.XtraTab
             base.OnSelectedIndexChanged(e);
             if (!passingThrough) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
+
+        protected override Control.ControlCollection CreateControlsInstance() { return new PageCollection(this); }
+
+        // Mono leaves the page that takes the place of a removed selected page hidden although selected: it shows.
+        class PageCollection : ControlCollection
+        {
+            public PageCollection(TabControl owner) : base(owner) { }
+
+            public override void Remove(Control value)
+            {
+                base.Remove(value);
+                var selected = ((TabControl)Owner).SelectedTab;
+                if (selected != null && !selected.Visible) ((Control)selected).Visible = true;
+            }
+        }
     }
 }
 
