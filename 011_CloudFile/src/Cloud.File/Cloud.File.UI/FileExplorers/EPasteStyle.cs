@@ -5,6 +5,6 @@ namespace DORVERIO.File.UI.FileExplorers
 		None,
 		Copy,
 		Cut,
-		Overwrite
+		Overwrite = Cut
 	}
 }
