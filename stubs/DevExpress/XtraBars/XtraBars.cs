@@ -458,7 +458,9 @@ namespace DevExpress.XtraBars
             var keys = ((Keys)(int)(long)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
             var item = Items.list.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == keys && i.Enabled && i.Visibility == BarItemVisibility.Always);
             if (item == null) return false;
-            item.OnClick();
+            // As a menu click in a window procedure: what the click throws goes to Application.ThreadException (out of a message filter it ends the program).
+            try { item.OnClick(); }
+            catch (Exception e) { Application.OnThreadException(e); }
             return true;
         }
 
