@@ -457,11 +457,12 @@ namespace ICSharpCode.TextEditor
             {
                 var area = e.MarginBounds;
                 float h = Font.GetHeight(e.Graphics), y = area.Top;
+                // Each line drawn from its origin: on a printer page libgdiplus draws no text laid out in a rectangle without wrapping.
                 using (var format = new StringFormat(StringFormatFlags.NoWrap))
                     while (next < doc.TotalNumberOfLines && (y == area.Top || y + h <= area.Bottom))
                     {
                         var seg = doc.GetLineSegment(next++);
-                        e.Graphics.DrawString(doc.GetText(seg.Offset, seg.Length).Replace("\t", "    "), Font, Brushes.Black, new RectangleF(area.Left, y, area.Width, h), format);
+                        e.Graphics.DrawString(doc.GetText(seg.Offset, seg.Length).Replace("\t", "    "), Font, Brushes.Black, area.Left, y, format);
                         y += h;
                     }
                 e.HasMorePages = next < doc.TotalNumberOfLines;
