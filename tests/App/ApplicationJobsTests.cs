@@ -284,7 +284,7 @@ namespace DORVERIO.Developer.Tests
         }
 
         [TestMethod, Timeout(60000)]
-        public void FindSelectsTheNextMatch()
+        public void FindSelectsTheNextMatchDownOrUp()
         {
             string path = WriteFile("find.txt", "cr sex\ncr regio\ncr regio*sex");
             OnUi(() =>
@@ -298,6 +298,9 @@ namespace DORVERIO.Developer.Tests
                 Assert.AreEqual(1, TextEditor.Line);
                 Click(popup, "_buttonFind");
                 Assert.AreEqual(2, TextEditor.Line);
+                ((RadioButton)Field(popup, "_rbUp")).Checked = true;
+                Click(popup, "_buttonFind");
+                Assert.AreEqual(1, TextEditor.Line);
                 Click(popup, "_buttonCancel");
             });
         }
@@ -342,7 +345,7 @@ namespace DORVERIO.Developer.Tests
             OnUi(() =>
             {
                 Open(path);
-                TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.InsertString("t ");
+                foreach (char typed in "t ") TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.InsertString(typed.ToString()); // typed key by key: one undo step
                 Assert.AreEqual("t cr sex", TextEditor.Text);
                 var undo = new UndoCommandHandler();
                 Assert.IsTrue(undo.GetIsEnabled(null));

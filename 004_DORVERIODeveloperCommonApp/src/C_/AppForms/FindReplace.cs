@@ -67,7 +67,7 @@ namespace DORVERIO.Developer.Common.App
             while (true)
             {
                 _matchSelectionLength = text.Length;
-                int matchIndex = isSelection ? MatchIndex(document, text, SelectionLength, ref _matchSelectionLength) : MatchIndex(document, text, 0, ref _matchSelectionLength);
+                int matchIndex = isSelection ? MatchIndex(document, text, 0, ref _matchSelectionLength) : MatchIndex(document, text, SelectionLength, ref _matchSelectionLength);
 
                 // if nothing is found return 'end of search'
                 if (matchIndex == -1)

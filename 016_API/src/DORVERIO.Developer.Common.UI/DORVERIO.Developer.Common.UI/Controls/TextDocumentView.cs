@@ -130,6 +130,8 @@ namespace DORVERIO.Developer.Common.UI.Controls
 
             if (e.Text == null || e.Text.Length != 1)
                 ActionsRemaining = ActionsRemaining + 1;
+            else
+                CountUndoActions = CountUndoActions + 1;
 
             _documentViewHandler.RefreshMenus(this);
 
