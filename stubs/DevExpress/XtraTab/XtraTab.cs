@@ -163,6 +163,14 @@ namespace DevExpress.XtraTab
             base.OnMouseUp(e);
         }
 
+        // Mono, activating a form again, clears the active control of nested containers, and the one around the tabs falls back on this
+        // control (the editor lost the keyboard after every dialog): the focus goes on into the selected page.
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            SelectedTab?.SelectNextControl(null, true, true, true, false);
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
