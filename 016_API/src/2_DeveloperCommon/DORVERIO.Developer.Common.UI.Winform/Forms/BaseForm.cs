@@ -23,6 +23,16 @@ namespace DORVERIO.Developer.Common.UI.Forms
         }
 
         /// <summary>
+        /// A popup shown beside its owner (find, replace) gives the keyboard back to the owner as it closes, as Windows does: Mono's X11,
+        /// after a message box of the popup, can take the owner for active already and leave the keyboard nowhere.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (!Modal && Owner != null && Owner.ActiveControl != null) Owner.ActiveControl.Focus();
+        }
+
+        /// <summary>
         /// Gets the label text of the resource, or the fallback when the resources have none.
         /// </summary>
         protected static string LabelText(ETextResource resource, string fallback)
