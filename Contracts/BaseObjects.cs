@@ -40,12 +40,13 @@ namespace DORVERIO.Developer.Common
     }
 
     /// <summary>
-    /// The work manager's states; the progress handler reads the preparing and committing states as WorkOpen and WorkClose.
+    /// The work manager's states; the progress handler reads the preparing and committing states as WorkOpen and WorkClose,
+    /// and a running Diamond job reads the cancelled state as CancelActiveWork.
     /// </summary>
     public enum WorkState
     {
-        None, Preparing, Commiting, Canceled, Undoing, CancelActiveWork, Running, RaisingErrors,
-        WorkOpen = Preparing, WorkClose = Commiting
+        None, Preparing, Commiting, Canceled, Undoing, Running, RaisingErrors,
+        WorkOpen = Preparing, WorkClose = Commiting, CancelActiveWork = Canceled
     }
 
     public enum ErrorType

@@ -20,6 +20,7 @@ using DORVERIO.Developer.Common.UI.Forms.Helpers;
 using DORVERIO.Developer.Processor.App.UIHandlers;
 using DORVERIO.Developer.Processor.UI.Forms;
 using DORVERIO.Developer.Processor.App;
+using DORVERIO.File.UI.FileExplorers;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using TextEditor = DORVERIO.Developer.Common.App.TextEditor;
 
@@ -493,6 +494,31 @@ namespace DORVERIO.Developer.Tests
             });
             Assert.AreEqual("a", System.IO.File.ReadAllText(first));
             Assert.AreEqual("xb", System.IO.File.ReadAllText(second));
+        }
+
+        /// <summary>Delete of a result in the output explorer: the neighbour that the tree selects in its place is what the program holds selected (what the next Delete acts on).</summary>
+        [TestMethod, Timeout(60000)]
+        public void DeleteOfAResultLeavesTheTreeAndTheProgramOnTheSameNeighbour()
+        {
+            DiamondJobManager jobs = DORVERIOProcessorApplication.App.ApplicationStateManager.JobManager;
+            var documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
+            jobs.RegisterDiamondLogSettings(StateManager.Instance.GlobalStateManager);
+            Document survey = documents.CreateDocument("survey.job");
+            IDiamondJob job = jobs.AddJob(null, survey, survey.Open());
+            var explorer = (FileExplorer)DORVERIOProcessorApplication.App.ApplicationStateManager.OutputExplorer.ActiveUserControl;
+            OnUi(() =>
+            {
+                IExplorer first = job.ResultManager[0], second = job.ResultManager[1];
+                explorer.ExpandNode(job);
+                new SelectObjectCommandHandler().Execute(first);
+                Assert.AreSame(first, explorer.SelectedDiskObject);
+                explorer.SelectedNode.TreeView.Focus(); // the context menu's Delete is the output explorer's while the tree has the focus
+                Answer(form => form.GetType().Name == "MessageBoxForm" ? form : null, form => form.DialogResult = DialogResult.Yes);
+                new DeleteCommandHandler().Execute();
+                Assert.AreEqual(1, job.ResultManager.Count);
+                Assert.AreSame(second, explorer.SelectedDiskObject);
+                Assert.AreSame(second, State.SelectedObject);
+            });
         }
 
         /// <summary>Customize chart from the result customization bar: the chart type chosen goes to the selected result only, or to all the job's results.</summary>

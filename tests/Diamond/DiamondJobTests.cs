@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.UIHandlers;
+using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using DORVERIO.Developer.Infrastructure.Data;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
@@ -70,9 +72,9 @@ namespace DORVERIO.Developer.Tests
         public void Cleanup()
         {
             _texts.OnGet = path => string.Empty;
-            // The host ends by itself once the job has ended.
+            // The host ends by itself once the job has ended (after a cancel, once it has waited 10 s for the tables it is not asked for).
             var stopwatch = Stopwatch.StartNew();
-            while (Hosts().Except(_hostsBefore).Any() && stopwatch.ElapsedMilliseconds < 15000) System.Threading.Thread.Sleep(100);
+            while (Hosts().Except(_hostsBefore).Any() && stopwatch.ElapsedMilliseconds < 30000) System.Threading.Thread.Sleep(100);
             Assert.IsFalse(Hosts().Except(_hostsBefore).Any(), "the Diamond host is still running");
         }
 
@@ -119,15 +121,18 @@ namespace DORVERIO.Developer.Tests
         }
 
         [TestMethod]
-        public void CancelStopsTheJob()
+        public void CancelStopsTheJobAndKeepsNoResult()
         {
-            // The user cancels (progress dialog) while the engine waits for its data file.
-            _texts.OnGet = path => { _jobs.CurrentJob.CancelJob(); return string.Empty; };
+            // The user cancels in the progress dialog once the engine has made a table and asks for the next file: the dialog's
+            // handler stops the job and the progress subscriber cancels the work (ProgressSubscriptionHandler).
+            ProgressDialogHandler.SetJobManager(_jobs);
+            int asked = 0;
+            _texts.OnGet = path => { if (++asked == 3) { new ProgressDialogHandler().ExecuteCancel(); WorkManager.Instance.Cancel(); } return string.Empty; };
 
-            IDiamondJob job = Run("survey.job");
+            IDiamondJob job = Run("cancel.job");
 
             Assert.AreEqual(0, job.ResultManager.Count, _log.Text);
-            Assert.IsTrue(_log.Lines.Any(l => l.Contains("Job cancelled: 0 table(s)")), _log.Text);
+            CollectionAssert.Contains(_log.Lines, "Cancelled: " + job.Name, _log.Text);
         }
 
         [TestMethod]

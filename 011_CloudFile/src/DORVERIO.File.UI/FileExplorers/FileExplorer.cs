@@ -21,6 +21,7 @@ namespace DORVERIO.File.UI.FileExplorers
         private readonly ImageList _icons = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
         private TreeNode _cutNode;
         private bool _initialized;
+        private bool _selecting;
 
         private FileExplorer(IExplorerManager manager, IFileExplorerHandler handler, ContextMenu contextMenu)
         {
@@ -181,7 +182,9 @@ namespace DORVERIO.File.UI.FileExplorers
                     if (!parent.IsExpanded) return false;
                 }
 
+                _selecting = true;
                 _treeView.SelectedNode = treeNode;
+                _selecting = false;
                 return _treeView.SelectedNode == treeNode;
             });
         }
@@ -246,9 +249,9 @@ namespace DORVERIO.File.UI.FileExplorers
 
         private void _treeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            // Only the user's selections go to the handler; the handler's own Select calls come back as Unknown.
+            // The user's selections and the tree's own (its neighbour when the selected node is removed) go to the handler; its own Select calls do not.
             IExplorerNode node = e.Node?.Tag as IExplorerNode;
-            if (node != null && e.Action != TreeViewAction.Unknown)
+            if (node != null && !_selecting)
             {
                 _handler.SelectObject(node, true);
             }
@@ -265,9 +268,15 @@ namespace DORVERIO.File.UI.FileExplorers
             {
                 // Select the node that is about to get the context menu.
                 _treeView.SelectedNode = hit;
-                IExplorerNode node = hit.Tag as IExplorerNode;
-                if (node != null) _handler.SelectObject(node, false);
             }
+            // The context menu is the one of the control that has the focus (Mono gives it on a left click only, and the view of a selected result takes it).
+            if (e.Button == MouseButtons.Right) _treeView.Focus();
+        }
+
+        private void _treeView_Enter(object sender, EventArgs e)
+        {
+            // The menus (Delete) follow the focus into the tree.
+            _manager.RefreshNavigation();
         }
 
         private void _treeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
