@@ -303,12 +303,14 @@ namespace DORVERIO.Developer.Common
         XLS = Excel, PPT = PowerPoint, CSV = Csv, HTML = Html, Pdf = PortableDocFormat, XML = Xml
     }
 
+    /// <summary>
+    /// Display types: a result shows as a chart or as its table, the HTML grid that the Nvision export makes; the code names the table
+    /// HTML, Table, Grid (a result's current export type), Text (the document view) and Nvision (the export that queues it).
+    /// </summary>
     public enum ExportDisplayType
     {
-        HTML, Table, Chart, Text, Nvision,
-        Html = HTML,
-        // A result's current export type (DiamondResult) is the table strategies' Table.
-        Grid = Table
+        HTML, Chart,
+        Html = HTML, Table = HTML, Grid = HTML, Text = HTML, Nvision = HTML
     }
 
     /// <summary>

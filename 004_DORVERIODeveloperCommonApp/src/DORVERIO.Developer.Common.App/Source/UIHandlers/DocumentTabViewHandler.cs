@@ -123,7 +123,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 						// Ensure that the correct DocumentViewType is set.
 
 						#region DetermineDocumentViewType
-						if (((IGeneralTemplateSettings)doc.Template).DefaultDisplayType != ExportDisplayType.Chart)
+						if (((IGeneralTemplateSettings)doc.Template).DefaultDisplayType == ExportDisplayType.Text)
 						{
 							if (doc.ShowXml)
 							{

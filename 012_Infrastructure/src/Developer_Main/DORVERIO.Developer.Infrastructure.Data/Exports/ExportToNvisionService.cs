@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.UI;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using WebBrowser = System.Windows.Forms.WebBrowser;
 
@@ -66,7 +67,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             var success = false;
             if (!ResultQueued(result))
             {
-                if (result.Template.DefaultDisplayType != ExportDisplayType.Chart)
+                if (result.Template.DefaultDisplayType == ExportDisplayType.Nvision)
                 {
                     result.IsLoaded = false;
                     _results.Add(result);
