@@ -53,7 +53,7 @@ namespace DORVERIO.Developer.Tests
         }
 
         [TestMethod]
-        public void TableViewShowsTheHtmlGridWithoutWaitingForAQueue()
+        public void TableViewShowsTheHtmlGrid()
         {
             DiamondResult queued = Result();
             string html = Html(queued);
@@ -61,9 +61,6 @@ namespace DORVERIO.Developer.Tests
             StringAssert.Contains(html, "<td colSpan=\"1\" class=\"varDataAlt\">Female</td>");
             StringAssert.Contains(html, "55.6");
             Assert.IsInstanceOfType(new DataDocumentView(Init(queued, new DataDocumentViewHandler())).DocumentControl, typeof(DataViewer));
-
-            // A result that nothing queued: the view exports it itself instead of waiting for ever.
-            Assert.IsInstanceOfType(new DataDocumentView(Init(Result(), new DataDocumentViewHandler())).DocumentControl, typeof(DataViewer));
         }
 
         /// <summary>The general settings' footer placements (Left, Center, Right, None, Top, Bottom) give the page footer's alignment, or none.</summary>

@@ -40,12 +40,10 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                     try
                     {
                         WebBrowser grid = null;
-                        while ((grid = ExportService.Instance.ExportToNvision.GetDisplayGrid(StateManager.Instance, result)) == null)
+                        do
                         {
-                            // Not queued: queue it and export it here; wait only while another thread exports it.
-                            if (ExportService.Instance.ExportToNvision.AddResult(StateManager.Instance, result)) ExportService.Instance.ExportToNvision.Export(false);
-                            else if (result.IsLoaded) break;
-                        }
+                            grid = ExportService.Instance.ExportToNvision.GetDisplayGrid(StateManager.Instance, result);
+                        } while (grid == null);
                         grid.IsWebBrowserContextMenuEnabled = false;
                         control = new DataViewer(GlobalStateManager.Logger, grid);
                         _control = control;
