@@ -1,26 +1,22 @@
 namespace TordeRia.Utilities.Cryptography;
 
 /// <summary>
-/// Symmetric text cipher keyed by a product key: each character is combined with the key's characters in turn.
+/// Stand-in for the vendor's licence cipher, which is not here: it decodes nothing, so no licence validates through code made here.
 /// </summary>
 public class Encryptor
 {
-	private readonly string key_;
-
 	/// <summary>
 	/// Creates the cipher for a product key.
 	/// </summary>
 	public Encryptor(string productKey)
 	{
-		key_ = productKey;
 	}
 
 	/// <summary>
-	/// Decodes the data in place.
+	/// Refuses: the vendor's cipher is not here.
 	/// </summary>
 	public void Decode(char[] data)
 	{
-		for (int i = 0; i < data.Length; ++i)
-			data[i] = (char)(data[i] ^ key_[i % key_.Length]);
+		throw new System.NotSupportedException("The licence cipher is not part of this build.");
 	}
 }
