@@ -21,9 +21,6 @@ namespace DORVERIO.Developer.Common
         List<IBaseObject> RemovingObjects { get; }
         void InternalCommitObject(IBaseObject obj);
         void InternalUndoObject(IBaseObject obj);
-        bool IsLocked { get; }
-        string DisplayPath { get; }
-        int Count { get; }
     }
 
     /// <summary>

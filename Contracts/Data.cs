@@ -85,7 +85,6 @@ namespace DORVERIO.Developer.Common
         bool DisplayElement { get; set; }
         bool DeepCopy { get; }
         bool isLastInColspanParent { get; set; }
-        bool IsComposite { get; }
         IGridElementCollection Row { get; set; }
         IGridElement ClonedFrom { get; }
         ICollection<IGridElement> LinkedElements { get; }
@@ -116,10 +115,6 @@ namespace DORVERIO.Developer.Common
         void AddHeader(IGridElementCollection row);
         void AddRow(IGridElementCollection row);
         void AddFooter(IGridElementCollection row);
-        void RemoveHeader(int index);
-        void SetSigVCount(int count);
-        IGridRowCollection Clone();
-        IGridRowCollection DeepCopy();
     }
 
     public interface IGridCollection : IEnumerable<IGridRowCollection>
@@ -132,14 +127,6 @@ namespace DORVERIO.Developer.Common
         List<string> HeadQuestions { get; }
         List<string> SideQuestions { get; }
         List<string> ChartsTitles { get; }
-        string Title { get; set; }
-        string ShortTitle { get; set; }
-        void AddTable(IGridRowCollection table);
-        void AddHeader(IGridElement row);
-        void AddFooter(IGridElement row);
-        void AddHeadQuestion(string question);
-        void AddSideQuestion(string question);
-        void AddChartTitle(string title);
     }
 
     public interface IDocumentCreator : IDisposable
@@ -163,9 +150,7 @@ namespace DORVERIO.Developer.Common
         void NewRow();
         void WriteCell(IGridElement element);
         void Finish();
-        void Cleanup();
         object Result { get; }
-        IExportable ExportingObject { get; }
     }
 
     public interface IChartExportCreator : IDisposable
@@ -183,18 +168,14 @@ namespace DORVERIO.Developer.Common
 
     public interface ITableExportStrategy : IExportStrategy
     {
-        ITableExportCreator Creator { get; }
     }
 
     public interface IChartExportStrategy : IExportStrategy
     {
-        IChartExportCreator Creator { get; }
     }
 
     public interface IDocumentExportStrategy : IExportStrategy
     {
-        IDocumentCreator Creator { get; set; }
-        ICollection<IExportStrategy> Strategies { get; }
         void Save(string fileName);
         void Show();
     }
@@ -276,9 +257,7 @@ namespace DORVERIO.Developer.Common
 
     public interface IDiskObject
     {
-        string Path { get; }
         bool Exists { get; }
-        bool IsFolder { get; }
         bool Rename(string newName);
         bool Delete();
         bool Paste(string newPath, bool deleteOriginal);
@@ -287,7 +266,6 @@ namespace DORVERIO.Developer.Common
     public interface IDiskFile : IDiskObject
     {
         bool IsLocked { get; }
-        bool Lock();
         bool Unlock();
         bool Read(FileMode fileMode, FileAccess fileAccess, FileShare fileShare, out Encoding encoding, out string fileContents);
         bool Write(string data, Encoding encoding);

@@ -27,7 +27,6 @@ namespace DORVERIO.Developer.Common
         bool IsOpen { get; }
         string LongDisplayName { get; }
         string ShortDisplayName { get; }
-        bool Contains(string name);
         void Refresh();
         bool Rename(string newName);
         void OpenNode();
@@ -108,7 +107,6 @@ namespace DORVERIO.Developer.Common
         bool ShowXml { get; set; }
         new string Title { get; set; }
         new bool IsLoaded { get; set; }
-        bool IsLast { get; set; }
         EDocumentViewType DocumentViewType { get; set; }
         new ITemplate Template { get; set; }
         IDiamondResult NextResult { get; }
@@ -132,8 +130,6 @@ namespace DORVERIO.Developer.Common
     public interface IDiamondJob : IExplorerNode
     {
         IDiamondResultManager ResultManager { get; }
-        IDiamondJobManager JobManager { get; }
-        IDocument SourceDocument { get; set; }
         IDiamondResult FirstResult { get; }
         IDiamondResult LastResult { get; }
         IDiamondJob NextJob { get; }
@@ -149,16 +145,11 @@ namespace DORVERIO.Developer.Common
         IDiamondJob this[int index] { get; }
         IDiamondJob this[string name] { get; }
         int Count { get; }
-        IDiamondJob CurrentJob { get; }
-        IDiamondResult FirstResult { get; }
-        IDiamondResult LastResult { get; }
-        event EventHandler<EventArgs<string>> Error;
         int GetCurrentIndex(IDiamondJob job);
         bool Delete(IDiamondJob job);
         void OnError(string text);
         IDiamondJob AddJob(INavigationService navigationService, string jobData, string name);
         IDiamondJob AddJob(INavigationService navigationService, IDocument document, string jobData);
-        void RegisterDiamondLogSettings(IDiamondLogSettings settings);
     }
 
     /// <summary>
@@ -238,8 +229,6 @@ namespace DORVERIO.Developer.Common
     {
         string ServerName { get; set; }
         string DatabaseName { get; set; }
-        string TableName { get; }
-        string TableOwner { get; }
         string UserName { get; set; }
         string Password { get; set; }
         bool IsIntegratedAuthentication { get; set; }

@@ -16,8 +16,6 @@ namespace DORVERIO.Developer.Common
         void LogError(Exception exception);
         void Fatal(Exception exception);
         void Debug(Exception exception);
-        bool WillLog(int level);
-        void StopLogging();
         void Restart();
     }
 

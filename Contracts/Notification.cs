@@ -8,7 +8,6 @@ namespace DORVERIO.Developer.Common
     /// </summary>
     public interface IPublication
     {
-        string Name { get; }
         void Subscribe(ISubscriber subscriber);
         void Unsubscribe(ISubscriber subscriber);
         IList<IPublicationEvent> EventsByPublication(IPublication publication);
@@ -39,7 +38,6 @@ namespace DORVERIO.Developer.Common
 
     public interface IPublicationCollection : ICollection<IPublication>
     {
-        IPublication AddPublication(IPublication publication);
     }
 
     public interface IObjectPublicationCollection : IPublicationCollection

@@ -76,19 +76,5 @@ namespace DORVERIO.Developer.Tests
             Assert.IsTrue(FileManager.FolderInstance(P("src")).Delete());
             Assert.IsFalse(Directory.Exists(P("src")));
         }
-
-        [TestMethod]
-        public void LockedFileIsReadOnlyToOthersUntilUnlocked()
-        {
-            IDiskFile file = FileManager.FileInstance(P("src", "a.txt"));
-            Assert.IsTrue(file.Lock());
-            Assert.IsTrue(FileManager.FileInstance(P("src", "a.txt")).IsLocked);
-            Assert.ThrowsException<IOException>(() => System.IO.File.WriteAllText(P("src", "a.txt"), "x"));
-            Assert.IsTrue(file.Write("new", System.Text.Encoding.UTF8));
-            Assert.IsTrue(file.IsLocked);
-            Assert.IsTrue(file.Unlock());
-            Assert.IsFalse(file.IsLocked);
-            Assert.AreEqual("new", System.IO.File.ReadAllText(P("src", "a.txt")));
-        }
     }
 }

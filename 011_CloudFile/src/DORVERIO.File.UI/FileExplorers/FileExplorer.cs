@@ -68,11 +68,6 @@ namespace DORVERIO.File.UI.FileExplorers
 
         #region Nodes (called by the subscription handler, from any thread)
 
-        public bool Add(IExplorerNode node)
-        {
-            return Add(node, null);
-        }
-
         public bool Add(IExplorerNode node, IExplorerNode parentFolder)
         {
             if (node == null) throw new ArgumentNullException(nameof(node));

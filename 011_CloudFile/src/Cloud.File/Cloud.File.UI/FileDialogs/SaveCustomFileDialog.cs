@@ -72,11 +72,6 @@ namespace DORVERIO.File.UI.FileDialogs
 			return owner == null ? base.ShowDialog() : base.ShowDialog(owner);
 		}
 
-		public new DialogResult ShowDialog()
-		{
-			return ShowDialog(null);
-		}
-
 		private EncodingItem FindEncoding(Encoding encoding)
 		{
 			EncodingItem samePage = null;

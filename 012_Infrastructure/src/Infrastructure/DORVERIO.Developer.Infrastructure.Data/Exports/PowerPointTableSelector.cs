@@ -26,11 +26,6 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 			get { return _creator == null ? null : _creator.Result; }
 		}
 
-		public IExportable ExportingObject
-		{
-			get { return _creator == null ? null : _creator.ExportingObject; }
-		}
-
 		public void Initialize(INavigationService navigationService, IExportable exportData)
 		{
 			if (_creator == null)
@@ -61,11 +56,6 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 		public void Finish()
 		{
 			_creator.Finish();
-		}
-
-		public void Cleanup()
-		{
-			if (_creator != null) _creator.Cleanup();
 		}
 
 		public void Dispose()

@@ -39,13 +39,11 @@ namespace HtmlComponent.Html
 
         public bool Border3D
         {
-            get { return BorderStyle == BorderStyle.Fixed3D; }
             set { BorderStyle = value ? BorderStyle.Fixed3D : BorderStyle.None; }
         }
 
         public bool ScrollBarsEnabled
         {
-            get { return _browser.ScrollBarsEnabled; }
             set { _browser.ScrollBarsEnabled = value; }
         }
 
