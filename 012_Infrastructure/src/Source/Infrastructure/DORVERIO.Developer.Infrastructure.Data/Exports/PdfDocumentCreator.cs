@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
@@ -129,17 +128,8 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
         {
             string fileName = DiskHelper.RandomTemporaryFile(_extension);
             Save(fileName);
-            try
-            {
-                Process.Start(fileName);
-                WriteOpenSuccess(EExportType.PortableDocFormat, fileName);
-            }
-            catch (Exception exp)
-            {
-                WriteOpenFailure(EExportType.PortableDocFormat, fileName);
-                Logger.Instance.Warn("Error showing export");
-                Logger.Instance.Warn(exp);
-            }
+            DORVERIO.Developer.Common.App.CommandHandlers.HelpDocument.Open(fileName);   // as the Help menu's PDFs open (xdg-open under Mono)
+            WriteOpenSuccess(EExportType.PortableDocFormat, fileName);
         }
 
         #region Page Content

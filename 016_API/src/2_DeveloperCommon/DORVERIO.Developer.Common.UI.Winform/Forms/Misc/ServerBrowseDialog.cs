@@ -84,15 +84,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            Cursor = Cursors.WaitCursor;
-            try
-            {
-                _handler.LoadDomains(this);
-            }
-            finally
-            {
-                Cursor = Cursors.Default;
-            }
+            LoadWithWaitCursor(_handler.LoadDomains);
         }
 
         private void _comboDomain_SelectedIndexChanged(object sender, EventArgs e)
@@ -110,10 +102,15 @@ namespace DORVERIO.Developer.Common.UI.Forms
             _listServers.Items.Clear();
             UpdateButtons();
             if (String.IsNullOrEmpty(DomainName)) return;
+            LoadWithWaitCursor(_handler.LoadServers);
+        }
+
+        private void LoadWithWaitCursor(Func<IServerBrowseDialogView, bool> load)
+        {
             Cursor = Cursors.WaitCursor;
             try
             {
-                _handler.LoadServers(this);
+                load(this);
             }
             finally
             {
