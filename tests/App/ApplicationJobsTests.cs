@@ -53,7 +53,7 @@ namespace DORVERIO.Developer.Tests
     /// (brought up once, on a UI thread of its own, as Program.Main and DeveloperApplicationBase.Run bring it up).
     /// </summary>
     [TestClass]
-    public class ApplicationJobsTests
+    public partial class ApplicationJobsTests
     {
         private static string _folder;
         private static Exception _startError;

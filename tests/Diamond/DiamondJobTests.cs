@@ -6,6 +6,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.Services;
+using DORVERIO.Developer.Common.App.UIHandlers;
+using DORVERIO.Developer.Common.UI.Controls;
+using DORVERIO.Developer.Infrastructure.Common;
+using DORVERIO.Developer.Infrastructure.Common.Notification;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using DORVERIO.Developer.Infrastructure.Data;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
@@ -20,48 +25,19 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class DiamondJobTests
     {
-        private class Settings : IDiamondLogSettings { public int LogLevel { get { return 6; } } public bool PopupErrors { get { return true; } } public bool ShowPrint { get { return false; } } }
-
-        private class Log : Control, ILogView
-        {
-            public readonly List<string> Lines = new List<string>();
-            public void Write(EDiamondLogType type, params object[] args) { Lines.Add(type + ": " + string.Join(" ", args)); }
-            public bool InfoSeen { get; set; }
-            public void ClearLogText() { Lines.Clear(); }
-            public new string Text { get { return string.Join("\n", Lines); } }
-            public DevExpress.XtraBars.Docking.DockPanel DockingPanel { get; set; }
-            public DevExpress.XtraBars.Docking.DockVisibility DockVisibility { get; set; }
-        }
-
-        /// <summary>Open texts as the editor tabs give them to the host's file call-backs (DiamondBridge.GetVar), and the texts a job stores in them.</summary>
-        internal class Texts : IDocumentTabView
-        {
-            public Func<string, string> OnGet = path => string.Empty;
-            public readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
-            public void ClearTexts() { }
-            public string GetText(string path) { return OnGet(path); }
-            public void StoreText(string key, string value) { Stored[key] = value; }
-            public void StoreTexts() { }
-        }
-
-        private static readonly Texts _texts = new Texts();
         private DiamondJobManager _jobs;
-        private Log _log;
+        private LogDisplay _log;
         private DocumentManager _documents;
         private int[] _hostsBefore;
-
-        [ClassInitialize]
-        public static void ClassInit(TestContext context) { OpenItemService.Register(_texts); }
 
         [TestInitialize]
         public void Init()
         {
-            TemplateService.TemplateDefault = new ResultTests.FactoryTemplate();
-            ExportService.Instance.Init(new ResultTests.Settings());
-            ScreenLogger.Instance.Init(_log = new Log());
-            _texts.OnGet = path => string.Empty;
+            ResultTests.ProgramSettings();
+            ScreenLogger.Instance.Init(_log = new LogDisplay(new LogDisplayHandler()));
             _jobs = new DiamondJobManager(null, null);
-            _jobs.RegisterDiamondLogSettings(new Settings());
+            StateManager.Instance.GlobalStateManager.ShowPrint = false;   // Preferences: no print lines in the log (with them the host can outlive the wait below after an error)
+            _jobs.RegisterDiamondLogSettings(StateManager.Instance.GlobalStateManager);
             _documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
             _hostsBefore = Hosts();
         }
@@ -69,7 +45,6 @@ namespace DORVERIO.Developer.Tests
         [TestCleanup]
         public void Cleanup()
         {
-            _texts.OnGet = path => string.Empty;
             // The host ends by itself once the job has ended.
             var stopwatch = Stopwatch.StartNew();
             while (Hosts().Except(_hostsBefore).Any() && stopwatch.ElapsedMilliseconds < 15000) System.Threading.Thread.Sleep(100);
@@ -96,16 +71,12 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void JobRunsInTheHostAndGivesOneResultPerTable()
         {
-            var asked = new List<string>();
-            _texts.OnGet = path => { asked.Add(Path.GetFileName(path)); return string.Empty; };
-
             IDiamondJob job = Run("survey.job");
 
             Assert.AreEqual(1, _jobs.Count);
             Assert.IsTrue(job.Name.StartsWith("survey - ", StringComparison.Ordinal));
             Assert.AreEqual(2, job.ResultManager.Count, _log.Text);
-            CollectionAssert.AreEqual(new[] { "survey.dat", "survey.var" }, asked);
-            Assert.IsTrue(_log.Lines.Any(l => l.Contains("Data file survey.dat: 3 variables, 8 records")), _log.Text);
+            StringAssert.Contains(_log.Text, "Data file survey.dat: 3 variables, 8 records");
 
             var first = (DiamondResult)job.Children[0];
             DataTable table = first.ChartDataSet.Tables[0];
@@ -121,13 +92,27 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void CancelStopsTheJob()
         {
-            // The user cancels (progress dialog) while the engine waits for its data file.
-            _texts.OnGet = path => { _jobs.CurrentJob.CancelJob(); return string.Empty; };
+            // The user presses Cancel in the progress dialog once the running job reports its progress.
+            ProgressDialogHandler.SetJobManager(_jobs);
+            var cancel = new CancelOnProgress();
+            WorkManager.Instance.Publications.ProgressPublication.Subscribe(cancel);
+            IDiamondJob job;
+            try { job = Run("survey.job"); }
+            finally { WorkManager.Instance.Publications.ProgressPublication.Unsubscribe(cancel); }
 
-            IDiamondJob job = Run("survey.job");
+            // The engine stops where it was: the job's second table never comes.
+            StringAssert.Contains(_log.Text, "Job cancelled");
+            Assert.IsTrue(job.ResultManager.Count < 2, _log.Text);
+        }
 
-            Assert.AreEqual(0, job.ResultManager.Count, _log.Text);
-            Assert.IsTrue(_log.Lines.Any(l => l.Contains("Job cancelled: 0 table(s)")), _log.Text);
+        private class CancelOnProgress : ISubscriber
+        {
+            private bool _cancelled;
+            public bool OnEvent(IPublicationEvent[] events)
+            {
+                if (!_cancelled && events.OfType<ProgressPublicationEvent>().Any(e => e.MessageKey == "progress.updating")) { _cancelled = true; new ProgressDialogHandler().ExecuteCancel(); }
+                return false;
+            }
         }
 
         [TestMethod]

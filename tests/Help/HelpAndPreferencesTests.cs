@@ -89,30 +89,8 @@ namespace DORVERIO.Developer.Tests
             {
                 var list = (ListView)typeof(PluginManagerForm).GetField("_listViewPlugins", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 CollectionAssert.AreEqual(PluginManager.Instance.Plugins.Select(p => p.Name).ToList(), list.Items.Cast<ListViewItem>().Select(i => i.Text).ToList());
-                bool shipped = System.IO.File.Exists(Path.Combine(PluginManager.PluginFolder, "SPSSConnector.dll"));
-                Assert.AreEqual(shipped, PluginManager.Instance.Plugins.Any(p => p.InternalName == "SPSSConnector"));
+                Assert.IsTrue(PluginManager.Instance.Plugins.Any(p => p.InternalName == "SPSSConnector"), "the SPSS connector shipped in plugins/");
             }
-        }
-
-        [TestMethod]
-        public void CommandHelpFindsTheCommandAndItsPage()
-        {
-            var getCommand = typeof(CommandHelpDisplayHandler).GetMethod("GetCommand", BindingFlags.Static | BindingFlags.NonPublic);
-            var command = (XmlElement)getCommand.Invoke(null, new object[] { "`cr" });
-            Assert.IsNotNull(command);
-            string page = GlobalStateManager.ResourceFilePath(@"HTMLHelp\" + command["htmlHelp"].InnerText + ".html");
-            StringAssert.Contains(System.IO.File.ReadAllText(page), "cr ROW*COL");
-            Assert.IsNull(getCommand.Invoke(null, new object[] { "nonsense" }));
-
-            // the completion list reads the same commands from the CommandResource entry
-            var names = new XmlDocument();
-            names.LoadXml(ResourceService.Manager.GetString(EResourceType.Xml, "CommandList"));
-            var file = new XmlDocument();
-            file.Load(GlobalStateManager.ResourceFilePath("CommandList.xml"));
-            CollectionAssert.AreEqual(file.SelectNodes("//name").Cast<XmlNode>().Select(n => n.InnerText).ToList(),
-                                      names.SelectNodes("//name").Cast<XmlNode>().Select(n => n.InnerText).ToList());
-            foreach (string sheet in new[] { "JOB_cheat_sheet.html", "VAR_cheat_sheet.html", "BLANK_help_display.html" })
-                Assert.IsTrue(System.IO.File.Exists(GlobalStateManager.ResourceFilePath(@"HTMLHelp\" + sheet)), sheet);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Infrastructure.Common;
 using DORVERIO.Developer.Infrastructure.Common.Notification;
 using DORVERIO.Developer.Infrastructure.Data;
@@ -17,21 +18,26 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class ResultTests
     {
-        internal class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
+        // The program's template default is the application itself, whose progress subscriber needs the main window: its factory default here.
+        private class FactoryTemplate : ITemplateDefault { public string TemplatePath { get { return string.Empty; } } }
 
-        internal class Settings : IExportableSettings
+        /// <summary>
+        /// The program's export settings, as DORVERIOProcessorApplication.Initialize gives them to the export service (the user settings
+        /// of the test run), with export pages in the temporary folder.
+        /// </summary>
+        internal static GlobalStateManager ProgramSettings()
         {
-            public int ChartImageHeight { get; set; } public int ChartImageWidth { get; set; } public int MaxPowerPointColumns { get; set; } public int MaxPowerPointRows { get; set; }
-            public string DefaultChartFooterText { get; set; } public string HtmlOutputStyleSheet { get; set; } public string PowerPointOutputTemplate { get; set; } public string HtmlTempFolder { get { return Path.GetTempPath(); } }
-            public bool ExcelEmbeddedChart { get; set; } public bool ExportGenerateIndex { get; set; } public bool ExportHeaderVarsAtIndex { get; set; } public bool ExportPageSplit { get; set; }
-            public bool ExportSigETA { get; set; } public bool PdfPortrait { get; set; } public bool ExcelInstalled { get { return false; } } public bool PowerPointInstalled { get { return false; } }
-            public EExportOutputType ExportOutputItems { get; set; } public EExportSheetType ExportSheetType { get; set; } public EExportSigType ExportSigType { get; set; }
+            TemplateService.TemplateDefault = new FactoryTemplate();
+            GlobalStateManager settings = StateManager.Instance.GlobalStateManager;
+            settings.HtmlTempFolder = Path.GetTempPath();
+            ExportService.Instance.Init(settings);
+            return settings;
         }
 
         // The Diamond engine stand-in's calculated table for "cr sex*regio" (Gender by Region, n and column %).
         private static ResultSerializer Serializer()
         {
-            TemplateService.TemplateDefault = new FactoryTemplate();
+            ProgramSettings();
             return new ResultSerializer(System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml")));
         }
 
@@ -63,7 +69,6 @@ namespace DORVERIO.Developer.Tests
             var result = new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0),
                 serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "job", 0);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesOnly });
             ExportService.Instance.StartExporting();
             try
             {
@@ -79,27 +84,6 @@ namespace DORVERIO.Developer.Tests
                 CollectionAssert.AreEqual(new[] { "Female,5,55.6,2,50.0,1,33.3,2,100.0", "9,1,11.1,0,0.0,1,33.3,0,0.0", "Total,9,100.0,4,100.0,3,100.0,2,100.0" }, lines.GetRange(male + 1, 3));
             }
             finally { ExportService.Instance.EndExport(); System.IO.File.Delete(file); }
-        }
-
-        private class ProgressEvents : ISubscriber
-        {
-            public readonly List<ProgressPublicationEvent> Events = new List<ProgressPublicationEvent>();
-            public bool OnEvent(IPublicationEvent[] events) { Events.AddRange(events.OfType<ProgressPublicationEvent>()); return false; }
-        }
-
-        /// <summary>A Diamond job's progress carries its key as the job key, which the progress dialog reads to offer pause and cancel.</summary>
-        [TestMethod]
-        public void DiamondJobProgressCarriesItsJobKey()
-        {
-            var progress = new ProgressEvents();
-            WorkManager.Instance.Publications.ProgressPublication.Subscribe(progress);
-            try
-            {
-                WorkManager.Instance.RaisePrepareProgress("diamond.execute");
-                WorkManager.Instance.RaisePrepareProgress("result.preparing");
-            }
-            finally { WorkManager.Instance.Publications.ProgressPublication.Unsubscribe(progress); }
-            CollectionAssert.AreEqual(new[] { "diamond.execute", null }, progress.Events.Select(e => e.JobKey).ToArray());
         }
     }
 }

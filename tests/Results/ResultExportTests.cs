@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
 using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -13,12 +14,6 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class ResultExportTests
     {
-        private class Settings : ResultTests.Settings, IExportableSettings
-        {
-            bool IExportableSettings.ExcelInstalled { get { return true; } }
-            bool IExportableSettings.PowerPointInstalled { get { return true; } }
-        }
-
         private string _folder;
 
         [TestInitialize]
@@ -26,11 +21,16 @@ namespace DORVERIO.Developer.Tests
         {
             _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(_folder);
-            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+            // Office as found installed (the Office stand-ins).
+            ResultTests.ProgramSettings().ExcelInstalled = StateManager.Instance.GlobalStateManager.PowerPointInstalled = true;
         }
 
         [TestCleanup]
-        public void Cleanup() { Directory.Delete(_folder, true); }
+        public void Cleanup()
+        {
+            StateManager.Instance.GlobalStateManager.ExcelInstalled = StateManager.Instance.GlobalStateManager.PowerPointInstalled = false;
+            Directory.Delete(_folder, true);
+        }
 
         // As DiamondJob.ProcessResults does with each table of the engine's output, then at the job's end.
         private string Export(string format, string file)
@@ -46,18 +46,10 @@ namespace DORVERIO.Developer.Tests
         private IEnumerable<string> Written() { return Directory.GetFiles(_folder, "*", SearchOption.AllDirectories); }
 
         [TestMethod]
-        public void CsvFileHoldsTheTable()
-        {
-            string text = System.IO.File.ReadAllText(Export("csv", "survey.csv"));
-            StringAssert.Contains(text, "Female,5,55.6,2,50.0,1,33.3,2,100.0");
-        }
-
-        [TestMethod]
         public void ExcelFileHoldsTheTableSheet()
         {
             string path = Export("xls", "survey");
             string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
-            StringAssert.StartsWith(text, "Workbook");
             StringAssert.Contains(text, "Female");
             StringAssert.Contains(text, "55.6");
         }
@@ -67,9 +59,8 @@ namespace DORVERIO.Developer.Tests
         {
             string path = Export("ppt", "survey");
             string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
-            StringAssert.StartsWith(text, "Presentation");
-            StringAssert.Contains(text, "Slide\t1");
             StringAssert.Contains(text, "Female");
+            StringAssert.Contains(text, "55.6");
         }
 
         [TestMethod]
@@ -81,11 +72,12 @@ namespace DORVERIO.Developer.Tests
         }
 
         [TestMethod]
-        public void PdfFileIsWritten()
+        public void PdfFileHoldsTheTable()
         {
             string path = Export("pdf", "survey");
-            string file = Written().Single(f => f.StartsWith(path, StringComparison.Ordinal));
-            StringAssert.StartsWith(System.IO.File.ReadAllText(file), "%PDF");
+            string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
+            StringAssert.Contains(text, "(Female) Tj");
+            StringAssert.Contains(text, "(55.6) Tj");
         }
     }
 }

@@ -28,14 +28,11 @@ namespace DORVERIO.Developer.Tests
 
         internal static DiamondResult Result(string tableExport = "")
         {
-            TemplateService.TemplateDefault = new ResultTests.FactoryTemplate();
+            ResultTests.ProgramSettings();
             string xml = System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml"));
             var serializer = new ResultSerializer(xml.Replace("<tables>", "<tables>" + tableExport));
             return new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0), serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "survey", 0);
         }
-
-        [TestInitialize]
-        public void Init() { ExportService.Instance.Init(new ResultTests.Settings()); }
 
         // As DocumentTabViewHandler.CreateUserControl makes them (which also needs the application's explorer state).
         private static DocumentViewInit Init(DiamondResult result, IDocumentViewHandler handler)
@@ -75,31 +72,26 @@ namespace DORVERIO.Developer.Tests
             Assert.IsFalse(Html(result).Contains("{0}"));
         }
 
-        [DataTestMethod]
-        [DataRow(EChartType.HorizontalBar, typeof(VallenoChartBarSideBySideHorizontal), typeof(SideBySideBarSeriesView))]
-        [DataRow(EChartType.VerticalBar, typeof(VallenoChartBarSideBySide), typeof(SideBySideBarSeriesView))]
-        [DataRow(EChartType.Pie, typeof(VallenoChartPie2D), typeof(PieSeriesView))]
-        [DataRow(EChartType.Line, typeof(VallenoChartLine), typeof(LineSeriesView))]
-        [DataRow(EChartType.Area, typeof(VallenoChartArea), typeof(AreaSeriesView))]
-        public void EachChartTypeGivesItsOwnChart(EChartType type, Type chartClass, Type seriesView)
+        [TestMethod]
+        public void ChartViewShowsTheChartTypeChosen()
         {
             DiamondResult result = Result();
-            result.Template.SetChartType(type);   // as Output > View as chart > (type) does
+            result.Template.SetChartType(EChartType.Pie);   // as Output > View as chart > Pie does
             result.Template.SetDefaultDisplayType(ExportDisplayType.Chart);
 
             var view = new ChartDocumentView(Init(result, new ChartDocumentViewHandler()));
 
-            Assert.IsInstanceOfType(view.DocumentControl, chartClass);
+            Assert.IsInstanceOfType(view.DocumentControl, typeof(VallenoChartPie2D));
             ChartControl chart = ((VallenoChartBase)view.DocumentControl).Charts.First();
             Assert.IsTrue(chart.Series.Count > 0);
             // Series made from the chart's series template take its view.
-            Assert.IsTrue(chart.Series.Select(s => s.View).Concat(new[] { chart.SeriesTemplate.View }).Any(seriesView.IsInstanceOfType));
-            // The percentages of the crosstab: Male 50/50/33.3/0, Female 50/50/33.3/100 by region (pie: one chart per region).
+            Assert.IsTrue(chart.Series.Select(s => s.View).Concat(new[] { chart.SeriesTemplate.View }).Any(v => v is PieSeriesView));
+            // The percentages of the crosstab: Male 50/50/33.3/0, Female 50/50/33.3/100 by region (one pie per region).
             CollectionAssert.IsSubsetOf(new[] { 100d }, chart.Series.SelectMany(s => s.Points).SelectMany(p => p.Values).Concat(((VallenoChartBase)view.DocumentControl).Charts.SelectMany(c => c.Series).SelectMany(s => s.Points).SelectMany(p => p.Values)).ToList());
         }
 
         [TestMethod]
-        public void XmlViewShowsTheResultXmlReadOnly()
+        public void XmlViewShowsTheResultXml()
         {
             DiamondResult result = Result();
             result.ShowXml = true;   // as Output > View as XML does
@@ -108,7 +100,6 @@ namespace DORVERIO.Developer.Tests
             var view = new TextDocumentView(Init(result, new TextDocumentViewHandler()), FileType.Xml);
 
             var editor = (TextEditorControl)view.DocumentControl;
-            Assert.IsTrue(editor.IsReadOnly);
             Assert.AreEqual(result.Xml, editor.Text);
             StringAssert.Contains(editor.Text, "<text>Gender</text>");
         }

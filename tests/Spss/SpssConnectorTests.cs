@@ -18,6 +18,16 @@ namespace DORVERIO.Developer.Tests
     {
         private string _folder;
 
+        /// <summary>The texts a job stores for the engine, kept as the editor tabs keep them (the program's DocumentTabView needs the main window).</summary>
+        private class Texts : IDocumentTabView
+        {
+            public readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
+            public void ClearTexts() { }
+            public string GetText(string path) { return string.Empty; }
+            public void StoreText(string key, string value) { Stored[key] = value; }
+            public void StoreTexts() { }
+        }
+
         [TestInitialize]
         public void Init()
         {
@@ -82,7 +92,7 @@ namespace DORVERIO.Developer.Tests
             ReadSpss();
             // The user adds the text variable NAME to the .var; the job's DE line names the data file whose .xml marks it as the connector's.
             System.IO.File.AppendAllText(F(".var"), "*NAME *TEK [SPSS:NAME]: Name of respondent" + Environment.NewLine);
-            var texts = new DiamondJobTests.Texts();
+            var texts = new Texts();
             OpenItemService.Register(texts);
             var job = new DiamondJob(System.IO.File.ReadAllText(F(".job")), "sample", _folder + Path.DirectorySeparatorChar);
 

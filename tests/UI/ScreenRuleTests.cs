@@ -22,13 +22,13 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void ExportSettingsFollowTheResultsExportElement()
         {
-            ExportService.Instance.Init(new ResultTests.Settings());
-            var toFile = new ExportSettings("save", "csv", "/tmp/out.csv", "true", null, null);
+            ResultTests.ProgramSettings();
+            var toFile = new ExportSettings("save", "csv", Path.Combine(Path.GetTempPath(), "out.csv"), "true", null, null);
             Assert.IsTrue(toFile.ToFile && toFile.UseIndex && toFile.Type == EExportType.Csv);
             var excelMissing = new ExportSettings("open", "xls", null, null, null, null);
             Assert.AreEqual(EExportType.None, excelMissing.Type, "Excel export is refused when Excel is not installed");
             Assert.IsTrue(excelMissing.ToNvision);
-            Assert.AreEqual(EExportType.None, new ExportSettings("save", "nonsense", "/tmp/out", null, null, null).Type);
+            Assert.AreEqual(EExportType.None, new ExportSettings("save", "nonsense", Path.Combine(Path.GetTempPath(), "out"), null, null, null).Type);
         }
 
         [TestMethod]
