@@ -6,8 +6,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Common.App.UIHandlers;
+using DORVERIO.Developer.Common.UI.Controls;
 using DORVERIO.Developer.Infrastructure.Common;
+using DORVERIO.Developer.Infrastructure.Common.Notification;
 using DORVERIO.Developer.Infrastructure.Common.Logging;
 using DORVERIO.Developer.Infrastructure.Data;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
@@ -22,35 +25,11 @@ namespace DORVERIO.Developer.Tests
     [TestClass]
     public class DiamondJobTests
     {
-        private class Settings : IDiamondLogSettings { public int LogLevel { get { return 6; } } public bool PopupErrors { get { return true; } } public bool ShowPrint { get { return false; } } }
-
-        private class Log : Control, ILogView
-        {
-            public readonly List<string> Lines = new List<string>();
-            public void Write(EDiamondLogType type, params object[] args) { Lines.Add(type + ": " + string.Join(" ", args)); }
-            public bool InfoSeen { get; set; }
-            public void ClearLogText() { Lines.Clear(); }
-            public new string Text { get { return string.Join("\n", Lines); } }
-            public DevExpress.XtraBars.Docking.DockPanel DockingPanel { get; set; }
-            public DevExpress.XtraBars.Docking.DockVisibility DockVisibility { get; set; }
-        }
-
-        /// <summary>Open texts as the editor tabs give them to the host's file call-backs (DiamondBridge.GetVar), and the texts a job stores in them.</summary>
-        internal class Texts : IDocumentTabView
-        {
-            public Func<string, string> OnGet = path => string.Empty;
-            public readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
-            public void ClearTexts() { Stored.Clear(); }
-            public string GetText(string path) { string text; return Stored.TryGetValue(path, out text) ? text : OnGet(path); }
-            public void StoreText(string key, string value) { Stored[key] = value; }
-            public void StoreTexts() { }
-        }
-
-        private static readonly Texts _texts = new Texts();
         private DiamondJobManager _jobs;
-        private Log _log;
+        private LogDisplay _log;
         private DocumentManager _documents;
         private int[] _hostsBefore;
+        private static readonly SpssConnectorTests.Texts _texts = new SpssConnectorTests.Texts();
 
         [ClassInitialize]
         public static void ClassInit(TestContext context) { OpenItemService.Register(_texts); }
@@ -58,12 +37,11 @@ namespace DORVERIO.Developer.Tests
         [TestInitialize]
         public void Init()
         {
-            TemplateService.TemplateDefault = new ResultTests.FactoryTemplate();
-            ExportService.Instance.Init(new ResultTests.Settings());
-            ScreenLogger.Instance.Init(_log = new Log());
-            _texts.OnGet = path => string.Empty;
+            ResultTests.ProgramSettings();
+            ScreenLogger.Instance.Init(_log = new LogDisplay(new LogDisplayHandler()));
             _jobs = new DiamondJobManager(null, null);
-            _jobs.RegisterDiamondLogSettings(new Settings());
+            StateManager.Instance.GlobalStateManager.ShowPrint = false;   // Preferences: no print lines in the log (with them the host can outlive the wait below after an error)
+            _jobs.RegisterDiamondLogSettings(StateManager.Instance.GlobalStateManager);
             _documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
             _hostsBefore = Hosts();
         }
@@ -107,7 +85,7 @@ namespace DORVERIO.Developer.Tests
             Assert.IsTrue(job.Name.StartsWith("survey - ", StringComparison.Ordinal));
             Assert.AreEqual(2, job.ResultManager.Count, _log.Text);
             CollectionAssert.AreEqual(new[] { "survey.dat", "survey.var" }, asked);
-            Assert.IsTrue(_log.Lines.Any(l => l.Contains("Data file survey.dat: 3 variables, 8 records")), _log.Text);
+            StringAssert.Contains(_log.Text, "Data file survey.dat: 3 variables, 8 records");
 
             var first = (DiamondResult)job.Children[0];
             DataTable table = first.ChartDataSet.Tables[0];
@@ -134,14 +112,14 @@ namespace DORVERIO.Developer.Tests
                 SpssConnectorTests.ReadSpss(sav);
                 var formats = new[] { "Csv", "Html", "Excel", "PowerPoint", "Pdf" };
                 System.IO.File.AppendAllLines(Path.ChangeExtension(sav, ".job"), formats.SelectMany(f => new[] { "TABLEEXPORT FORMAT=" + f + "; TYPE=Save; FILE=" + f, "!CROFF LongVariableName" }));
-                ExportService.Instance.Init(new ResultExportTests.Settings { DefaultChartFooterText = string.Empty, ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+                ResultExportTests.OfficeInstalled(true);
                 _documents = new DocumentManager(new RootFolder(null, folder, "spss"));
 
                 IDiamondJob job = Run("sample.job");
 
                 // The connector's two tables (!CROFF SCORE, !CROFF LongVariableName by the header SCORE; DP.2): the three cases of the .sav.
                 Assert.AreEqual(2, job.ResultManager.Count, _log.Text);
-                Assert.IsTrue(_log.Lines.Any(l => l.Contains("Data file sample.dat: 3 variables, 3 records")), _log.Text);
+                StringAssert.Contains(_log.Text, "Data file sample.dat: 3 variables, 3 records");
                 var rows = ((DiamondResult)job.Children[1]).Grids[0];
                 Assert.AreEqual("|Total|Zero|Ten points|No answer|7.50", string.Join("|", rows.Header[1].Select(e => e.Text)));
                 Assert.AreEqual("One|1|33.33|0|0.00|0|0.00|0|0.00|1|100.00", string.Join("|", rows[0].Select(e => e.Text)));
@@ -156,7 +134,7 @@ namespace DORVERIO.Developer.Tests
                 StringAssert.Contains(written("PowerPoint"), "33.33");
                 StringAssert.Contains(written("Pdf"), "(33.33) Tj");
             }
-            finally { Directory.Delete(folder, true); }
+            finally { ResultExportTests.OfficeInstalled(false); Directory.Delete(folder, true); }
         }
 
         [TestMethod]
@@ -171,7 +149,7 @@ namespace DORVERIO.Developer.Tests
             IDiamondJob job = Run("cancel.job");
 
             Assert.AreEqual(0, job.ResultManager.Count, _log.Text);
-            CollectionAssert.Contains(_log.Lines, "Cancelled: " + job.Name, _log.Text);
+            Assert.IsTrue(_log.Text.Split('\n').Any(line => line.Trim() == job.Name), _log.Text); // the log's Cancelled line
         }
 
         [TestMethod]

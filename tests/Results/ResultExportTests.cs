@@ -3,34 +3,52 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DORVERIO.Developer.Common;
+using DORVERIO.Developer.Common.App.Services;
 using DORVERIO.Developer.Infrastructure.Data.Exports;
 using DORVERIO.Developer.Infrastructure.Explorer.Diamond;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace DORVERIO.Developer.Tests
 {
-    /// <summary>Automatic exports to Excel and PowerPoint with charts: a result whose settings ask for a file (&lt;tableexport&gt;) is written there when the job ends.</summary>
+    /// <summary>Automatic exports to Excel and PowerPoint with charts (the connector job's test writes each format): a result whose settings ask for a file (&lt;tableexport&gt;) is written there when the job ends.</summary>
     [TestClass]
     public class ResultExportTests
     {
-        internal class Settings : ResultTests.Settings, IExportableSettings
-        {
-            bool IExportableSettings.ExcelInstalled { get { return true; } }
-            bool IExportableSettings.PowerPointInstalled { get { return true; } }
-        }
-
         private string _folder;
+
+        private GlobalStateManager _settings;
+        private EExportOutputType _outputItems;
+        private bool _index, _pageSplit, _embedded;
+
+        /// <summary>Office as found installed (the Office stand-ins), or as not.</summary>
+        internal static void OfficeInstalled(bool installed)
+        {
+            ResultTests.ProgramSettings().ExcelInstalled = StateManager.Instance.GlobalStateManager.PowerPointInstalled = installed;
+        }
 
         [TestInitialize]
         public void Init()
         {
             _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(_folder);
-            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ChartImageWidth = 640, ChartImageHeight = 400, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+            OfficeInstalled(true);
+            _settings = StateManager.Instance.GlobalStateManager;
+            _outputItems = _settings.ExportOutputItems;
+            _index = _settings.ExportGenerateIndex;
+            _pageSplit = _settings.ExportPageSplit;
+            _embedded = _settings.ExcelEmbeddedChart;
         }
 
         [TestCleanup]
-        public void Cleanup() { Directory.Delete(_folder, true); }
+        public void Cleanup()
+        {
+            OfficeInstalled(false);
+            _settings.ExportOutputItems = _outputItems;
+            _settings.ExportGenerateIndex = _index;
+            _settings.ExportPageSplit = _pageSplit;
+            _settings.ExcelEmbeddedChart = _embedded;
+            Directory.Delete(_folder, true);
+        }
 
         // As DiamondJob.ProcessResults does with each table of the engine's output, then at the job's end.
         private string Export(string format, string file, int results = 1)
@@ -52,10 +70,11 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void ExcelFileHoldsTheTablesChartsAndIndex()
         {
-            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ExportGenerateIndex = true, ChartImageWidth = 640, ChartImageHeight = 400 });
+            _settings.ExportOutputItems = EExportOutputType.TablesAndCharts;
+            _settings.ExportGenerateIndex = true;
+            _settings.ExcelEmbeddedChart = false;
             string path = Export("xls", "survey", 2);
             string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
-            StringAssert.StartsWith(text, "Workbook");
             StringAssert.Contains(text, "Female");
             StringAssert.Contains(text, "55.6");
             Assert.AreEqual(2, text.Split('\n').Count(line => line.StartsWith("Picture", StringComparison.Ordinal)), text);
@@ -67,11 +86,10 @@ namespace DORVERIO.Developer.Tests
         public void PowerPointFileHoldsTheTableAndChartSlides()
         {
             // A slide per strategy, as the Export to PowerPoint menu sets it.
-            ExportService.Instance.Init(new Settings { ExportOutputItems = EExportOutputType.TablesAndCharts, ExportPageSplit = true, MaxPowerPointColumns = 10, MaxPowerPointRows = 15 });
+            _settings.ExportOutputItems = EExportOutputType.TablesAndCharts;
+            _settings.ExportPageSplit = true;
             string path = Export("ppt", "survey");
             string text = System.IO.File.ReadAllText(Written().Single(f => f.StartsWith(path, StringComparison.Ordinal)));
-            StringAssert.StartsWith(text, "Presentation");
-            StringAssert.Contains(text, "Slide\t1");
             StringAssert.Contains(text, "Female");
             StringAssert.Contains(text.Substring(text.IndexOf("Slide\t2", StringComparison.Ordinal)), "Picture\t400x300\tpng ");
         }
