@@ -456,8 +456,7 @@ namespace DORVERIO.Developer.Tests
                         ((DevExpress.XtraEditors.ListBoxControl)Field(dialog, "listBoxCategories_")).SelectedItem = page;
                         var group = page.Groups.OfType<UIPreferencesGroupPage>().Single();
                         ((CheckBox)Field(group, "_checkEditLineNumbers")).Checked = !numbers;
-                        // The General page, shown first, sets its language ("en" becomes the tag "en-US") and asks for a restart: later.
-                        Answer<RestartDialog>(restart => Click(restart, "_buttonLater"));
+                        // The General page, shown first, keeps its language: no restart is asked (one would keep the OK waiting and fail the test).
                         Click(dialog, "buttonOK_");
                     });
                     new OptionsPreferencesHandler().Execute();

@@ -614,7 +614,7 @@ namespace DORVERIO.Developer.Common.App.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("en")]
+        [global::System.Configuration.DefaultSettingValueAttribute("en-US")]
         public string CurrentLanguage {
             get {
                 return ((string)(this["CurrentLanguage"]));

@@ -36,7 +36,7 @@ namespace DORVERIO.Developer.Processor.App
             if (GlobalSettings.Globals.showWelcomePage)
                 FormMain.Instance.Shown += (sender, e) => FormMain.Instance.BeginInvoke(new Action(() => StateManager.Instance.getWelcomePage2().ShowDialog(FormMain.Instance)));
 
-            SplashScreen.CloseSplashScreen();
+            SplashScreen.CloseSplashScreen(false);
             StateManager.Instance.GlobalStateManager.IsLoading = false;
             DORVERIOProcessorApplication.App.Run(args.Contains("debug"));
 
