@@ -38,11 +38,20 @@ namespace DORVERIO.Developer.Processor.App
 
             SplashScreen.CloseSplashScreen(false);
             StateManager.Instance.GlobalStateManager.IsLoading = false;
+            FormMain.Instance.FormClosed += (sender, e) => Exit(args);
             DORVERIOProcessorApplication.App.Run(args.Contains("debug"));
+        }
 
+        /// <summary>
+        /// Ends the program once the main window has closed: settings stored, restart done. A running or paused job keeps its loop inside
+        /// the window's loop, so under Mono the end of Main would not come while a job runs or waits.
+        /// </summary>
+        static void Exit(string[] args)
+        {
             StateManager.Instance.StoreSettings();
             if (StateManager.Instance.GlobalStateManager.IsRestarting)
                 Restart(args);
+            Environment.Exit(0);
         }
 
         /// <summary>

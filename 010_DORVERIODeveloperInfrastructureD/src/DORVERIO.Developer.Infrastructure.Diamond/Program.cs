@@ -55,6 +55,8 @@ namespace DORVERIO.Developer.Infrastructure.Diamond
                 }
             }
             CleanUpProcess();
+            if (!IsParentAlive()) // the IDE has ended: Mono would wait for the engine's own thread (a running or paused job), which .NET leaves behind
+                Process.GetCurrentProcess().Kill();
         }
 
         private static bool IsParentAlive()

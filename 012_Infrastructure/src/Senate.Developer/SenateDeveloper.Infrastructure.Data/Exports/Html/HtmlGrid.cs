@@ -116,7 +116,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
         /// <param name="disposing">Boolean value used to check if items are disposing.</param>
         protected override void Dispose(bool disposing)
         {
-            if (InvokeRequired)
+            if (disposing && InvokeRequired) // not from a finalizer: under Mono its Invoke waits at exit on the UI thread whose loop has ended
                 Invoke(new DisposeDelegate(Dispose), new object[] { disposing });
             else
                 base.Dispose(disposing);
