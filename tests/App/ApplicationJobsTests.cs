@@ -498,15 +498,21 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual("xb", System.IO.File.ReadAllText(second));
         }
 
-        /// <summary>Delete of a result in the output explorer: the neighbour that the tree selects in its place is what the program holds selected (what the next Delete acts on).</summary>
-        [TestMethod, Timeout(60000)]
-        public void DeleteOfAResultLeavesTheTreeAndTheProgramOnTheSameNeighbour()
+        /// <summary>survey.job run in the host by the application's job manager, as Execute job does.</summary>
+        private static IDiamondJob RunSurvey()
         {
             DiamondJobManager jobs = DORVERIOProcessorApplication.App.ApplicationStateManager.JobManager;
             var documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
             jobs.RegisterDiamondLogSettings(StateManager.Instance.GlobalStateManager);
             Document survey = documents.CreateDocument("survey.job");
-            IDiamondJob job = jobs.AddJob(null, survey, survey.Open());
+            return jobs.AddJob(null, survey, survey.Open());
+        }
+
+        /// <summary>Delete of a result in the output explorer: the neighbour that the tree selects in its place is what the program holds selected (what the next Delete acts on).</summary>
+        [TestMethod, Timeout(60000)]
+        public void DeleteOfAResultLeavesTheTreeAndTheProgramOnTheSameNeighbour()
+        {
+            IDiamondJob job = RunSurvey();
             var explorer = (FileExplorer)DORVERIOProcessorApplication.App.ApplicationStateManager.OutputExplorer.ActiveUserControl;
             OnUi(() =>
             {
@@ -528,11 +534,7 @@ namespace DORVERIO.Developer.Tests
         [TestMethod, Timeout(60000)]
         public void CustomizeChartAppliesToTheSelectedResultOrToAll()
         {
-            DiamondJobManager jobs = DORVERIOProcessorApplication.App.ApplicationStateManager.JobManager;
-            var documents = new DocumentManager(new RootFolder(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Diamond"), "diamond"));
-            jobs.RegisterDiamondLogSettings(StateManager.Instance.GlobalStateManager);
-            Document job = documents.CreateDocument("survey.job");
-            IDiamondResultManager results = jobs.AddJob(null, job, job.Open()).ResultManager;
+            IDiamondResultManager results = RunSurvey().ResultManager;
             var bar = new ResultCustomizationBarHandler();
             object chart = bar.DisplayTypeList.OfType<StringTagItem<EChartType>>().First();
             Action<EChartType, EApplyStyle> customize = (type, scope) =>

@@ -7,7 +7,7 @@ namespace DORVERIO.Developer.Tests
 {
     /// <summary>
     /// The file browser's jobs through its handler (FileListHandler), as its file list calls it on the main window: copy and paste,
-    /// rename and delete, each of a file and of a folder.
+    /// cut and paste, rename and delete, each of a file and of a folder.
     /// </summary>
     public partial class ApplicationJobsTests
     {
@@ -33,6 +33,16 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual("cr sex", System.IO.File.ReadAllText(Path.Combine(into, "copied.txt")));
             Assert.AreEqual("b", System.IO.File.ReadAllText(Path.Combine(into, "copied", "sub", "b.txt")));
             Assert.IsTrue(System.IO.File.Exists(file) && Directory.Exists(Path.Combine(folder, "sub")), "the originals stay");
+        }
+
+        [TestMethod, Timeout(60000)]
+        public void FileBrowserPasteOfACutFileMovesIt()
+        {
+            string path = WriteFile("cut.job", "cr sex");
+            string folder = Directory.CreateDirectory(Path.Combine(_folder, "pasted")).FullName;
+            OnUi(() => new FileListHandler().Paste(folder, path, EPasteStyle.Cut));
+            Assert.AreEqual("cr sex", System.IO.File.ReadAllText(Path.Combine(folder, "cut.job")));
+            Assert.IsFalse(System.IO.File.Exists(path));
         }
 
         [TestMethod, Timeout(60000)]
