@@ -337,6 +337,16 @@ namespace DORVERIO.File.UI.FileExplorers
             _treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(_treeView_NodeMouseClick);
             // Mono shows the context menu before NodeMouseClick: the right-clicked item is selected on mouse down.
             _treeView.MouseDown += (sender, e) => { TreeNode node = _treeView.GetNodeAt(e.Location); if (e.Button == MouseButtons.Right && node != null) _treeView.SelectedNode = node; };
+            // Mono begins the rename on the mouse down on the selected item, so a double-click renamed as well: as on Windows, the rename
+            // begins only when no second click follows within the double-click time.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Timer renameTimer = new Timer { Interval = SystemInformation.DoubleClickTime };
+                renameTimer.Tick += (sender, e) => { renameTimer.Stop(); if (_treeView.SelectedNode != null) _treeView.SelectedNode.BeginEdit(); };
+                _treeView.BeforeLabelEdit += (sender, e) => { if (Control.MouseButtons == MouseButtons.Left) { e.CancelEdit = true; renameTimer.Start(); } };
+                _treeView.NodeMouseDoubleClick += (sender, e) => renameTimer.Stop();
+                _treeView.AfterSelect += (sender, e) => renameTimer.Stop();
+            }
 
             CurrentPath = _fileListHandler.GetLocalPath(_fastRootFolder);
 
