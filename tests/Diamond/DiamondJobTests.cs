@@ -143,10 +143,17 @@ namespace DORVERIO.Developer.Tests
             // The user cancels in the progress dialog once the engine has made a table and asks for the next file: the dialog's
             // handler stops the job and the progress subscriber cancels the work (ProgressSubscriptionHandler).
             ProgressDialogHandler.SetJobManager(_jobs);
+            // Cancel is pressed on the UI thread, where the job's loop lets the dialog run (Application.DoEvents), while the engine waits for the file.
             int asked = 0;
-            _texts.OnGet = path => { if (++asked == 3) { new ProgressDialogHandler().ExecuteCancel(); WorkManager.Instance.Cancel(); } return string.Empty; };
-
-            IDiamondJob job = Run("cancel.job");
+            var pressed = new System.Threading.ManualResetEventSlim();
+            _texts.OnGet = path => { if (++asked == 3) pressed.Wait(10000); return string.Empty; };
+            IDiamondJob job;
+            using (var press = new Timer { Interval = 10 })
+            {
+                press.Tick += (sender, e) => { if (asked >= 3 && !pressed.IsSet) { new ProgressDialogHandler().ExecuteCancel(); WorkManager.Instance.Cancel(); pressed.Set(); } };
+                press.Start();
+                job = Run("cancel.job");
+            }
 
             Assert.AreEqual(0, job.ResultManager.Count, _log.Text);
             Assert.IsTrue(_log.Text.Split('\n').Any(line => line.Trim() == job.Name), _log.Text); // the log's Cancelled line
