@@ -498,7 +498,7 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual("xb", System.IO.File.ReadAllText(second));
         }
 
-        /// <summary>survey.job run in the host by the application's job manager, as Execute job does.</summary>
+        /// <summary>survey.job run in the host by the application's job manager, as Execute job does (on the UI thread: the job writes to the log display).</summary>
         private static IDiamondJob RunSurvey()
         {
             DiamondJobManager jobs = DORVERIOProcessorApplication.App.ApplicationStateManager.JobManager;
@@ -512,7 +512,7 @@ namespace DORVERIO.Developer.Tests
         [TestMethod, Timeout(60000)]
         public void DeleteOfAResultLeavesTheTreeAndTheProgramOnTheSameNeighbour()
         {
-            IDiamondJob job = RunSurvey();
+            IDiamondJob job = OnUi(RunSurvey);
             var explorer = (FileExplorer)DORVERIOProcessorApplication.App.ApplicationStateManager.OutputExplorer.ActiveUserControl;
             OnUi(() =>
             {
@@ -534,7 +534,7 @@ namespace DORVERIO.Developer.Tests
         [TestMethod, Timeout(60000)]
         public void CustomizeChartAppliesToTheSelectedResultOrToAll()
         {
-            IDiamondResultManager results = RunSurvey().ResultManager;
+            IDiamondResultManager results = OnUi(RunSurvey).ResultManager;
             var bar = new ResultCustomizationBarHandler();
             object chart = bar.DisplayTypeList.OfType<StringTagItem<EChartType>>().First();
             Action<EChartType, EApplyStyle> customize = (type, scope) =>
