@@ -128,8 +128,17 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
         {
             string fileName = DiskHelper.RandomTemporaryFile(_extension);
             Save(fileName);
-            DORVERIO.Developer.Common.App.CommandHandlers.HelpDocument.Open(fileName);   // as the Help menu's PDFs open (xdg-open under Mono)
-            WriteOpenSuccess(EExportType.PortableDocFormat, fileName);
+            try
+            {
+                DORVERIO.Developer.Common.App.CommandHandlers.HelpDocument.Open(fileName);   // as the Help menu's PDFs open (xdg-open under Mono)
+                WriteOpenSuccess(EExportType.PortableDocFormat, fileName);
+            }
+            catch (Exception exp)
+            {
+                WriteOpenFailure(EExportType.PortableDocFormat, fileName);
+                Logger.Instance.Warn("Error showing export");
+                Logger.Instance.Warn(exp);
+            }
         }
 
         #region Page Content
