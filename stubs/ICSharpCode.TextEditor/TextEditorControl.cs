@@ -290,7 +290,7 @@ namespace ICSharpCode.TextEditor
         void FromBox()
         {
             if (mute > 0) return;
-            int bs = Box.SelectionStart, bl = Box.SelectionLength;
+            int bs = Box.SelectionStart, bl = Box.SelectedText.Length; // Mono's SelectionLength counts a line break as two
             var a = Doc.OffsetToPosition(Doc.DocOffset(bs));
             var b = Doc.OffsetToPosition(Doc.DocOffset(bs + bl));
             if (bl > 0) SelectionManager.Set(new DefaultSelection(Doc, a, b), true);
@@ -315,7 +315,7 @@ namespace ICSharpCode.TextEditor
             var hl = Doc.HighlightingStrategy as DefaultHighlightingStrategy;
             var marks = Doc.MarkerStrategy.Markers;
             mute++;
-            int ss = Box.SelectionStart, sl = Box.SelectionLength;
+            int ss = Box.SelectionStart, sl = Box.SelectedText.Length;
             for (int l = first; l <= last && l < Doc.TotalNumberOfLines; l++)
             {
                 int bs = Doc.BoxLineStart(l), len = Doc.LineLength(l), off = Doc.GetLineSegment(l).Offset;

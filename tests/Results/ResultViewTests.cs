@@ -72,6 +72,22 @@ namespace DORVERIO.Developer.Tests
             Assert.IsFalse(Html(result).Contains("{0}"));
         }
 
+        /// <summary>The table colours of Preferences › Table fill the style sheet's placeholders for the classes that the grid's cells carry.</summary>
+        [TestMethod]
+        public void TableHeaderColourReachesTheTableHtml()
+        {
+            Color before = GlobalSettings.Globals.tabHeadColor;
+            GlobalSettings.Globals.tabHeadColor = Color.FromArgb(12, 34, 56);   // as TableSettingsGroup's OK does
+            try
+            {
+                string html = Html(Result());
+                StringAssert.Contains(html, ".tableHeader { background: rgb(12, 34, 56); }");
+                StringAssert.Contains(html, "class=\"tableHeader");
+                Assert.IsFalse(html.Contains("tab_head_color") || html.Contains("#tablewidth#"));
+            }
+            finally { GlobalSettings.Globals.tabHeadColor = before; }
+        }
+
         [TestMethod]
         public void ChartViewShowsTheChartTypeChosen()
         {
