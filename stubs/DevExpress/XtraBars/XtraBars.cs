@@ -243,7 +243,9 @@ namespace DevExpress.XtraBars
     // Shows its strings in place as items; clicking one raises ListItemClick with its index.
     public class BarListItem : BarItem
     {
-        public BarListItem() { Strings = new BarListStrings(() => { foreach (var l in links) l.owner.Changed(); }); }
+        bool pending;
+
+        public BarListItem() { Strings = new BarListStrings(Changed); }
 
         public BarListStrings Strings { get; }
         public bool ShowNumbers { get; set; }
@@ -251,6 +253,11 @@ namespace DevExpress.XtraBars
         public event ListItemClickEventHandler ListItemClick;
 
         internal override void CreateStrips(BarItemLink link, ToolStripItemCollection target, bool menu)
+        {
+            foreach (var s in Make(link, menu)) target.Add(s);
+        }
+
+        IEnumerable<ToolStripItem> Make(BarItemLink link, bool menu)
         {
             for (int i = 0; i < Strings.Count; i++)
             {
@@ -260,7 +267,32 @@ namespace DevExpress.XtraBars
                 s.Enabled = Enabled;
                 s.Click += (o, e) => ListItemClick?.Invoke(this, new ListItemClickEventArgs(this, index));
                 link.strips.Add(s);
-                target.Add(s);
+                yield return s;
+            }
+        }
+
+        // The strings' changes show once the program is idle, as this item's own strips where they stand
+        // (the menu around them is rebuilt only where the list shows none).
+        void Changed()
+        {
+            if (pending) return;
+            pending = true;
+            Application.Idle += ApplyStrings;
+        }
+
+        void ApplyStrings(object sender, EventArgs e)
+        {
+            Application.Idle -= ApplyStrings;
+            pending = false;
+            foreach (var l in links)
+            {
+                var first = l.strips.FirstOrDefault();
+                var target = first?.Owner?.Items;
+                if (target == null) { l.owner.Changed(); continue; }
+                int at = target.IndexOf(first);
+                foreach (var s in l.strips.ToList()) target.Remove(s);
+                l.strips.Clear();
+                foreach (var s in Make(l, first is ToolStripMenuItem).ToList()) target.Insert(at++, s);
             }
         }
 

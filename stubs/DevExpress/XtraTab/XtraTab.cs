@@ -164,11 +164,17 @@ namespace DevExpress.XtraTab
         }
 
         // Mono, activating a form again, clears the active control of nested containers, and the one around the tabs falls back on this
-        // control (the editor lost the keyboard after every dialog): the focus goes on into the selected page.
+        // control (the editor lost the keyboard after every dialog): the focus goes on into the selected page's innermost first control,
+        // once this focus change has ended (moved within it, the page's Enter and Leave events came out of step).
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
-            SelectedTab?.SelectNextControl(null, true, true, true, false);
+            BeginInvoke((Action)(() =>
+            {
+                Control c = SelectedTab;
+                while (c != null && c.Controls.Count > 0) c = c.Controls[0];
+                if (Focused && c != null) c.Focus();
+            }));
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

@@ -268,9 +268,9 @@ namespace DORVERIO.File.UI.FileExplorers
             if (e.Button == MouseButtons.Right) _treeView.Focus();
         }
 
-        private void _treeView_Enter(object sender, EventArgs e)
+        private void _treeView_GotFocus(object sender, EventArgs e)
         {
-            // The menus (Delete) follow the focus into the tree.
+            // The menus (Delete) follow the focus into the tree, once it has left the view it came from.
             _manager.RefreshNavigation();
         }
 
