@@ -243,8 +243,6 @@ namespace DevExpress.XtraBars
     // Shows its strings in place as items; clicking one raises ListItemClick with its index.
     public class BarListItem : BarItem
     {
-        bool pending;
-
         public BarListItem() { Strings = new BarListStrings(Changed); }
 
         public BarListStrings Strings { get; }
@@ -275,24 +273,22 @@ namespace DevExpress.XtraBars
         // (the menu around them is rebuilt only where the list shows none).
         void Changed()
         {
-            if (pending) return;
-            pending = true;
+            Application.Idle -= ApplyStrings;
             Application.Idle += ApplyStrings;
         }
 
         void ApplyStrings(object sender, EventArgs e)
         {
             Application.Idle -= ApplyStrings;
-            pending = false;
             foreach (var l in links)
             {
                 var first = l.strips.FirstOrDefault();
                 var target = first?.Owner?.Items;
                 if (target == null) { l.owner.Changed(); continue; }
                 int at = target.IndexOf(first);
-                foreach (var s in l.strips.ToList()) target.Remove(s);
+                foreach (var s in l.strips) target.Remove(s);
                 l.strips.Clear();
-                foreach (var s in Make(l, first is ToolStripMenuItem).ToList()) target.Insert(at++, s);
+                foreach (var s in Make(l, first is ToolStripMenuItem)) target.Insert(at++, s);
             }
         }
 
