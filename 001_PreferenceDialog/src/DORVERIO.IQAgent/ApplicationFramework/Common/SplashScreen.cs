@@ -83,6 +83,12 @@ namespace DORVERIO.ApplicationFramework.Common
 			}
 			else
 			{
+				if (gImage_ == null)
+				{
+					labelProgress_.Text = text;
+					return;
+				}
+
 				Point p = new Point(labelProgress_.Left, labelProgress_.Top);
 				Size s = new Size(326, 14);
 
