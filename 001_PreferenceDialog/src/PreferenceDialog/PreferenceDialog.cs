@@ -271,7 +271,8 @@ namespace DORVERIO.ApplicationFramework.Common
                 foreach (IPreferenceGroup group in page.Groups)
                 {
                     IEnumerable<string> messages = null;
-                    if (!group.CanCommit(FindPropertyBagForGroup(group), out messages))
+                    IDictionary<string, object> bag = savedStates_.ContainsKey(group.Id) ? savedStates_[group.Id] : new Dictionary<string, object>();
+                    if (!group.CanCommit(bag, out messages))
                     {
                         noErrorsInPages = false;
                         if (firstErrorPage == null)
