@@ -152,7 +152,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
                         }
                         else if (!System.IO.File.Exists(LocalPath))
                         {
-                            Save(string.Empty, Encoding.Unicode);
+                            Save(string.Empty);
                         }
                     }                    
                     catch (PathTooLongException e)
@@ -285,7 +285,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
             {
                 Folder folder = (Folder)obj;
                 WorkManager.Instance.Prepare("job.copyToDocument", true);
-                if (IsLocked)                
+                if (IsLocked && (cut || !CanBeRead))
                     WorkManager.Instance.RaiseError(ErrorType.Critical, this, 
                         "FileLockedByAnotherUser", null, DisplayPath);                
                 else
@@ -609,6 +609,23 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
                 }
                 return open;
                     
+            }
+        }
+
+        // a file that the user may not write can still be copied
+        private bool CanBeRead
+        {
+            get
+            {
+                try
+                {
+                    System.IO.File.Open(LocalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite).Close();
+                    return true;
+                }
+                catch
+                {
+                    return false;
+                }
             }
         }
 
