@@ -77,7 +77,9 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
                 _template.AddOverrides(displayOverrides);
             }
 
-            _cellCounts = GetGroupCellCounts(_tableSpec.Tables[0]);
+            _cellCounts = (_tableSpec != null && _tableSpec.Tables != null && _tableSpec.Tables.Tables != null && _tableSpec.Tables.Tables.Count > 0)
+                ? GetGroupCellCounts(_tableSpec.Tables[0])
+                : new List<int>();
 
             foreach (int cellCount in _cellCounts)
             {
@@ -120,6 +122,9 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
 
                         foreach (TableEntry entry in listedTable.Entries)
                         {
+                            if (entry.Rows.Count == 0)
+                                continue;
+
                             returnable.Tables[index].BeginLoadData();
 
                             foreach (RowElement row in entry.Rows)
@@ -231,6 +236,9 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
                     int tableIdx = 0;
                     foreach (TableEntry entry in currentTable.Entries)
                     {
+                        if (entry.Rows.Count == 0)
+                            continue;
+
                         grid = returnable[tableCount];
                         tableCount++;
 
@@ -1212,6 +1220,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
         private int AddGridTable(CrossElement cross, GridRow columns, GridRow groups, GridRow siglets, int idxSIGVALL)
         {
             int crossColumnIndex = 0;
+            int cellCountOffset = GetCellCountOffset(cross);
             int spanWidth = 0;
             int attIdx = 1;
             string msg;
@@ -1232,9 +1241,9 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
             for( int crossGrpIdx = 0; crossGrpIdx < cross.CellGroup.Count; crossGrpIdx++ )
             {   CellGroup group = cross.CellGroup[crossGrpIdx];
 
-                if (group.Cells.Count > _cellCounts[crossColumnIndex])
+                if (group.Cells.Count > _cellCounts[cellCountOffset + crossColumnIndex])
                 {
-                    msg = string.Format(CultureInfo.InvariantCulture, "Too many cells in current group of {0}. {1} expected, {2} found", cross.CrossText, _cellCounts[crossColumnIndex], group.Cells.Count);
+                    msg = string.Format(CultureInfo.InvariantCulture, "Too many cells in current group of {0}. {1} expected, {2} found", cross.CrossText, _cellCounts[cellCountOffset + crossColumnIndex], group.Cells.Count);
                     throw new Exception(msg);
                 }
 
@@ -1285,6 +1294,32 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
             }
 
             return spanWidth;
+        }
+
+        private int GetCellCountOffset(CrossElement cross)
+        {
+            HeaderElement header = _tableSpec.Tables[0].Entries[0].Header;
+            int offset = 0;
+            if (header.ThreeDimensional.Count > 0)
+            {
+                foreach (ThreeDimensionalElement cross3D in header.ThreeDimensional)
+                {
+                    if (object.ReferenceEquals(cross3D.Cross, cross))
+                        return offset;
+                    offset += cross3D.Cross.CellGroup.Count;
+                }
+            }
+            else
+            {
+                foreach (CrossElement current in header.Cross)
+                {
+                    if (object.ReferenceEquals(current, cross))
+                        return offset;
+                    offset += current.CellGroup.Count;
+                }
+            }
+
+            return 0;
         }
         /// <summary> Convert a one based integer to an excel column.  1 maps to A, 26 to Z, 
         /// 27 to AA etc</summary>
