@@ -517,7 +517,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
 				}
 				//Make sure we aren't moving into our own stream and back onto ourselves.
 				Folder cur = newFolder;
-				while (cur != cur.RootNode && cur.ParentFolderManager != null && cur.ParentFolderManager.ParentFolder != null && cur.ParentFolderManager != null)
+				while (cur != null && cur != cur.RootNode && cur.ParentFolderManager != null && cur.ParentFolderManager.ParentFolder != null && cur.ParentFolderManager != null)
 				{
 					if (cur == this)
 						break;
@@ -573,14 +573,14 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
 		public string CreateUniqueName(string namePrefix, string nameSuffix)
 		{
 			string ret = string.Empty;
-			if (Contains(namePrefix + nameSuffix))
+			if (Contains(namePrefix + nameSuffix) || LoadedFolders[namePrefix + nameSuffix] != null)
 			{
 				bool found = false;
 				int i = 2;
 				while (!found)
 				{
 					ret = namePrefix + i + nameSuffix;
-					found = !Contains(ret);
+					found = !Contains(ret) && LoadedFolders[ret] == null;
 					i++;
 				}
 			}
