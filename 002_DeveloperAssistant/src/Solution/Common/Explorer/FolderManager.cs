@@ -183,7 +183,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer
 		/// <returns>Returns true if the folder was successfully removed from disk.</returns>
 		public bool Delete(Folder folder, bool force)
 		{
-			bool ret = true;
+			bool ret = false;
 			if (folder != null && (folder.CanDelete || force))
 			{
 				WorkManager.Instance.Prepare("job.deleteFolder", false);
