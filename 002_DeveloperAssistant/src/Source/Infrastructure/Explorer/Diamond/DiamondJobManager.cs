@@ -149,7 +149,13 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.Diamond
             {
                job.CleanUpRemoting();
                if (!dontDelete)
+               {
+                  if (_currentJob == job)
+                     _currentJob = null;
+                  if (this[job.Name] == job)
+                     Delete(job);
                   job.Dispose();
+               }
             }
          }
 
