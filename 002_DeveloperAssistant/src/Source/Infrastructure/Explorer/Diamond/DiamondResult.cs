@@ -77,7 +77,7 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.Diamond
 
          _longDisplayName = string.Format(CultureInfo.InvariantCulture, "{0} - {1}", jobName, _name);
 
-         if (_longDisplayName.IndexOf(":") >= 0)
+         if (_name.IndexOf(":") >= 0)
          {
             string nam = _name.Substring(0, _name.IndexOf(":"));
             string shortstr = _title.Substring(_title.LastIndexOf("*") + 1);
