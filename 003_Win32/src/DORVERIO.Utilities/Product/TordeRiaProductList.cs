@@ -48,10 +48,11 @@ namespace TordeRia.Utilities.Product
         {
             get
             {
+                if (IsDisposed) return new TordeRiaAssemblyInfo[0];
+                assembliesLoaded_.WaitOne();
                 lock (SyncRoot)
                 {
                     if (IsDisposed) return new TordeRiaAssemblyInfo[0];
-                    assembliesLoaded_.WaitOne();
                     return referencedAssemblies_;
                 }
             }
@@ -155,7 +156,14 @@ namespace TordeRia.Utilities.Product
                 IDictionary<string, Assembly> assemblies = new Dictionary<string, Assembly>();
                 Assembly mainAssembly = product.GetType().Assembly;
                 assemblies.Add(mainAssembly.FullName, mainAssembly);
-                FillWithReferencedAssemblies(assemblies, mainAssembly);
+                try
+                {
+                    FillWithReferencedAssemblies(assemblies, mainAssembly);
+                }
+                catch (Exception)
+                {
+                    // Already logged; keep the assemblies found so far
+                }
                 foreach (Assembly assembly in assemblies.Values)
                 {
                     if (!ReferencedAssembliesContains(assembly)) referencedAssemblies_.Add(new TordeRiaAssemblyInfo(assembly));
