@@ -794,7 +794,10 @@ namespace TordeRia.Utilities.Database
                 finally
                 {
                     if (cmd != null)
+                    {
+                        cmd.Connection.Close();
                         cmd.Dispose();
+                    }
                 }
             });
             return ret;
@@ -845,7 +848,10 @@ namespace TordeRia.Utilities.Database
                     finally
                     {
                         if (cmd != null)
+                        {
+                            cmd.Connection.Close();
                             cmd.Dispose();
+                        }
                     }
                 });
             return ret;
@@ -911,7 +917,10 @@ namespace TordeRia.Utilities.Database
                     finally
                     {
                         if (cmd != null)
+                        {
+                            cmd.Connection.Close();
                             cmd.Dispose();
+                        }
                     }
                 });
             }
@@ -948,7 +957,10 @@ namespace TordeRia.Utilities.Database
                 finally
                 {
                     if (cmd != null)
+                    {
+                        cmd.Connection.Close();
                         cmd.Dispose();
+                    }
                 }
             });
             return rows;
@@ -972,6 +984,8 @@ namespace TordeRia.Utilities.Database
 
             DbCommand cmd = null;
             DbDataReader dr = null;
+            try
+            {
             while (bytes == size)
             {
                 byte[] data = new byte[0];
@@ -979,9 +993,15 @@ namespace TordeRia.Utilities.Database
                 {
                     if (cmd == null)
                     {
+                        if (dr != null)
+                            dr.Dispose();
                         cmd = CreateDBCommand(sql, parameters);
                         dr = cmd.ExecuteReader(ReadBlobCommandBehavior);
-                        dr.Read();
+                        if (!dr.Read())
+                        {
+                            bytes = 0;
+                            return;
+                        }
                     }
 
                     if (!dr.IsDBNull(0))
@@ -1000,6 +1020,14 @@ namespace TordeRia.Utilities.Database
                         index += bytes;
                     yield return data;
                 }
+            }
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Dispose();
+                if (cmd != null)
+                    cmd.Dispose();
             }
         }
 
@@ -1069,7 +1097,10 @@ namespace TordeRia.Utilities.Database
                 finally
                 {
                     if (cmd != null)
+                    {
+                        cmd.Connection.Close();
                         cmd.Dispose();
+                    }
                 }
             });
             return count;
@@ -1097,7 +1128,10 @@ namespace TordeRia.Utilities.Database
                 finally
                 {
                     if (cmd != null)
+                    {
+                        cmd.Connection.Close();
                         cmd.Dispose();
+                    }
                 }
             });
             return n;
