@@ -266,12 +266,12 @@ namespace TordeRia.Utilities.Database
 			var dataSet = new DataSet();
 			dataSet.Locale = CultureInfo.InvariantCulture;
 			adapter.FillSchema(dataSet, SchemaType.Mapped);
-			fields_ = new Dictionary<String, TableField>(StringComparer.OrdinalIgnoreCase);
+			var fields = new Dictionary<String, TableField>(StringComparer.OrdinalIgnoreCase);
 
 			foreach (DataColumn column in dataSet.Tables[0].Columns)
 			{
 				var field = new TableField(column);
-				fields_.Add(field.Name, field);
+				fields.Add(field.Name, field);
 			}
 
 			var restrictions = customDB.GetColumnsCollectionRestrictions();
@@ -280,12 +280,13 @@ namespace TordeRia.Utilities.Database
 			{
 				foreach (DataRow schemaRow in schemaTable.Rows)
 				{
-					var field = fields_[schemaRow[schemaTable.Columns["COLUMN_NAME"].Ordinal] as String];
+					var field = fields[schemaRow[schemaTable.Columns["COLUMN_NAME"].Ordinal] as String];
 
 					field.ProviderSpecificType = schemaRow[schemaTable.Columns[customDB.ProviderSpecificTypeNameField].Ordinal] as String;
 					field.SupportedType = customDB.GetSupportedTypeForProviderSpecificType(field.ProviderSpecificType);
 				}
 			}
+			fields_ = fields;
 		}
 
 		public void Wait()
