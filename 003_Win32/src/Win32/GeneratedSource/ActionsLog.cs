@@ -261,6 +261,11 @@ public sealed class ActionsLog : DisposableObject, IActionsLog
 		return value != null && value.IndexOfAny(CommandCharacters.ToCharArray()) >= 0;
 	}
 
+	private static string QuoteIfSpaced(string value)
+	{
+		return value != null && value.IndexOf(' ') >= 0 ? "\"" + value + "\"" : value;
+	}
+
 	private void RunTrigger(string triggerName, string triggerSetting)
 	{
 		if (string.IsNullOrEmpty(triggerSetting) || !File.Exists(triggerSetting))
@@ -280,10 +285,10 @@ public sealed class ActionsLog : DisposableObject, IActionsLog
 			now.Day.ToString("D2", CultureInfo.InvariantCulture),
 			now.Hour.ToString("D2", CultureInfo.InvariantCulture),
 			now.Minute.ToString("D2", CultureInfo.InvariantCulture));
-		string command = string.Format(CultureInfo.InvariantCulture, "\"{0}\" {1} {2} {3}", triggerSetting, basename_, timeStamp, LogDirectory);
+		string command = string.Format(CultureInfo.InvariantCulture, "\"{0}\" {1} {2} {3}", triggerSetting, QuoteIfSpaced(basename_), timeStamp, QuoteIfSpaced(LogDirectory));
 
 		Process process = new Process();
-		process.StartInfo = new ProcessStartInfo("CMD ", string.Format(CultureInfo.InvariantCulture, "/A /C {0} < NUL >> {1} 2>&1", command, triggerLog))
+		process.StartInfo = new ProcessStartInfo("CMD ", string.Format(CultureInfo.InvariantCulture, "/A /C \"{0} < NUL >> \"{1}\" 2>&1\"", command, triggerLog))
 		{
 			UseShellExecute = false,
 			RedirectStandardInput = false,
@@ -473,7 +478,20 @@ public sealed class ActionsLog : DisposableObject, IActionsLog
 			try
 			{
 				if (writeCount_ >= MaximumWritesPerFile)
-					ShiftNames(true);
+				{
+					try
+					{
+						ShiftNames(true);
+					}
+					catch (IOException)
+					{
+						writeCount_ = 0;
+					}
+					catch (UnauthorizedAccessException)
+					{
+						writeCount_ = 0;
+					}
+				}
 				if (file_ != null)
 				{
 					try
