@@ -152,7 +152,9 @@ namespace TordeRia.Utilities.Database
 					MaxLength=this.maxLength_,
 					Unique=this.unique_,
 					DefaultValue=this.defaultValue_,
-					AllowDBNull=this.allowDBNull_
+					AllowDBNull=this.allowDBNull_,
+					IsSystemField=this.isSystemField_,
+					Table=this.table_
 				};
 		}
 
