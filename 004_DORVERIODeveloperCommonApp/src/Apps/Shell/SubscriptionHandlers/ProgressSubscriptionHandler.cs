@@ -32,7 +32,7 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
             if (events == null)
                 throw new ArgumentNullException("events");
 
-            var confirmResult = EConfirmResult.YesForAll;
+            var confirmResult = EConfirmResult.Yes;
             var plannedErrorList = new List<string>();
 
             var commitWarningErrorList = new List<string>();
@@ -141,8 +141,8 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
                                     case ErrorType.Warning:
                                         var diskObject = errorPublicationEvent.Source as IBaseObject;
 
-                                        if (confirmResult == EConfirmResult.YesForAll ||
-                                            confirmResult == EConfirmResult.NoForAll)
+                                        if (confirmResult != EConfirmResult.YesForAll &&
+                                            confirmResult != EConfirmResult.NoForAll)
                                         {
                                             string confirmMessage = ResourceService.Manager.GetString(EResourceType.MessageText, "Warning");
                                             using (var confirmationDialog = new ConfirmationDialog(confirmMessage, errorMessage))
