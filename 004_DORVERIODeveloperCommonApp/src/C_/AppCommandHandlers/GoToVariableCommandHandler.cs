@@ -21,12 +21,8 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         {
             get
             {
-                if (_doc == null)
-                {
-                    var tabview = FormMain.Instance.ActiveDocTabView;
-                    if (tabview != null)
-                        _doc = tabview.GetSelectedOpenDocumentView as TextDocumentView;
-                }
+                var tabview = FormMain.Instance.ActiveDocTabView;
+                _doc = tabview != null ? tabview.GetSelectedOpenDocumentView as TextDocumentView : null;
                 return _doc;
             }
         }
