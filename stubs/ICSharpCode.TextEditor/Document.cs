@@ -258,7 +258,7 @@ namespace ICSharpCode.TextEditor.Document
         }
     }
 
-    public enum TextMarkerType { Invisible }
+    public enum TextMarkerType { Invisible, SolidBlock }
 
     public class TextMarker
     {

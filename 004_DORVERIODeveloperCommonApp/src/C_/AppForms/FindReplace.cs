@@ -78,6 +78,8 @@ namespace DORVERIO.Developer.Common.App
                 if (_matchWholeWord && !IsWholeWordAt(document, matchIndex, _matchSelectionLength))
                 {
                     OffSet = matchIndex + _matchSelectionLength;
+                    if (_matchSelectionLength == 0 && !_searchUp)
+                        StepPast(matchIndex);
                     _automaticFindNext = true;
                     continue;
                 }
@@ -190,9 +192,13 @@ namespace DORVERIO.Developer.Common.App
             // mark all the text (use 'while' loop to find first and next occurance of the text to find)
             while (FindText(document, text) && !_cancel)
             {
-                TextMarker marker = new TextMarker(OffSet - _matchSelectionLength, _matchSelectionLength, TextMarkerType.Invisible, Color.LightBlue, Color.Crimson);
+                TextMarker marker = new TextMarker(OffSet - _matchSelectionLength, _matchSelectionLength, TextMarkerType.SolidBlock, Color.LightBlue, Color.Crimson);
                 TextEditor.DocView.TextEditor.Document.MarkerStrategy.AddMarker(marker);
                 _markers.Add(marker);
+                if (_matchSelectionLength == 0)
+                {
+                    StepPast(OffSet);
+                }
                 found = true;
                 Application.DoEvents();
             }
@@ -331,6 +337,13 @@ namespace DORVERIO.Developer.Common.App
         {
             return ((offset == 0 || !char.IsLetterOrDigit(document[offset - 1]))
                     && (offset + length >= document.Length || !char.IsLetterOrDigit(document[offset + length])));
+        }
+
+        /// <summary>Moves the caret past offset after a zero-length match; the caret cannot stop inside a "\r\n".</summary>
+        internal static void StepPast(int offset)
+        {
+            for (int next = offset + 1; OffSet <= offset && next <= DocumentText.Length; next++)
+                OffSet = next;
         }
 
         #endregion
