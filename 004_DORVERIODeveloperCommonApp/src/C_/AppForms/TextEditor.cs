@@ -277,7 +277,7 @@ namespace DORVERIO.Developer.Common.App
                     TextEditor.Column = 0;
                     for (string strTemp = TextEditor.GetNextVariable(); strTemp.ToLower() != "end" && !strTemp.Equals(""); strTemp = TextEditor.GetNextVariable())
                     {
-                        variables.Add(strTemp.Substring(1), TextEditor.Line);
+                        variables[strTemp.Substring(1)] = TextEditor.Line;
                     }
                 }
 
@@ -291,7 +291,7 @@ namespace DORVERIO.Developer.Common.App
                     TextEditor.Column = 0;
                     for (string strTemp = TextEditor.GetNextVariable(); strTemp.ToLower() != "end" && !strTemp.Equals(""); strTemp = TextEditor.GetNextVariable())
                     {
-                        variables.Add(strTemp.Substring(1), TextEditor.Line);
+                        variables[strTemp.Substring(1)] = TextEditor.Line;
                     }
                 }
             }
@@ -307,8 +307,8 @@ namespace DORVERIO.Developer.Common.App
             string strTemp = string.Empty;
             for (; !(
                     !(Regex.IsMatch(strTemp, "^.*\\*[A-Za-z0-9_]+")) &&
-                    !(strTemp.ToLowerInvariant() != "end")) ||
-                   TextEditor.Line > TextEditor.TotalLines; TextEditor.Line++)
+                    !(strTemp.ToLowerInvariant() != "end")) &&
+                   TextEditor.Line < TextEditor.TotalLines; TextEditor.Line++)
             {
                 if (TextEditor.CurrentLineSegment.Words.Count > 0)
                 {
@@ -317,6 +317,10 @@ namespace DORVERIO.Developer.Common.App
                     break;
                 }
                 strTemp = string.Empty;
+                if (TextEditor.Line >= TextEditor.TotalLines - 1)
+                {
+                    break;
+                }
             }
             return strTemp;
         }
