@@ -33,6 +33,7 @@ namespace DORVERIO.Developer.Common
         string LastUsedDir { get; }
         void FocusCurrentSelectedView();
         void AddToSelectedOpenDocumentChanged(EventHandler<EventArgs> method);
+        void RemoveFromSelectedOpenDocumentChanged(EventHandler<EventArgs> method);
         void AddToCloseDocument(EventHandler<EventArgs> method);
         void AddToObjectSelected(EventHandler<EventArgs> method);
         void AddToCopyObjectChanged(EventHandler<EventArgs> method);

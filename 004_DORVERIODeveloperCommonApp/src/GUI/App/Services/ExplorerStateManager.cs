@@ -229,6 +229,10 @@ namespace DORVERIO.Developer.Common.App.Services
 		{
 			_onSelectedOpenDocumentChanged += method;
 		}
+		public void RemoveFromSelectedOpenDocumentChanged( EventHandler<System.EventArgs> method )
+		{
+			_onSelectedOpenDocumentChanged -= method;
+		}
 		private void FireOnSelectedOpenDocumentChanged()
 		{
 			if (_onSelectedOpenDocumentChanged != null)

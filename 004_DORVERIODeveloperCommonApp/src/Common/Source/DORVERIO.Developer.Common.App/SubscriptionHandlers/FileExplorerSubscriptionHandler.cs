@@ -266,7 +266,7 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
         {
             if (Explorer.IsDisposed)
             {
-                StateManager.Instance.ApplicationStateManager.ExplorerState.AddToSelectedOpenDocumentChanged(Instance_OnSelectedOpenDocumentChanged);
+                StateManager.Instance.ApplicationStateManager.ExplorerState.RemoveFromSelectedOpenDocumentChanged(Instance_OnSelectedOpenDocumentChanged);
             }
             else
             {
