@@ -65,6 +65,7 @@ namespace DORVERIO.Developer.Common.App.Services
 
             reader.Read();
             var list = xmlSerializer.Deserialize(reader) as List<Entry<TKey, TValue>>;
+            reader.ReadEndElement();
             if (list != null)
             {
                 foreach (Entry<TKey, TValue> item in list)
@@ -155,6 +156,7 @@ namespace DORVERIO.Developer.Common.App.Services
 
             reader.Read();
             var list = xmlserializer.Deserialize(reader) as List<string>;
+            reader.ReadEndElement();
             if (list != null)
             {
                 foreach (var item in list)
