@@ -340,7 +340,11 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                 var fileInfo = new SHFILEINFO();
                 const uint flags = Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON;
                 Win32.SHGetFileInfo(localPath, 0, ref fileInfo, (uint) Marshal.SizeOf(fileInfo), flags);
-                icon = System.Drawing.Icon.FromHandle(fileInfo.hIcon);
+                using (var shellIcon = System.Drawing.Icon.FromHandle(fileInfo.hIcon))
+                {
+                    icon = (System.Drawing.Icon)shellIcon.Clone();
+                }
+                Win32.DestroyIcon(fileInfo.hIcon);
             }
             catch (Exception ex)
             {

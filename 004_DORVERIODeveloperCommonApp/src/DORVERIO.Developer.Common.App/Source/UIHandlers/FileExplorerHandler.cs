@@ -243,7 +243,11 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 					ref shinfo, (uint)Marshal.SizeOf(shinfo),
 					UIHandlers.Helpers.Win32.SHGFI_ICON | UIHandlers.Helpers.Win32.SHGFI_SMALLICON);
 
-				result = Icon.FromHandle(shinfo.hIcon);
+				using (Icon shellIcon = Icon.FromHandle(shinfo.hIcon))
+				{
+					result = (Icon)shellIcon.Clone();
+				}
+				UIHandlers.Helpers.Win32.DestroyIcon(shinfo.hIcon);
 			}
 			catch (Exception ex)
 			{

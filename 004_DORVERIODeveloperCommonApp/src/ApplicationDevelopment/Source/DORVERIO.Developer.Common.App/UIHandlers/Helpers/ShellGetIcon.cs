@@ -11,6 +11,9 @@ namespace DORVERIO.Developer.Common.App.UIHandlers.Helpers
 
         [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
         public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        public static extern bool DestroyIcon(IntPtr hIcon);
     }
 
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
