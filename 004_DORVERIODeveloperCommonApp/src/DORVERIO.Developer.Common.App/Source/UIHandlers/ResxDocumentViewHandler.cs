@@ -170,10 +170,10 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 				{
 					foreach (DataRow row in resourceTable.Rows)
 					{
-						if (((string)row["name"]).Trim().Length > 0)
+						if ((row["name"] as string ?? string.Empty).Trim().Length > 0)
 						{
-							ResXDataNode node = new ResXDataNode((string)row["Name"], (string)row["Value"]);
-							node.Comment = (string)row["Comment"];
+							ResXDataNode node = new ResXDataNode((string)row["Name"], row["Value"] as string ?? string.Empty);
+							node.Comment = row["Comment"] as string ?? string.Empty;
 							resX.AddResource(node);
 						}
 					}
