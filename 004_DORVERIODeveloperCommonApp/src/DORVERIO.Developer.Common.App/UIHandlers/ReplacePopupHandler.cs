@@ -71,7 +71,8 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                     if (result == DialogResult.Yes)
                     {
                         ReplaceCommandHandler.Replace.Reset();
-                        if (!ReplaceCommandHandler.Replace.FindText(text))
+                        if (!ReplaceCommandHandler.Replace.FindText(text, matchWord, matchCase, searchUp: false,
+                            regularExpression: regularExpression))
                             XtraMessageBox.Show(SearchTermNotFound, WarningCaption, MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
                     }
@@ -125,8 +126,11 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                     while (ReplaceCommandHandler.Replace.FindText(oldString, matchWord, matchCase, false,
                         regularExpression))
                     {
+                        bool empty = !TextEditor.HasSomethingSelected;
                         FindReplace.ReplaceText(newString);
                         _replaceCount++;
+                        if (empty)
+                            FindReplace.StepPast(TextEditor.Offset);
                     }
 
                     again = false;
@@ -172,6 +176,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
             var text = TextEditor.DocView.TextEditor.ActiveTextAreaControl.TextArea.SelectionManager.SelectedText;
             var compareText = string.Empty;
             var compare = StringComparison.OrdinalIgnoreCase;
+            var limit = TextEditor.SelectionEnd;
             if (matchCase)
                 index = text.IndexOf(match, StringComparison.Ordinal);
             else
@@ -188,6 +193,9 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
                         if (ReplaceCommandHandler.Replace.FindText(match, matchWord, matchCase, false, regularExpression)
                         )
                         {
+                            if (TextEditor.SelectionEnd > limit)
+                                break;
+                            limit += newString.Length - (TextEditor.SelectionEnd - TextEditor.SelectionStart);
                             FindReplace.ReplaceText(newString);
                             _replaceCount++;
                         }
