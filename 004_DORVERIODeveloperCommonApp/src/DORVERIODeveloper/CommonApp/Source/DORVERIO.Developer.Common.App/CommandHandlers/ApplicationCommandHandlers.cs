@@ -542,7 +542,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
                                 }
                                 WorkManager.Instance.RaiseProgressEvent("export.uiprepare", ++i, job.Children.Count);
                             }
-                            WorkManager.Instance.RaiseProgressEnd("export.result");
+                            WorkManager.Instance.RaiseProgressEnd("export.uiprepare");
                         }
                         else
                         {   //Delete TASK if no child is created
