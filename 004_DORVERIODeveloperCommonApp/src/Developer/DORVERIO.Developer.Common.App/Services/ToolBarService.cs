@@ -78,7 +78,7 @@ namespace DORVERIO.Developer.Common.App.Services
             var bItem = toolBarItem as BarCheckItem;
             if (bItem == null)
             { //no glyph for check items
-                if (GlobalStateManager.LargeIcons && this._images[toolBarItem.Name] != null)
+                if (GlobalStateManager.LargeIcons && this._bigImages[toolBarItem.Name] != null)
                     toolBarItem.Glyph = this._imageListBig.Images[(int)this._bigImages[toolBarItem.Name]];
                 else if (this._images[toolBarItem.Name] != null) toolBarItem.Glyph = this._imageList.Images[(int)this._images[toolBarItem.Name]];
             }
@@ -137,7 +137,7 @@ namespace DORVERIO.Developer.Common.App.Services
                         else control.PaintStyle = BarItemPaintStyle.Standard;
                         if (largeIcons)
                         {
-                            if (this._images[control.Name] != null)
+                            if (this._bigImages[control.Name] != null)
                             {
                                 control.Glyph = this._imageListBig.Images[(int)this._bigImages[control.Name]];
                             }
