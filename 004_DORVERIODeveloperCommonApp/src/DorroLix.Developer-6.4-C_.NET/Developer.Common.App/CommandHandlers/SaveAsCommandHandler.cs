@@ -315,7 +315,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
 			
             // Don't continue if we can't get the viewer to save, otherwise we'll 
             // create a localized document that won't be saved and yield inconsistent lineage.
-			if (officeViewer == null)
+			if (officeViewer == null || officeViewer.GetSelectedOpenDocumentView == null)
 				return;
 
             // Get the document the view is viewing before the save as:
@@ -369,7 +369,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
                                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				fileName = string.Empty;
 			}
-			else if (!fileName.EndsWith(extension, true, null))
+			else if (!string.IsNullOrEmpty(extension) && !fileName.EndsWith(extension, true, null))
 			{
 				fileName += extension;
 			}
