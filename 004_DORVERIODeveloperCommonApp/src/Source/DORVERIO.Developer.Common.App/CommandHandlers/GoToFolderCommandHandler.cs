@@ -20,6 +20,8 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         /// <param name="args">The args.</param>
         protected override void DoCommand(params object[] args)
         {
+            if (TextEditor.DocView == null)
+                return;
             if (TextEditor.DocView.Document.DoesExist)
                 FileList.getInstance().NavigateToFolder(Path.GetDirectoryName(TextEditor.DocView.Document.DisplayPath));
             else
