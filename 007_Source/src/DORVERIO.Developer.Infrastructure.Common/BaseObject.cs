@@ -106,7 +106,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
 
                 return state;
             }
-            set { _currentCommitState = CommitState.None; }
+            set { _currentCommitState = value; }
         }
         /// <summary>
         /// Commits all changes.
