@@ -299,7 +299,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
                     {
                         filter = filter.Remove(0, 1);
                     }
-                    if (filter != ".*")
+                    if (filter != ".*" && !filter.Contains(";"))
                     {
                         var ext = Path.GetExtension(fileDialog.FileName);
                         if (!string.IsNullOrEmpty(ext))
