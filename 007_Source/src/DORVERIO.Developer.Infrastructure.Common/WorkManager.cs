@@ -190,6 +190,8 @@ namespace DORVERIO.Developer.Infrastructure.Common
             var maximumStep = 0;
             maximumStep += _changingObjects.Count;
             var step = 0;
+            try
+            {
             if(_showProgress) _publications.ProgressPublication.Raise(this, step, 0, maximumStep, "progress.start", _jobName);
             result = true;
             foreach (IBaseObject obj in _changingObjects)
@@ -216,6 +218,21 @@ namespace DORVERIO.Developer.Infrastructure.Common
                 }
                 obj.CurrentCommitState = CommitState.None;
             }            
+            }
+            catch
+            {
+                _changingObjects.Clear();
+                _workState = WorkState.None;
+                try
+                {
+                    Notification.Publication.EndQueueEvents();
+                }
+                finally
+                {
+                    _accessControl.ReleaseMutex();
+                }
+                throw;
+            }
 
             if (_workState == WorkState.Canceled)
             {
@@ -228,10 +245,15 @@ namespace DORVERIO.Developer.Infrastructure.Common
             
             if(_showProgress) _publications.ProgressPublication.Raise(this, step++, 0, maximumStep, "progress.complete", _jobName);
             _changingObjects.Clear();
-            Notification.Publication.EndQueueEvents();
-            _workState = WorkState.None;
-            
-            _accessControl.ReleaseMutex();
+            try
+            {
+                Notification.Publication.EndQueueEvents();
+            }
+            finally
+            {
+                _workState = WorkState.None;
+                _accessControl.ReleaseMutex();
+            }
             return result;
             
         }
@@ -254,6 +276,7 @@ namespace DORVERIO.Developer.Infrastructure.Common
                 if(_showProgress) _publications.ProgressPublication.Raise(this, step--, 0, maximumStep, "progress.undoing", _jobName);
                 obj.CurrentCommitState = CommitState.None;
             }
+            _changingObjects.Clear();
             if(_showProgress) _publications.ProgressPublication.Raise(this, 0, 0, maximumStep, "undo.complete", _jobName);
             _workState = WorkState.None;
 
