@@ -272,7 +272,7 @@ namespace DORVERIO.Developer.Infrastructure.Common.Notification
             {
                 bool retVal = false;
 
-                foreach (ISubscriber subscriber in _subscribers)
+                foreach (ISubscriber subscriber in _subscribers.ToArray())
                 {
                     retVal = subscriber.OnEvent(new IPublicationEvent[] { publicationEvent });
                     if (retVal)
