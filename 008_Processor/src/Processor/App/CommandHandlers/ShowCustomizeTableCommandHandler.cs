@@ -33,13 +33,17 @@ namespace DORVERIO.Developer.Processor.App.CommandHandlers
             ITableTemplateSettings tableTemplateSettings = args[0] as ITableTemplateSettings;
             if (tableTemplateSettings != null)
             {
-                using (CustomizeTableDialog dialog = new CustomizeTableDialog(tableTemplateSettings, new ColorHandler()))
+                CustomizeTableDialog dialog = new CustomizeTableDialog(tableTemplateSettings, new ColorHandler());
                 {
                     DialogResult result = dialog.ShowDialog();
                     if (result == DialogResult.OK)
                     {
                         _tableTemplateSettings = dialog;
                         _applyStyle = dialog.ApplyStyle;
+                    }
+                    else
+                    {
+                        dialog.Dispose();
                     }
                 }
             }
