@@ -33,7 +33,7 @@ namespace DORVERIO.Developer.Processor.App.UIHandlers
         }
         private static IDiamondResult GetLastInJob() {
             IDiamondJob job = Job;
-            return job == null ? Manager.FirstResult : job.LastResult;
+            return job == null ? Manager.LastResult : job.LastResult;
         }
         private void SetSelected(IDiamondResult result) {
             IDiamondResult oldResult = Result;
