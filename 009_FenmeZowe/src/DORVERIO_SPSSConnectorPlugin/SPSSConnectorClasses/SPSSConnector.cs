@@ -306,6 +306,7 @@ namespace SPSSConnector
         public List<string> parseVAR(string sVarFileName, string sVarContents, Helpers.VarModes mode = Helpers.VarModes.file)
         {
             var sSAVFileName = string.Empty;
+            _result.Clear();
             
             if (savName == string.Empty)
             {
@@ -339,7 +340,7 @@ namespace SPSSConnector
                             variables[variable.Name] = variable;
                         }
 
-                        foreach (var item in _result)
+                        foreach (var item in _resultTest)
                         {
                             if (!variables.ContainsKey(item))
                             {
