@@ -239,7 +239,7 @@ namespace SPSSConnector
                 }
             }
             addMultiDichButton.Enabled = addMultiSeqButton.Enabled = isEnabled;
-            if (treeList1.Selection.Count == 1) remMultiButton.Enabled = treeList1.Selection[0].HasChildren;
+            remMultiButton.Enabled = treeList1.Selection.Count == 1 ? treeList1.Selection[0].HasChildren : (treeList1.Selection.Count > 0 && remMultiButton.Enabled);
         }
 
         private void addMultiDichButton_Click(object sender, EventArgs e)
