@@ -3,7 +3,7 @@ namespace DORVERIO.File.UI.FileDialogs.Helpers
 	internal struct NMHDR
 	{
 		public nint hwndFrom;
-		public uint idFrom;
+		public nuint idFrom;
 		public uint code;         // NM_ code
 	}
 }
