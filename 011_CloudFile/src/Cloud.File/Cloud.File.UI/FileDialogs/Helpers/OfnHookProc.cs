@@ -1,4 +1,4 @@
 namespace DORVERIO.File.UI.FileDialogs.Helpers
 {
-	internal delegate nint OfnHookProc(nint hWnd, ushort msg, int wParam, int lParam);
+	internal delegate nint OfnHookProc(nint hWnd, ushort msg, nint wParam, nint lParam);
 }
