@@ -89,6 +89,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
         private readonly Dictionary<string, string> _html = new Dictionary<string, string>();
         private readonly Dictionary<Common.IExportable, Dictionary<string, string>> _htmlList = new Dictionary<Common.IExportable, Dictionary<string, string>>();
         private readonly Dictionary<Common.IExportable, Dictionary<string, Bitmap>> _imageCache = new Dictionary<Common.IExportable, Dictionary<string, Bitmap>>();
+        private readonly Dictionary<Common.IExportable, string> _fileNames = new Dictionary<Common.IExportable, string>();
         private string _jobName = string.Empty;
         private bool _useOwnSpacing;
         private int _maxColumns;
@@ -127,7 +128,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                     Bitmap value = item.Value;
                     string sId = item.Key;
 
-                    string imageFilename = FilenameFromTitle(export);
+                    string imageFilename = UniqueFilenameFromTitle(export);
                     imageFilename = string.Format(CultureInfo.InvariantCulture, "{0}-Chart{1}.bmp", imageFilename, ii++);
                     if (save)
                     {
@@ -181,7 +182,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 var imageMap = SaveImages(currentExportable, false);
                 if (keyValue.Value.ContainsKey(_tablePage))
                 {
-                    pageFileName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}." + _extension, FilenameFromTitle(currentExportable), _tablePage);
+                    pageFileName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}." + _extension, UniqueFilenameFromTitle(currentExportable), _tablePage);
                     imageMap.Add(_tablePagePlaceholder, pageFileName);
                 }
 
@@ -190,7 +191,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 {
                     StringBuilder html = new StringBuilder(block.Value);
                     page = block.Key;
-                    pageFileName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}." + _extension, FilenameFromTitle(currentExportable), page);
+                    pageFileName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}." + _extension, UniqueFilenameFromTitle(currentExportable), page);
                     MarkUp(html, imageMap);
 
                     //the chart index link
@@ -538,6 +539,23 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             title = title.TrimStart(RemoveChars);
             title = title.TrimEnd(RemoveChars);
             return title;
+        }
+
+        // a filename base kept distinct for each exportable
+        private string UniqueFilenameFromTitle(Common.IExportable exportable)
+        {
+            string name;
+            if (!_fileNames.TryGetValue(exportable, out name))
+            {
+                string baseName = FilenameFromTitle(exportable);
+                name = baseName;
+                for (int n = 2; _fileNames.ContainsValue(name); n++)
+                {
+                    name = baseName + "-" + n.ToString(CultureInfo.InvariantCulture);
+                }
+                _fileNames.Add(exportable, name);
+            }
+            return name;
         }
 
         // no css saved off yet
