@@ -39,7 +39,10 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
         {
             if (exportingObject == null) throw new ArgumentNullException("exportingObject");
 
+            if (_chartControl != null && _resultFetched == false)
+                _chartControl.Dispose();
             _chartControl = null;
+            _resultFetched = false;
             
             switch (exportingObject.Template.DefaultChartType)
             {
