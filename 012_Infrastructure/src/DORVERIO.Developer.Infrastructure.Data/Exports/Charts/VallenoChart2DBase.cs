@@ -57,6 +57,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                 }
                 else
                 {
+                    this.IsSingleSeries = false;
                     chart.SeriesDataMember = table.Columns[0].ColumnName;
 
                     chart.SeriesTemplate.ArgumentDataMember = table.Columns[1].ColumnName;
@@ -151,7 +152,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                             label = label.Substring(label.IndexOf("*", StringComparison.Ordinal) + 2, label.Length - (label.IndexOf("*", StringComparison.Ordinal) + 2));
                     }
                     else
-                        label = label.Substring(0, label.IndexOf("*", StringComparison.Ordinal) - 1);
+                        label = label.Substring(label.IndexOf("*", StringComparison.Ordinal) + 1).Trim();
                     diagram.AxisX.Title.Text = VallenoChartBase.BreakString(label, diagram.AxisX.Title.Font.Size, 2);
 
                     label = string.Empty;
@@ -188,6 +189,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                     {
                         chart.SeriesTemplate.LabelsVisibility = DefaultBoolean.False;
                     }
+                }
 
                     //Control Properties
                     panel2.AutoScroll = true;
@@ -196,7 +198,6 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                     //Add Chart To Collection
                     currentY += ChartHeight;
                     this.Charts.Add(chart);
-                }
 
                 //Increment Index
                 ++index;
