@@ -46,12 +46,15 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                     chart.SeriesTemplate.View = new StackedBarSeriesView();
                     List<List<double>> MyListOfValues = new List<List<double>>();
                     List<double> Topbars = new List<double>();
-                    for (int i = 0; i < chart.Series[0].Points.Count; i++)
+                    int pointCount = 0;
+                    foreach (Series s in chart.Series) pointCount = Math.Max(pointCount, s.Points.Count);
+                    for (int i = 0; i < pointCount; i++)
                     {
                         List<double> Bars = new List<double>();
                         for (int j = 0; j < chart.Series.Count; j++)
                         {
-                            Bars.Add(chart.Series[j].Points[i].Values[0]);
+                            if (i < chart.Series[j].Points.Count)
+                                Bars.Add(chart.Series[j].Points[i].Values[0]);
                         }
                         MyListOfValues.Add(Bars);
                     }
@@ -65,7 +68,10 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                         Topbars.Add(f);
                     }
                     Topbars.Sort();
-                    (chart.Diagram as XYDiagram).AxisY.WholeRange.MaxValue = Topbars[Topbars.Count - 1];
+                    if (Topbars.Count > 0)
+                        (chart.Diagram as XYDiagram).AxisY.WholeRange.MaxValue = Topbars[Topbars.Count - 1];
+                    else
+                        (chart.Diagram as XYDiagram).AxisY.WholeRange.Auto = true;
                 }
             }
             else
