@@ -76,12 +76,15 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                     chart.SeriesTemplate.View = new StackedBarSeriesView();
                     List<List<double>> MyListOfValues = new List<List<double>>();
                     List<double> Topbars = new List<double>();
-                    for (int i = 0; i < chart.Series[0].Points.Count; i++)
+                    int pointCount = 0;
+                    foreach (Series s in chart.Series) pointCount = Math.Max(pointCount, s.Points.Count);
+                    for (int i = 0; i < pointCount; i++)
                     {
                         List<double> Bars = new List<double>();
                         for (int j = 0; j < chart.Series.Count; j++)
                         {
-                            Bars.Add(chart.Series[j].Points[i].Values[0]);
+                            if (i < chart.Series[j].Points.Count)
+                                Bars.Add(chart.Series[j].Points[i].Values[0]);
                         }
                         MyListOfValues.Add(Bars);
                     }
@@ -95,7 +98,8 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                         Topbars.Add(f);
                     }
                     Topbars.Sort();
-                    (chart.Diagram as XYDiagram).AxisY.WholeRange.MaxValue = Topbars[Topbars.Count - 1];
+                    if (Topbars.Count > 0)
+                        (chart.Diagram as XYDiagram).AxisY.WholeRange.MaxValue = Topbars[Topbars.Count - 1];
                 }
             }
             else
