@@ -108,6 +108,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 {
                     _xlIndexSheet.Delete();
                     if (Marshal.IsComObject(_xlIndexSheet)) Marshal.ReleaseComObject(_xlIndexSheet);
+                    _xlIndexSheet = null;
                 }
             }
 
@@ -157,6 +158,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                     if (Marshal.IsComObject(_xlApplication)) Marshal.ReleaseComObject(_xlApplication);
                 }
                 if (_xlApplication != null && _xlApplication_hwnd != 0) SendMessage((IntPtr)_xlApplication_hwnd, 0x0010, IntPtr.Zero, IntPtr.Zero);
+                _xlApplication = null;
             }
             catch (Exception ex)
             {
@@ -183,6 +185,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
                 if (Marshal.IsComObject(_xlWorkBook)) Marshal.ReleaseComObject(_xlWorkBook);
                 if (Marshal.IsComObject(_xlApplication)) Marshal.ReleaseComObject(_xlApplication);
+                _xlApplication = null;
             }
             catch (Exception ex)
             {
