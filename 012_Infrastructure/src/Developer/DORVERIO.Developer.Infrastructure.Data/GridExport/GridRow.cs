@@ -44,22 +44,25 @@ namespace DORVERIO.Developer.Infrastructure.Data
 
 		public GridRow Clone()
 		{
-			return (GridRow)MemberwiseClone();
+			GridRow copy = new GridRow();
+			copy._type = _type;
+			copy.AddRange(this);
+			return copy;
 		}
 
 		public GridRow DeepCopy()
 		{
-			return (GridRow)MemberwiseClone();
+			return Clone();
 		}
 
 		IGridRowCollection IGridElementCollection.Clone()
 		{
-			return (IGridRowCollection)MemberwiseClone();
+			return (IGridRowCollection)Clone();
 		}
 
 		IGridRowCollection IGridElementCollection.DeepCopy()
 		{
-			return (IGridRowCollection)MemberwiseClone();
+			return (IGridRowCollection)DeepCopy();
 		}
 	}
 }
