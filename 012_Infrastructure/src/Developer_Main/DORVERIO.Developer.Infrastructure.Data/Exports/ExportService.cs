@@ -14,6 +14,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
         readonly Dictionary<int, IExportableSettings> _currentSettings = new Dictionary<int, IExportableSettings>();
         readonly Dictionary<int, int> _nestingCounters = new Dictionary<int, int>();
+        readonly object _syncRoot = new object();
         readonly ExportToNvisionService _exportToNvision = new ExportToNvisionService();
         readonly ExportToFileService _exportToFile = new ExportToFileService();
         readonly ExportToAppService _exportToApp = new ExportToAppService();
@@ -30,9 +31,12 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             {
                 IExportableSettings retVal = null;
                 var threadId = Thread.CurrentThread.ManagedThreadId;
-                if (_currentSettings.ContainsKey(threadId))
+                lock (_syncRoot)
                 {
-                    retVal = _currentSettings[threadId];
+                    if (_currentSettings.ContainsKey(threadId))
+                    {
+                        retVal = _currentSettings[threadId];
+                    }
                 }
                 return retVal;
             }
@@ -77,32 +81,38 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
         public void StartExporting(IExportableSettings settings)
         {
             var threadId = Thread.CurrentThread.ManagedThreadId;
-            if (!_nestingCounters.ContainsKey(threadId))
+            lock (_syncRoot)
             {
-                _nestingCounters.Add(threadId, 0);
-            }
-            _nestingCounters[threadId]++;
+                if (!_nestingCounters.ContainsKey(threadId))
+                {
+                    _nestingCounters.Add(threadId, 0);
+                }
+                _nestingCounters[threadId]++;
 
-            if (_currentSettings.ContainsKey(threadId))
-            {
-                _currentSettings[threadId] = settings;
-            }
-            else
-            {
-                _currentSettings.Add(threadId, settings);
+                if (_currentSettings.ContainsKey(threadId))
+                {
+                    _currentSettings[threadId] = settings;
+                }
+                else
+                {
+                    _currentSettings.Add(threadId, settings);
+                }
             }
         }
 
         public void EndExport()
         {
             var threadId = Thread.CurrentThread.ManagedThreadId;
-            if (_nestingCounters.ContainsKey(threadId))
+            lock (_syncRoot)
             {
-                _nestingCounters[threadId]--;
-                if (_nestingCounters[threadId] <= 0 && _currentSettings.ContainsKey(threadId))
+                if (_nestingCounters.ContainsKey(threadId))
                 {
-                    _nestingCounters.Remove(threadId);
-                    _currentSettings.Remove(threadId);
+                    _nestingCounters[threadId]--;
+                    if (_nestingCounters[threadId] <= 0 && _currentSettings.ContainsKey(threadId))
+                    {
+                        _nestingCounters.Remove(threadId);
+                        _currentSettings.Remove(threadId);
+                    }
                 }
             }
         }
