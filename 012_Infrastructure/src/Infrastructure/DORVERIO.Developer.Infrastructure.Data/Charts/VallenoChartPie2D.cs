@@ -146,6 +146,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports.Charts
                 #region Multiple Series Chart Creation...
                 else
                 {
+                    IsSingleSeries = false;
                     DataSet dsSeriesSplitted = SplitSeriesResults(dtOrginal);
 
                     foreach (DataTable dt in dsSeriesSplitted.Tables)
