@@ -141,7 +141,18 @@ namespace DORVERIO.Developer.Infrastructure.Data
 
         public GridCollection DeepCopy()
         {
-            var result = (GridCollection)MemberwiseClone();
+            var result = new GridCollection
+            {
+                _title = _title,
+                _shortTitle = _shortTitle,
+                _sideQuestions = new List<string>(_sideQuestions),
+                _headQuestions = new List<string>(_headQuestions),
+                _chartsTitles = new List<string>(_chartsTitles),
+                DiamondResult = DiamondResult
+            };
+            result._header.AddRange(_header);
+            result._footer.AddRange(_footer);
+            result._tables.AddRange(_tables);
             return result;
         }
 
