@@ -39,7 +39,7 @@ namespace DORVERIO.Developer.Infrastructure.Data
             bool copySuccess = false;
             try
             {
-                if (_templates.ContainsKey(path))
+                if (path != null && _templates.ContainsKey(path))
                 {
                     //return a copy because the template is saved in a colleciton on the output manager
                     t = new Template(_templates[path]);
