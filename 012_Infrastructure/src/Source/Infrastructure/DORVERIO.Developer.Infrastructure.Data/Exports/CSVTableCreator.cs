@@ -66,6 +66,11 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             //
             text = text.Replace(_spacer, " ");
 
+            if (text.IndexOf(',') >= 0 || text.IndexOf('"') >= 0)
+            {
+                text = "\"" + text.Replace("\"", "\"\"") + "\"";
+            }
+
             return text;
         }
 
