@@ -66,8 +66,9 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                     ExportService.Instance.StartExporting();
                     using (IDocumentExportStrategy exportStrat = ExportStrategyBuilder.FileExport(type))
                     {
-                        success = exportStrat.Export(_results[type][path]) && success;
-                        if (success)
+                        bool exported = exportStrat.Export(_results[type][path]);
+                        success = exported && success;
+                        if (exported)
                         {
                             exportStrat.Save(path);
                         }
