@@ -75,7 +75,7 @@ namespace DORVERIO.Developer.Processor.UI.Controls
                 using (MemoryStream dockingStates = new MemoryStream())
                 {
                     _dockManager.SaveLayoutToStream(dockingStates);
-                    result = Convert.ToBase64String(dockingStates.GetBuffer());
+                    result = Convert.ToBase64String(dockingStates.GetBuffer(), 0, (int)dockingStates.Length);
                 }
                 return result;
             }
