@@ -545,7 +545,8 @@ namespace DORVERIO.Developer.Common.UI.Controls
       }
 
       // Close initial temp view.
-      if (_managerToTabControl[document.Manager].TabPages.Count == 2 &&
+      if (_managerToTabControl.ContainsKey(document.Manager) &&
+          _managerToTabControl[document.Manager].TabPages.Count == 2 &&
           _tempViews != null)
       {
         foreach (IExplorerView view in _tempViews)
@@ -562,7 +563,7 @@ namespace DORVERIO.Developer.Common.UI.Controls
         }
       }
 
-      if (_managerToTabControl[document.Manager].Name == "Jobs" && _managerToTabControl[document.Manager].TabPages.Count > 1)
+      if (_managerToTabControl.ContainsKey(document.Manager) && _managerToTabControl[document.Manager].Name == "Jobs" && _managerToTabControl[document.Manager].TabPages.Count > 1)
       {
         foreach (IExplorerView view in _viewToTabPage.Keys)
         {
