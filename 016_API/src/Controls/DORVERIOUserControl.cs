@@ -72,7 +72,7 @@ namespace DORVERIO.Developer.Common.UI.Controls
             {
                 foreach (NavBarGroup group in vallenoNavigationBar.Groups)
                 {
-                    SetChildFonts(group.ControlContainer, font);
+                    if (group.ControlContainer != null) SetChildFonts(group.ControlContainer, font);
                 }
             }
             SetChildFonts(baseControl, font);
