@@ -132,7 +132,7 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
         {
             toolStripMenuItemPaste.Enabled = ClipBoardContainsRows();
 
-            if (_undoPosition > -1) toolStripMenuItemUndo.Enabled = false;
+            if (_undoPosition > -1) toolStripMenuItemUndo.Enabled = true;
             else toolStripMenuItemUndo.Enabled = false;
             if (_gridView.SelectedRowsCount > 0)
                 if (e.Button == MouseButtons.Right)
@@ -154,6 +154,7 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
                     //Cut
                     case ETextResource.Cut:
                         CopyRowsToClipBoard(GetSelectedRows());
+                        _undoPosition = GetInsertPosition();
                         DeleteRows(GetSelectedRows());
                         FireOnDocumentChanged();
                         break;
@@ -168,6 +169,12 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
                         InsertRows(GetInsertPosition());
                         FireOnDocumentChanged();
                         _undoPosition = -1;
+                        break;
+
+                    //Delete
+                    case ETextResource.Delete:
+                        DeleteRows(GetSelectedRows());
+                        FireOnDocumentChanged();
                         break;
 
                     //Insert
@@ -272,6 +279,7 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
             else if (_gridView.SelectedRowsCount > 0)
             {
                 CopyRowsToClipBoard(GetSelectedRows());
+                _undoPosition = GetInsertPosition();
                 DeleteRows(GetSelectedRows());
                 FireOnDocumentChanged();
             }
@@ -310,7 +318,7 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
             {
                 PasteText(_gridTextEdit);
             }
-            else if (_gridView.RowCount > -1)
+            else if (_gridView.SelectedRowsCount > 0)
             {
                 InsertRows(GetInsertPosition());
                 FireOnDocumentChanged();
@@ -397,8 +405,6 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
 
         private List<DataRow> GetSelectedRows()
         {
-            _undoPosition = GetInsertPosition();
-
             var selectedCollection = new List<DataRow>();
             var selectedRows = _gridView.GetSelectedRows();
             for (int i = 0; i < selectedRows.Length; i++)
@@ -472,7 +478,6 @@ namespace DORVERIO.Developer.Common.UI.Controls.ResourceEditor
 
         private void InsertEmptyRows(int insertPos)
         {
-            _undoPosition = GetInsertPosition();
             var selectedRows = _gridView.GetSelectedRows();
             for (int i = 0; i < selectedRows.Length; i++)
             {
