@@ -198,6 +198,7 @@ namespace DORVERIO.Developer.Common.UI.Controls
                         break;
 
                     case ObjectState.Pressed:
+                    default:
                         fillBrush = new System.Drawing.Drawing2D.LinearGradientBrush(fillRect, normalColor, focusColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
                         break;
                 }
