@@ -47,6 +47,7 @@ namespace DORVERIO.Developer.Common.UI.Forms.Preferences
             _textPowerPointMaxColumns = new TextEdit();
             _textPowerPointMaxColumns.StyleController = groupControl.Owner as IStyleController;
             _textPowerPointMaxColumns.Validating += _textPowerPointMaxColumns_Validating;
+            _textPowerPointMaxColumns.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
 
             if (_handler.MaxPowerPointColumns == 0)
             {
