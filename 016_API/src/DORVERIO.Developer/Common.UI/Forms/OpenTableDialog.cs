@@ -288,6 +288,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
             comboBoxTable.Properties.Items.Clear();
             comboBoxTable.EditValue = "<-- Select -->";
             comboBoxTable.Enabled = false;
+            buttonOK.Enabled = false;
             //load new values
             if (Presenter.LoadTables(this))
             {
