@@ -131,12 +131,13 @@ namespace DORVERIO.Developer.Common.UI.Controls
             this.SuspendLayout();
 
             DataViewer oldView = _dataViewer;
+            ContextMenu menu = DocumentControl.ContextMenu;
             _dataViewer = _documentViewHandler.CreateEditor(_document) as DataViewer;
             GC.Collect();
 
             if (_dataViewer != null)
             {
-                _dataViewer.ContextMenu = DocumentControl.ContextMenu;
+                _dataViewer.ContextMenu = menu;
                 this.Controls.Add(_dataViewer);
                 _dataViewer.Dock = DockStyle.Fill;
                 _dataViewer.Controls[0].ClientSize = this.ClientSize;
