@@ -542,7 +542,8 @@ namespace DORVERIO.Developer.Common.UI.Forms
         {
             string errormessage2 = ResourceService.GetMessageText(ETextResource.Invalid_Value) + " 1-1024";
             const int maxImageRange = 1024;
-            if (int.Parse(validatingTextEdit.EditValue.ToString(), CultureInfo.InvariantCulture) > maxImageRange || int.Parse(validatingTextEdit.EditValue.ToString(), CultureInfo.InvariantCulture) < 1)
+            int imageSize;
+            if (!int.TryParse(Convert.ToString(validatingTextEdit.EditValue, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out imageSize) || imageSize > maxImageRange || imageSize < 1)
             {
                 e.Cancel = true;
                 errorProvider1.SetError(validatingTextEdit, errormessage2);
@@ -620,7 +621,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
 
         private void _radiogrpOutputItems_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_radiogrpOutputItems.SelectedIndex == 2)
+            if (_radiogrpOutputItems.SelectedIndex != 1)
             {
                 _radiogrpExcelChart.Enabled = true;
                 _txtImageHeight.Enabled = true;
@@ -659,7 +660,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
                 if (!String.IsNullOrEmpty(errorProvider1.GetError(ctrl)))
                     errorProvider1.SetError(ctrl, string.Empty);
 
-                if (int.TryParse(editBox.EditValue.ToString(), out result))
+                if (int.TryParse(Convert.ToString(editBox.EditValue, CultureInfo.InvariantCulture), out result))
                 {
                     if (result > maxAllowRow || (result < minAllowRow && result != 0))
                     {
@@ -667,7 +668,7 @@ namespace DORVERIO.Developer.Common.UI.Forms
                         errorProvider1.SetError(ctrl, errormessage2);
                     }
                 }
-                else if (!String.IsNullOrEmpty(editBox.EditValue.ToString().Trim()))
+                else if (!String.IsNullOrEmpty(Convert.ToString(editBox.EditValue, CultureInfo.InvariantCulture).Trim()))
                 {
                     cancel = true;
                     editBox.EditValue = string.Empty;
