@@ -454,7 +454,7 @@ namespace DORVERIO.Developer.Common.UI.Forms.Preferences
         /// <remarks></remarks>
         void _btnDisconnect_Click(object sender, EventArgs e)
         {
-            if (IsConnected)
+            _databaseStatus = false;
             {
                 _btnConnect.Enabled = true;
                 _btnDisconnect.Enabled = false;
