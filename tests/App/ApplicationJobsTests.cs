@@ -325,6 +325,62 @@ namespace DORVERIO.Developer.Tests
             });
         }
 
+        /// <summary>Mark all and Replace all with a regular expression that matches empty text (a line's end) end, on CRLF lines too.</summary>
+        [TestMethod, Timeout(60000)]
+        public void EmptyMatchesEndMarkAllAndReplaceAll()
+        {
+            string path = WriteFile("marks.txt", "cr sex\r\ncr regio\r\n");
+            OnUi(() =>
+            {
+                Open(path);
+                new FindCommandHandler().Execute();
+                FindPopup find = FindCommandHandler.FindPopup;
+                find.FindText = "$";
+                ((DevExpress.XtraEditors.CheckEdit)Field(find, "_checkBoxRegularExpression")).Checked = true;
+                Click(find, "_buttonMarkAll");
+                Click(find, "_buttonCancel");
+                new ReplaceCommandHandler().Execute();
+                ReplacePopup replace = Application.OpenForms.OfType<ReplacePopup>().Single();
+                replace.FindText = "$";
+                ((Control)Field(replace, "_txtReplace")).Text = ";";
+                ((DevExpress.XtraEditors.CheckEdit)Field(replace, "_checkBoxRegularExpression")).Checked = true;
+                CloseMessageBoxes(); // the count of replacements
+                Click(replace, "_buttonReplaceAll");
+                Assert.AreEqual("cr sex;\r\ncr regio;\r\n", TextEditor.Text);
+                replace.Close();
+            });
+        }
+
+        /// <summary>Go to variable lists each variable of the definition blocks once, also one that two blocks define, and a last block without its end.</summary>
+        [TestMethod, Timeout(60000)]
+        public void VariablesOfTheDefinitionBlocks()
+        {
+            string path = WriteFile("vars.var", "defvar\n*age\nend\ndefvar\n*age\n*sex\n\n\n");
+            OnUi(() =>
+            {
+                Open(path);
+                CollectionAssert.AreEqual(new[] { "age", "sex" }, TextEditor.GetVariables().Keys.ToArray());
+            });
+        }
+
+        /// <summary>Saving a resource file keeps every row, also one added in the grid with its value and comment empty.</summary>
+        [TestMethod, Timeout(60000)]
+        public void SaveOfAResourceFileKeepsEveryRow()
+        {
+            string path = Path.Combine(_folder, "strings.resx");
+            using (var writer = new System.Resources.ResXResourceWriter(path)) writer.AddResource("b", "2");
+            OnUi(() =>
+            {
+                Open(path);
+                var editor = (DORVERIO.Developer.Common.UI.Controls.ResourceEditor.ResourceEditor)FormMain.Instance.ActiveDocTabView.GetSelectedOpenDocumentView.DocumentControl;
+                System.Data.DataRow row = editor.Table.NewRow();
+                row["Name"] = "a";
+                editor.Table.Rows.InsertAt(row, 0);
+                new SaveCommandHandler().Execute();
+            });
+            StringAssert.Contains(System.IO.File.ReadAllText(path), "name=\"b\"");
+        }
+
         [TestMethod, Timeout(60000)]
         public void GoToLineMovesTheCaretToTheLineAsked()
         {

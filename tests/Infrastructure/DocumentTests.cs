@@ -52,5 +52,16 @@ namespace DORVERIO.Developer.Tests
             Assert.IsFalse(System.IO.File.Exists(Path.Combine(_folder, "job.txt")));
             Assert.IsNull(_documents["job.txt"]);
         }
+
+        /// <summary>Save as with the filter of all the program's files (several patterns) keeps the name typed.</summary>
+        [TestMethod]
+        public void AllFilesFilterKeepsTheTypedName()
+        {
+            using (var dialog = new System.Windows.Forms.SaveFileDialog { Filter = "All Files|*.job;*.var|Job file|*.job", FilterIndex = 1, FileName = Path.Combine(_folder, "a") })
+            {
+                DORVERIO.Developer.Infrastructure.Common.FileTypeManager.SetFileNameExtension(dialog);
+                Assert.AreEqual(Path.Combine(_folder, "a"), dialog.FileName);
+            }
+        }
     }
 }

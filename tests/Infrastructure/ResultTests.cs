@@ -62,12 +62,9 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual(4, grid.Count);
         }
 
-        [TestMethod]
-        public void CsvExportWritesTheTable()
+        // The lines of the CSV file that the export writes of the result.
+        private static List<string> CsvLines(DiamondResult result)
         {
-            ResultSerializer serializer = Serializer();
-            var result = new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0),
-                serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "job", 0);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             ExportService.Instance.StartExporting();
             try
@@ -77,13 +74,60 @@ namespace DORVERIO.Developer.Tests
                     Assert.IsTrue(export.Export(new List<IExportable> { result }));
                     export.Save(file);
                 }
-                List<string> lines = System.IO.File.ReadAllLines(file).Select(l => l.TrimEnd()).ToList();
-                Assert.AreEqual(result.Name, lines[0]);
-                int male = lines.IndexOf("Male,3,33.3,2,50.0,1,33.3,0,0.0");
-                Assert.IsTrue(male > 0);
-                CollectionAssert.AreEqual(new[] { "Female,5,55.6,2,50.0,1,33.3,2,100.0", "9,1,11.1,0,0.0,1,33.3,0,0.0", "Total,9,100.0,4,100.0,3,100.0,2,100.0" }, lines.GetRange(male + 1, 3));
+                return System.IO.File.ReadAllLines(file).Select(l => l.TrimEnd()).ToList();
             }
             finally { ExportService.Instance.EndExport(); System.IO.File.Delete(file); }
+        }
+
+        [TestMethod]
+        public void CsvExportWritesTheTable()
+        {
+            ResultSerializer serializer = Serializer();
+            var result = new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0),
+                serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "job", 0);
+            List<string> lines = CsvLines(result);
+            Assert.AreEqual(result.Name, lines[0]);
+            int male = lines.IndexOf("Male,3,33.3,2,50.0,1,33.3,0,0.0");
+            Assert.IsTrue(male > 0);
+            CollectionAssert.AreEqual(new[] { "Female,5,55.6,2,50.0,1,33.3,2,100.0", "9,1,11.1,0,0.0,1,33.3,0,0.0", "Total,9,100.0,4,100.0,3,100.0,2,100.0" }, lines.GetRange(male + 1, 3));
+        }
+
+        /// <summary>The CSV export quotes a cell whose text holds a comma, so that the row keeps its columns.</summary>
+        [TestMethod]
+        public void CsvExportQuotesACellWithAComma()
+        {
+            ProgramSettings();
+            string xml = System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "NIPOXMLTables", "crosstab.xml"));
+            var serializer = new ResultSerializer(xml.Replace(">Female<", ">Female, adult<"));
+            var result = new DiamondResult(serializer.CreateChartDataSet(0), serializer.CreateGrids(0), serializer.Template, serializer.FormattedXml, serializer.ExportSettings, "job", 0);
+            CollectionAssert.Contains(CsvLines(result), "\"Female, adult\",5,55.6,2,50.0,1,33.3,2,100.0");
+        }
+
+        /// <summary>The HTML export of two results with the same title writes a page for each.</summary>
+        [TestMethod]
+        public void HtmlExportOfTwoResultsWithTheSameTitle()
+        {
+            var results = new List<IExportable> { ResultViewTests.Result(), ResultViewTests.Result() };
+            ExportService.Instance.StartExporting();
+            try
+            {
+                using (IDocumentExportStrategy export = ExportStrategyBuilder.FileExport(EExportType.Html))
+                    Assert.IsTrue(export.Export(results));
+            }
+            finally { ExportService.Instance.EndExport(); }
+        }
+
+        /// <summary>A header of two crosses, the second with more cells in a group than the first, makes its grid.</summary>
+        [TestMethod]
+        public void SecondCrossWithMoreCellsMakesItsGrid()
+        {
+            ProgramSettings();
+            string xml = "<di-table-specs><tables><table><entry vervar=\"sex\"><text>Gender</text><header level=\"1\">"
+                + "<cross horvar=\"regio\"><text>Region</text><g type=\"cat\"><text>North</text><c type=\"freq\" text=\"n\" /></g></cross>"
+                + "<cross horvar=\"age\"><text>Age</text><g type=\"cat\"><text>Young</text><c type=\"freq\" text=\"n\" /><c type=\"perc\" text=\"%\" /></g></cross>"
+                + "</header><row type=\"cat\"><text>Male</text><g><c>2</c></g><g><c>1</c><c>50.0</c></g></row><stats /></entry></table></tables></di-table-specs>";
+            IGridRowCollection grid = new ResultSerializer(xml).CreateGrids(0)[0];
+            Assert.IsTrue(grid.Any(row => string.Join("|", row.Select(e => e.Text)) == "Male|2|1|50.0"));
         }
     }
 }

@@ -106,6 +106,15 @@ namespace DORVERIO.Developer.Tests
             CollectionAssert.IsSubsetOf(new[] { 100d }, chart.Series.SelectMany(s => s.Points).SelectMany(p => p.Values).Concat(((VallenoChartBase)view.DocumentControl).Charts.SelectMany(c => c.Series).SelectMany(s => s.Points).SelectMany(p => p.Values)).ToList());
         }
 
+        /// <summary>A table whose second column holds values is charted as a single series, and its chart is shown.</summary>
+        [TestMethod]
+        public void SingleSeriesTableMakesItsChart()
+        {
+            DiamondResult result = Result();
+            result.ChartDataSet.Tables[0].Columns.Remove("Region");
+            Assert.AreEqual(1, new VallenoChartBarSideBySide(null, result).Charts.Count);
+        }
+
         [TestMethod]
         public void XmlViewShowsTheResultXml()
         {

@@ -487,5 +487,28 @@ namespace DORVERIO.Developer.Infrastructure.Common.Tests
             Assert.IsTrue(WorkManager.Instance.Commit(), "Work Manager Commit passed - secondary canceled only");
             Assert.AreEqual(3, proxy.Count, "3 items in the collection - from primary commit");
         }
+
+        /// <summary>
+        /// A commit that throws leaves the work manager free for the next job, another thread's too
+        /// </summary>
+        [TestMethod]
+        public void CommitThatThrowsReleasesTheWorkManager()
+        {
+            WorkManager.Instance.Prepare("TestJob", false);
+            new MyBaseClassCollection().Add(new MyThrowingClass());
+            Assert.ThrowsException<InvalidOperationException>(() => WorkManager.Instance.Commit());
+            Assert.AreEqual(WorkState.None, WorkManager.Instance.WorkState);
+            Assert.IsTrue(System.Threading.Tasks.Task.Run(() => { WorkManager.Instance.Prepare("Next", false); WorkManager.Instance.Commit(); }).Wait(5000));
+        }
+
+        private class MyThrowingClass : MyBaseClass
+        {
+            public MyThrowingClass() : base("throwing", 0) { }
+
+            protected override bool OnCommit(CommitState commitType, ICollection<PropertyItem> changedProperties)
+            {
+                throw new InvalidOperationException();
+            }
+        }
     }
 }
