@@ -1,5 +1,5 @@
 /* Stand-in for DiamondInt.dll (the native Diamond tabulation engine): own code written from this program's callers; not the vendor's engine.
- * A plain stand-in, not a rebuild: it runs the job files that the program's own SPSS connector writes (009_FenmeZowe SPSSConnector:
+ * A plain stand-in, not a rebuild: it runs the job files that the program's own SPSS connector writes (src/SPSSConnector/SPSSConnector.cs:
  * saveJOB, saveVAR with processVAR, saveDAT) and counts tables from the data file; no presentation.
  * Build (Linux/Mono only), into the host's output folder:  gcc -shared -fPIC -o libDiamondInt.so DiamondInt.c -lpthread
  * Host .exe.config:  <dllmap dll="DiamondInt.dll" target="libDiamondInt.so"/>
