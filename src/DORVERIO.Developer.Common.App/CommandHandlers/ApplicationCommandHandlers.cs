@@ -517,7 +517,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
                     _jobManager.Error += _jobManager_Error;
 
                     //Initiate Diamond Job
-                    IDiamondJob job = (IDiamondJob)_jobManager.AddJob(StateManager.Instance, ActiveJobDocument, TextEditor.Text);
+                    IDiamondJob job = _jobManager.AddJob(StateManager.Instance, ActiveJobDocument, TextEditor.Text);
 
                     if (job != null)
                     {                        

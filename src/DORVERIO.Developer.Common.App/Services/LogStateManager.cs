@@ -116,7 +116,7 @@ namespace DORVERIO.Developer.Common.App.Services
                     // have already been finalized."
 
                     //Clean up managed objects
-                    if ((object)_logDisplay != null)
+                    if (_logDisplay != null)
                     {
                         _logDisplay.Dispose();
                         _logDisplay = null;

@@ -27,7 +27,7 @@ namespace DORVERIO.Developer.Common.App.Services
         {
             barManager.BeginInit();
             _barManager = barManager;
-            if ((object)_imageList == null)
+            if (_imageList == null)
                 PopulateImageList();
             foreach (RootToolBar root in toolbarItems)
             {
@@ -113,7 +113,7 @@ namespace DORVERIO.Developer.Common.App.Services
 
         public void RefreshToolBarLook()
         {
-            if ((object)this._barManager != null)
+            if (this._barManager != null)
             {
                 this._barManager.BeginUpdate();
             }
@@ -163,7 +163,7 @@ namespace DORVERIO.Developer.Common.App.Services
                     this._bars[t].Offset = GlobalStateManager.ToolBarState[t].Offset;
                 }
             }
-            if ((object)this._barManager != null)
+            if (this._barManager != null)
             {
                 this._barManager.EndUpdate();
             }
@@ -211,7 +211,7 @@ namespace DORVERIO.Developer.Common.App.Services
                             {
                                 GlobalStateManager.ToolBarState[t].Offset = this._bars[t].Offset;
                             }
-                            else if ((object)this._barManager != null)
+                            else if (this._barManager != null)
                             {
                                 this._barManager.BeginUpdate();
                                 this._bars[t].Offset = 0;
@@ -233,7 +233,7 @@ namespace DORVERIO.Developer.Common.App.Services
         /// </summary>
         private void PopulateImageList()
         {
-            if ((object)this._imageList == null)
+            if (this._imageList == null)
             {
 
                 this._imageList = new global::DevExpress.Utils.ImageCollection();
@@ -369,13 +369,13 @@ namespace DORVERIO.Developer.Common.App.Services
                     // have already been finalized."
 
 
-                    if ((object)this._imageList != null)
+                    if (this._imageList != null)
                     {
                         this._imageList.Dispose();
                         this._imageList = null;
                     }
 
-                    if ((object)this._imageListBig != null)
+                    if (this._imageListBig != null)
                     {
                         this._imageListBig.Dispose();
                         this._imageListBig = null;

@@ -123,7 +123,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 						// Ensure that the correct DocumentViewType is set.
 
 						#region DetermineDocumentViewType
-						if (((IGeneralTemplateSettings)doc.Template).DefaultDisplayType == ExportDisplayType.Text)
+						if (doc.Template.DefaultDisplayType == ExportDisplayType.Text)
 						{
 							if (doc.ShowXml)
 							{
@@ -138,9 +138,9 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 								documentView = new DataDocumentView(initDoc);
 							}
 						}
-						else if (((IGeneralTemplateSettings)doc.Template).DefaultDisplayType == ExportDisplayType.Chart)
+						else if (doc.Template.DefaultDisplayType == ExportDisplayType.Chart)
 						{
-							switch (((IChartTemplateSettings)doc.Template).DefaultChartType)
+							switch (doc.Template.DefaultChartType)
 							{
 								case EChartType.Bar:
 									doc.DocumentViewType = EDocumentViewType.ChartBar;

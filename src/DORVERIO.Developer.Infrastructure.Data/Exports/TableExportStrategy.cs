@@ -142,7 +142,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
         if (disposing)
         {
-          if (_creator != null) ((IDisposable)_creator).Dispose();
+          if (_creator != null) _creator.Dispose();
         }
       }
     }

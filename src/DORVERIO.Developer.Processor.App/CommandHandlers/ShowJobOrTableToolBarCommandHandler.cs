@@ -30,7 +30,7 @@ namespace DORVERIO.Developer.Processor.App.CommandHandlers
             else if (ExplorerState.SelectedManager is DiamondJobManager)
                 mgr = DORVERIOProcessorApplication.App.ApplicationStateManager.FastRootFolder;
             if(mgr!=null)
-                ExplorerState.SetSelectedObject(DORVERIO.Developer.Common.UI.Forms.FormMain.Instance.GetBarForExplorer((IControlManager)mgr), mgr, false);
+                ExplorerState.SetSelectedObject(DORVERIO.Developer.Common.UI.Forms.FormMain.Instance.GetBarForExplorer(mgr), mgr, false);
         }
 
         public override bool Validate(params object[] args)

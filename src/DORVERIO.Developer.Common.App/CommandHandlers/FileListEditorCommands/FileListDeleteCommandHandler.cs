@@ -10,7 +10,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers.FileListEditorCommands
     {
         protected override void DoCommand(params object[] args)
         {
-            VallenoNavigationBar vallenoNavigationBar = ((FormMain)FormMain.Instance).ActiveVallenoExplorer;
+            VallenoNavigationBar vallenoNavigationBar = FormMain.Instance.ActiveVallenoExplorer;
 
             if (vallenoNavigationBar != null)
             {
@@ -38,7 +38,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers.FileListEditorCommands
         public override bool GetIsEnabled(object source)
         {
             bool enabled = false;
-            VallenoNavigationBar vallenoNavigationBar = ((FormMain)FormMain.Instance).ActiveVallenoExplorer;
+            VallenoNavigationBar vallenoNavigationBar = FormMain.Instance.ActiveVallenoExplorer;
 
             if (vallenoNavigationBar != null && vallenoNavigationBar.ActiveUserControl is FileList)
             {

@@ -65,7 +65,7 @@ namespace DORVERIO.Developer.Common.App.Services.ToolBarItems
                 if (CanPressDown)
                 {
                     barItem.ButtonStyle = BarButtonStyle.Check;
-                    barItem.Down = barItemData.CommandHandler.GetIsDown((object)barItem);
+                    barItem.Down = barItemData.CommandHandler.GetIsDown(barItem);
                 }
 
                 if (Shortcut != 0)
