@@ -115,8 +115,7 @@ namespace DORVERIO.Developer.Common.App
             }
 
             List<FileType> filTypes = new List<FileType>(new [] { FileType.VALLENODataset });
-            FileTypeManager fileTypeManager = new FileTypeManager(filTypes, EFileTypeManager.New, StateManager.Instance);
-            return fileTypeManager;
+            return new FileTypeManager(filTypes, EFileTypeManager.New, StateManager.Instance);
         }
 
         FileTypeManager _defaultFileType;

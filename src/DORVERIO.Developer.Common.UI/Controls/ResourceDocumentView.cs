@@ -50,8 +50,7 @@ namespace DORVERIO.Developer.Common.UI.Controls
 
         public override bool Save()
         {
-            var result = _documentViewHandler.Save(_document, _resourceEditor.Table);
-            return result;
+            return _documentViewHandler.Save(_document, _resourceEditor.Table);
         }
 
         public override bool SaveAs(IExplorerView saveTo, System.Text.Encoding textEncoding)

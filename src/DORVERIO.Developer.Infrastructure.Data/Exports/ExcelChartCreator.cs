@@ -900,8 +900,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 "crc",
                 "val",
             });
-            var result = columnsInOneSeries.Contains(chartDataSet.Tables[0].Columns[1].ColumnName);
-            return result;
+            return columnsInOneSeries.Contains(chartDataSet.Tables[0].Columns[1].ColumnName);
         }
 
         #region Dispose

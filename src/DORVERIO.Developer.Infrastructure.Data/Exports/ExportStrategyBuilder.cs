@@ -73,8 +73,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 if (!success && creator != null) creator.Dispose();
             }
 
-            var retVal=new DocumentExportStrategy(strategyList, creator);
-            return retVal;
+            return new DocumentExportStrategy(strategyList, creator);
         }
 
         internal static DocumentExportStrategy HtmlExport(HtmlGrid grid)

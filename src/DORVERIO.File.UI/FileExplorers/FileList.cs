@@ -442,8 +442,7 @@ namespace DORVERIO.File.UI.FileExplorers
 
         private TreeNode LookupTreeNode(IExplorerNode folder)
         {
-            TreeNode node = _indexKeyToTreeNode[folder] as TreeNode;
-            return node;
+            return _indexKeyToTreeNode[folder] as TreeNode;
         }
 
         public bool DeleteDiskObject(TreeNode node)
