@@ -34,13 +34,13 @@ namespace DORVERIO.Developer.Tests
         {
             _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_folder);
-            System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "spss", "sample.sav"), F(".sav"));
+            System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "spss", "sample.sav"), SampleFile(".sav"));
         }
 
         [TestCleanup]
         public void Cleanup() { Directory.Delete(_folder, true); }
 
-        private string F(string extension) { return Path.Combine(_folder, "sample" + extension); }
+        private string SampleFile(string extension) { return Path.Combine(_folder, "sample" + extension); }
 
         private static string[] Lines(string path) { return System.IO.File.ReadAllLines(path).Select(l => l.TrimStart('\uFEFF')).ToArray(); }
 
@@ -71,17 +71,17 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void ReadSpssWritesTheAtenaFilesFromTheSav()
         {
-            CollectionAssert.AreEqual(new[] { "SPSS Converter Output Files", F(".var"), F(".job") }, ReadSpss(F(".sav")));
+            CollectionAssert.AreEqual(new[] { "SPSS Converter Output Files", SampleFile(".var"), SampleFile(".job") }, ReadSpss(SampleFile(".sav")));
 
             // Numeric variables are used, text ones (NAME, COMMENT) not; value labels and the long variable name as in the .sav.
             CollectionAssert.AreEqual(new[] { "*ID [SPSS:ID]: Respondent id", "", "*SCORE [SPSS:SCORE]: Score (0-10)", "0: Zero", "10: Ten points", "99: No answer", "",
-                "*LongVariableName [SPSS:LongVariableName]: ", "1: One", "2: Two", "" }, Lines(F(".var")));
-            string[] job = Lines(F(".job"));
+                "*LongVariableName [SPSS:LongVariableName]: ", "1: One", "2: Two", "" }, Lines(SampleFile(".var")));
+            string[] job = Lines(SampleFile(".job"));
             Assert.AreEqual("DE sample", job[0]);
             CollectionAssert.IsSubsetOf(new[] { "CR SCORE*?0", "**!CROFF ID", "!CROFF SCORE", "!CROFF LongVariableName" }, job);
             // Fixed columns: ID F8.0, SCORE F8.2 (system-missing as blanks), LongVariableName F3.0.
-            CollectionAssert.AreEqual(new[] { "       1    7.50  1", "       2          2", "       3   99.00300" }, Lines(F(".dat")));
-            XElement xml = XElement.Load(F(".xml"));
+            CollectionAssert.AreEqual(new[] { "       1    7.50  1", "       2          2", "       3   99.00300" }, Lines(SampleFile(".dat")));
+            XElement xml = XElement.Load(SampleFile(".xml"));
             Assert.AreEqual("sample.sav", (string)xml.Element("savName"));
             CollectionAssert.AreEqual(new[] { "ID:true", "SCORE:true", "NAME:false", "LONGVARIABLENAME:true", "COMMENT:false" },
                 xml.Element("varsAT").Elements().Select(v => v.Element("name").Value + ":" + v.Element("used").Value).ToArray());
@@ -90,20 +90,20 @@ namespace DORVERIO.Developer.Tests
         [TestMethod]
         public void ExecuteJobResyncsAChangedVarFile()
         {
-            ReadSpss(F(".sav"));
+            ReadSpss(SampleFile(".sav"));
             // The user adds the text variable NAME to the .var; the job's DE line names the data file whose .xml marks it as the connector's.
-            System.IO.File.AppendAllText(F(".var"), "*NAME *TEK [SPSS:NAME]: Name of respondent" + Environment.NewLine);
+            System.IO.File.AppendAllText(SampleFile(".var"), "*NAME *TEK [SPSS:NAME]: Name of respondent" + Environment.NewLine);
             var texts = new Texts();
             OpenItemService.Register(texts);
-            var job = new DiamondJob(System.IO.File.ReadAllText(F(".job")), "sample", _folder + Path.DirectorySeparatorChar);
+            var job = new DiamondJob(System.IO.File.ReadAllText(SampleFile(".job")), "sample", _folder + Path.DirectorySeparatorChar);
 
             Assert.IsTrue(WithUser(() => job.ParseJobForSPSSConnector()));
 
             // The engine gets the .var with the [SPSS:..] references turned into columns of the new .dat, which now holds NAME too.
-            string[] var = texts.Stored[F(".var")].Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            string[] var = texts.Stored[SampleFile(".var")].Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             CollectionAssert.IsSubsetOf(new[] { "*ID 1L8: Respondent id", "*SCORE 9L6.2: Score (0-10)", "*LongVariableName 17L3: ", "*NAME *TEK 20L12: Name of respondent" }, var.Select(l => l.TrimStart('\uFEFF')).ToArray());
-            CollectionAssert.AreEqual(new[] { "       1    7.50  1Alice       ", "       2          2Bob         ", "       3   99.00300            " }, Lines(F(".dat")));
-            Assert.AreEqual(4, XElement.Load(F(".xml")).Element("varsAT").Elements().Count(v => v.Element("used").Value == "true"));
+            CollectionAssert.AreEqual(new[] { "       1    7.50  1Alice       ", "       2          2Bob         ", "       3   99.00300            " }, Lines(SampleFile(".dat")));
+            Assert.AreEqual(4, XElement.Load(SampleFile(".xml")).Element("varsAT").Elements().Count(v => v.Element("used").Value == "true"));
             GC.KeepAlive(texts);
         }
     }
