@@ -14,7 +14,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
     {
         #region Fields
 
-        private System.Windows.Forms.WebBrowser webBrowser1;
+        private System.Windows.Forms.WebBrowser webBrowser;
         private System.Windows.Forms.ToolTip _toolTip = new System.Windows.Forms.ToolTip();
         WebBroswerToolTip2 toolTip;
         IHelpView helpDisplay;
@@ -26,10 +26,10 @@ private bool disposed_;
 
         public CommandToolTipHandler()
         {
-            this.webBrowser1 = new System.Windows.Forms.WebBrowser();
-            this.webBrowser1.ScriptErrorsSuppressed = true;
+            this.webBrowser = new System.Windows.Forms.WebBrowser();
+            this.webBrowser.ScriptErrorsSuppressed = true;
 
-            toolTip = new WebBroswerToolTip2(webBrowser1);
+            toolTip = new WebBroswerToolTip2(webBrowser);
         }
         #endregion
 
@@ -76,8 +76,8 @@ private bool disposed_;
                     if (TextEditor.DocView != null)
                     {
                         string s = GetCaption(c);
-                        webBrowser1.DocumentText = s;
-                        webBrowser1.Width = 800;
+                        webBrowser.DocumentText = s;
+                        webBrowser.Width = 800;
                         toolTip.Hide();
                         if (!string.IsNullOrEmpty(s))
                         {
@@ -171,10 +171,10 @@ private bool disposed_;
                         this._toolTip = null;
                     }
 
-                    if (this.webBrowser1 != null)
+                    if (this.webBrowser != null)
                     {
-                        this.webBrowser1.Dispose();
-                        this.webBrowser1 = null;
+                        this.webBrowser.Dispose();
+                        this.webBrowser = null;
                     }
 
                     if (this.toolTip != null)

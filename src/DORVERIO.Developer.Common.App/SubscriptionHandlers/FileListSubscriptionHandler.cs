@@ -62,17 +62,17 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
 
             foreach (var e in events)
             {
-                var objTemp1 = e as ObjectAddedPublicationEvent;
-                if (objTemp1 != null)
+                var added = e as ObjectAddedPublicationEvent;
+                if (added != null)
                 {
-                    InternalNodeAddedHandler(objTemp1.NewValue as IExplorerNode);
+                    InternalNodeAddedHandler(added.NewValue as IExplorerNode);
                     continue;
                 }
 
-                var objTemp2 = e as ObjectRemovedPublicationEvent;
-                if (objTemp2 != null)
+                var removed = e as ObjectRemovedPublicationEvent;
+                if (removed != null)
                 {
-                    var node = objTemp2.OldValue as IExplorerNode;
+                    var node = removed.OldValue as IExplorerNode;
                     if (node != null)
                     {
                         FileList.Remove(node);
@@ -83,17 +83,17 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
 
                 // This is when a node in the nodemanager is changed. In this case we just want to 
                 // handle changes to root nodes and folder nodes.
-                var objTemp3 = e as PropertyChangedPublicationEvent;
-                if (objTemp3 != null)
+                var changed = e as PropertyChangedPublicationEvent;
+                if (changed != null)
                 {
                     var source = e.Source as IExplorerNode;
 
-                    if (objTemp3.PropertyName == "name")
+                    if (changed.PropertyName == "name")
                     {
-                        FileList.Update(source, objTemp3.NewPropertyValue as string);
+                        FileList.Update(source, changed.NewPropertyValue as string);
                         continue;
                     }
-                    if (objTemp3.PropertyName == "isOpen" && source != null)
+                    if (changed.PropertyName == "isOpen" && source != null)
                     {
                         // Open the folder.
                         if (source.IsOpen)
@@ -107,17 +107,17 @@ namespace DORVERIO.Developer.Common.App.SubscriptionHandlers
 
                         continue;
                     }
-                    if (objTemp3.PropertyName == "localPath" && e.Source.Equals(FileList.Manager))
+                    if (changed.PropertyName == "localPath" && e.Source.Equals(FileList.Manager))
                     {
                         FileList.Clear();
                         continue;
                     }
-                    if (objTemp3.PropertyName == "isExpanded" && source != null)
+                    if (changed.PropertyName == "isExpanded" && source != null)
                     {
                         FileList.ExpandNode(source);
                         continue;
                     }
-                    if (objTemp3.PropertyName == "refresh" && source != null)
+                    if (changed.PropertyName == "refresh" && source != null)
                     {
                         FileList.RefreshNode(source);
                     }
