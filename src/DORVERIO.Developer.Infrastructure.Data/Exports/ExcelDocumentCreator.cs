@@ -238,7 +238,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             titleRange.Font.Bold = true;
             titleRange.Font.Size = 12;
             titleRange.HorizontalAlignment = XlHAlign.xlHAlignLeft;
-            // BigFix Issue 30219 - Move away from using .Select().
+            // Move away from using .Select().
             CurrentWorkSheetRange.RowIndex++;
         }
 
@@ -727,7 +727,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
             public void UpdateCurrentUsedRange(int usedRows, object usedHeight)
             {
-                // BigFix Issue 30219 - Move away from using .Select().
+                // Move away from using .Select().
                 RowIndex = usedRows + 3;
                 Height = (float)Convert.ToDecimal(usedHeight, CultureInfo.InvariantCulture) + 30f;
             }
@@ -738,7 +738,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
             int rowIdx = 8;
             Microsoft.Office.Interop.Excel.Range cell = _xlIndexSheet.get_Range("B2");
 
-            // BigFix Issue 30217 - Allow for better readability in the workbook index.
+            // Allow for better readability in the workbook index.
             cell.Font.Bold = true;
             cell.Font.Size = 15;
             cell = _xlIndexSheet.get_Range("B4");
