@@ -1299,24 +1299,13 @@ namespace DORVERIO.Developer.Infrastructure.Explorer.ResultSerialization
         private int GetCellCountOffset(CrossElement cross)
         {
             HeaderElement header = _tableSpec.Tables[0].Entries[0].Header;
+            IEnumerable<CrossElement> crosses = header.ThreeDimensional.Count > 0 ? header.ThreeDimensional.Select(cross3D => cross3D.Cross) : header.Cross;
             int offset = 0;
-            if (header.ThreeDimensional.Count > 0)
+            foreach (CrossElement current in crosses)
             {
-                foreach (ThreeDimensionalElement cross3D in header.ThreeDimensional)
-                {
-                    if (object.ReferenceEquals(cross3D.Cross, cross))
-                        return offset;
-                    offset += cross3D.Cross.CellGroup.Count;
-                }
-            }
-            else
-            {
-                foreach (CrossElement current in header.Cross)
-                {
-                    if (object.ReferenceEquals(current, cross))
-                        return offset;
-                    offset += current.CellGroup.Count;
-                }
+                if (object.ReferenceEquals(current, cross))
+                    return offset;
+                offset += current.CellGroup.Count;
             }
 
             return 0;
