@@ -897,6 +897,7 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                 {
                     _html.Clear();
                     _htmlList.Clear();
+                    _fileNames.Clear();
                     _indexPath = null;
                     _indexFile = null;
                     _jobName = string.Empty;
