@@ -36,20 +36,27 @@ namespace DORVERIO.Developer.Tests
         public void PreferencesHoldAfterStoreAndRestore()
         {
             var handler = new GeneralPreferencesHandler();
+            var files = new FilesAndLocationsPreferenceHandler();
             int recent = handler.NumberRecentlyOpened;
             string language = handler.CurrentLanguage;
+            bool suggest = files.AutosuggestJobFiles, complete = files.AutoCompleteJobFiles;
             try
             {
                 handler.NumberRecentlyOpened = recent + 4;
+                files.AutosuggestJobFiles = !suggest;   // Preferences › Files and locations: the job files' autosuggest box
                 UserSettings.Save();
                 UserSettings.Reload();
                 Assert.AreEqual(recent + 4, handler.NumberRecentlyOpened);
                 Assert.AreEqual(language, handler.CurrentLanguage, "a setting left untouched keeps its value");
+                Assert.AreEqual(!suggest, StateManager.Instance.GlobalStateManager.DefaultShowJobAutosuggestion);
+                Assert.AreEqual(complete, files.AutoCompleteJobFiles);
                 CollectionAssert.Contains(handler.AvailableLanguages.ToList(), "en");
             }
             finally
             {
                 handler.NumberRecentlyOpened = recent;
+                files.AutosuggestJobFiles = suggest;
+                files.AutoCompleteJobFiles = complete;
                 UserSettings.Save();
             }
         }

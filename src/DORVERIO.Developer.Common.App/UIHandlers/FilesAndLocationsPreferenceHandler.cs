@@ -16,8 +16,8 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 
         public bool AutosuggestJobFiles
         {
-            get { return DORVERIO.Developer.Common.App.Services.StateManager.Instance.GlobalStateManager.DefaultShowJobCommandCompletion; }
-            set { DORVERIO.Developer.Common.App.Services.StateManager.Instance.GlobalStateManager.DefaultShowJobCommandCompletion = value; }
+            get { return DORVERIO.Developer.Common.App.Services.StateManager.Instance.GlobalStateManager.DefaultShowJobAutosuggestion; }
+            set { DORVERIO.Developer.Common.App.Services.StateManager.Instance.GlobalStateManager.DefaultShowJobAutosuggestion = value; }
         }
 
         public bool AutosuggestXmlFiles
