@@ -80,6 +80,18 @@ namespace DORVERIO.Developer.Tests
             Assert.AreEqual(2, text.Split('\n').Count(line => line.StartsWith("Picture", StringComparison.Ordinal)), text);
             StringAssert.Contains(text, "\tTable 2");
             StringAssert.Contains(text, "\tChart 2");
+
+            // The table's temporary file cannot be written: the table fails and the export goes on.
+            string temp = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "TempTable.html");
+            System.IO.File.Delete(temp);
+            Directory.CreateDirectory(temp);
+            try
+            {
+                _settings.ExportOutputItems = EExportOutputType.TablesOnly;
+                System.Threading.Tasks.Task export = System.Threading.Tasks.Task.Run(() => Export("xls", "locked"));
+                Assert.IsTrue(export.Wait(30000), "the export ends");
+            }
+            finally { Directory.Delete(temp); }
         }
 
         [TestMethod]

@@ -414,7 +414,8 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
 
                 //  BigFix #28670 - Description: Added a repetition loop in case of error.
                 // The TempTable.html file can some time be opened in some other application and will lock it, preventing Exact from refreshing its content.
-                // The fix is not to show any message but to retry the method again.
+                // The fix is not to show any message but to retry the method again, a few times, a moment apart; then the table fails.
+                int tries = 0;
                 while (true)
                 {
                     try
@@ -424,7 +425,9 @@ namespace DORVERIO.Developer.Infrastructure.Data.Exports
                     }
                     catch (Exception)
                     {
+                        if (++tries == 10) throw;
                         WriteIndividualFailure(EExportType.Excel, "Table", export.ShortDisplayName, "Will retry.");
+                        System.Threading.Thread.Sleep(500);
                     }
                 }
 
