@@ -368,7 +368,7 @@ namespace DORVERIO.Developer.Tests
         public void SaveOfAResourceFileKeepsEveryRow()
         {
             string path = Path.Combine(_folder, "strings.resx");
-            using (var writer = new System.Resources.ResXResourceWriter(path)) writer.AddResource("b", "2");
+            using (var writer = new System.Resources.ResXResourceWriter(path)) { writer.AddResource("b", "2"); writer.AddResource("c", new byte[] { 3 }); }
             OnUi(() =>
             {
                 Open(path);
@@ -379,6 +379,7 @@ namespace DORVERIO.Developer.Tests
                 new SaveCommandHandler().Execute();
             });
             StringAssert.Contains(System.IO.File.ReadAllText(path), "name=\"b\"");
+            using (var reader = new System.Resources.ResXResourceReader(path)) CollectionAssert.AreEqual(new byte[] { 3 }, (byte[])reader.Cast<System.Collections.DictionaryEntry>().Single(entry => (string)entry.Key == "c").Value, "a binary entry, not in the table, is kept");
         }
 
         [TestMethod, Timeout(60000)]

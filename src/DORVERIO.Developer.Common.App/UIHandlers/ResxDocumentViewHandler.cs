@@ -52,7 +52,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 			Document doc = document as Document;
 			if (doc != null)
 			{
-				doc.Save(ResourceString(resxTable));
+				doc.Save(ResourceString(resxTable, doc.TextEncoding));
 				result = true;
 			}
 
@@ -76,7 +76,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 			Document doc = saveTo as Document;
 			if (doc != null)
 			{
-				string resourceFile = ResourceString(resxTable);
+				string resourceFile = ResourceString(resxTable, textEncoding);
 				if (doc.IsOpen)
 				{
 					doc.Save(resourceFile, textEncoding);
@@ -130,11 +130,14 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 						resx.PreserveWhitespace = true;
 						resx.XmlResolver = null;
 						resx.Load(reader);
-						// Read the text of each entry as written; entries stored as serialized objects are not materialized.
+						// Read the text of each entry as written; entries stored as serialized or typed objects are not materialized:
+						// the table holds text, so they are kept as written, to be saved with the table.
 						foreach (XmlNode dataNode in resx.DocumentElement.SelectNodes("data"))
 						{
 							XmlElement data = dataNode as XmlElement;
-							if (data == null || data.HasAttribute("mimetype")) continue;
+							bool kept = data != null && (data.HasAttribute("mimetype") || data.HasAttribute("type"));
+							if (kept) result.ExtendedProperties[data.GetAttribute("name")] = data.OuterXml;
+							if (data == null || kept) continue;
 							XmlNode value = data.SelectSingleNode("value");
 							XmlNode comment = data.SelectSingleNode("comment");
 							result.Rows.Add(new object[] {
@@ -154,7 +157,7 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 
 			return result;
 		}
-		private static string ResourceString(DataTable resourceTable)
+		private static string ResourceString(DataTable resourceTable, System.Text.Encoding encoding)
 		{
 			string result = string.Empty;
 
@@ -183,8 +186,9 @@ namespace DORVERIO.Developer.Common.App.UIHandlers
 				}
 				resX.Generate();
 
-				// get a string representation of our resource file
-				result = stringWriter.ToString();
+				// get a string representation of our resource file, declared in the encoding that it is written in, with the entries kept as read
+				result = stringWriter.ToString().Replace("encoding=\"utf-16\"?>", "encoding=\"" + encoding.WebName + "\"?>");
+				foreach (string kept in resourceTable.ExtendedProperties.Values) result = result.Insert(result.LastIndexOf("</root>", StringComparison.Ordinal), kept);
 			}
 			finally
 			{
