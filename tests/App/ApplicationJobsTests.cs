@@ -586,6 +586,21 @@ namespace DORVERIO.Developer.Tests
             });
         }
 
+        /// <summary>Output › XML shows the result open in the tab as XML, whatever the output explorer has selected.</summary>
+        [TestMethod, Timeout(60000)]
+        public void ViewAsXmlShowsTheOpenResult()
+        {
+            IDiamondJob job = OnUi(RunSurvey);
+            OnUi(() =>
+            {
+                var open = (IDiamondResult)job.ResultManager[0];
+                new OpenFileCommandHandler().Execute(open);
+                new SelectObjectCommandHandler().Execute(job);
+                new ViewAsXmlCommandHandler().Execute();
+                Assert.IsTrue(open.ShowXml);
+            });
+        }
+
         /// <summary>Customize chart from the result customization bar: the chart type chosen goes to the selected result only, or to all the job's results;
         /// the dialog shows the template's other values and leaves them as they were.</summary>
         [TestMethod, Timeout(60000)]

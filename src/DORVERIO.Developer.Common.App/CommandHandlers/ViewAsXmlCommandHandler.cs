@@ -14,7 +14,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         /// <param name = "args">Optional arguments that can be passed in for this particular command.</param>
         protected override void DoCommand(params object[] args)
         {
-            var diamondResult = StateManager.Instance.ApplicationStateManager.ExplorerState.CurrentSelectedView as IDiamondResult;
+            var diamondResult = StateManager.Instance.ApplicationStateManager.ExplorerState.CurrentOpenView as IDiamondResult;
 
             if (diamondResult != null)
             {
@@ -40,7 +40,7 @@ namespace DORVERIO.Developer.Common.App.CommandHandlers
         /// <returns>True if the handler should be enabled within the source object; otherwise false.</returns>
         public override bool GetIsEnabled(object source)
         {
-            return (StateManager.Instance.ApplicationStateManager.ExplorerState.CurrentSelectedView is IDiamondResult);
+            return (StateManager.Instance.ApplicationStateManager.ExplorerState.CurrentOpenView is IDiamondResult);
         }
         #endregion
     }
